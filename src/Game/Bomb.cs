@@ -1,0 +1,31 @@
+using UnityEngine;
+using System;
+
+namespace Game
+{
+    public class Bomb : MonoBehaviour
+    {
+        public static Action<Bomb> onExploded;
+
+
+        bool done;
+
+        void Awake()
+        {
+            done = false;
+        }
+
+        public bool IsDone()
+        {
+            return done;
+        }
+
+        public void OnBombExploded()
+        {
+            // Listeners run before done is set, so IsDone is still false inside onExploded
+            // handlers.
+            onExploded?.Invoke(this);
+            done = true;
+        }
+    }
+}

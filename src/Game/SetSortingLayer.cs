@@ -1,0 +1,6 @@
+namespace Game {
+    using UnityEngine;
+
+    public class SetSortingLayer : MonoBehaviour {
+    }
+}

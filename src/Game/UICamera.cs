@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game
+{
+    /// <summary>
+    /// Marker component with no members of its own.
+    /// </summary>
+    public class UICamera : MonoBehaviour
+    {
+    }
+}
