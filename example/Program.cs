@@ -1,0 +1,98 @@
+// The host's part of the game, as the engine plays it on a device: it picks the data folder and the
+// random seed, makes the first scene, runs the frames, puts in the player's taps, sends pause,
+// resume and quit, and prints what the game logs. No game logic lives here.
+//
+//   dotnet run --project example -- [--data DIR] [--seed N] [COMMAND ...]
+//
+// Commands come from the arguments or, when there are none, one a line from standard input:
+//   run SECONDS      runs frames of 1/30 s for that long
+//   tap X Y          puts a tap at screen point (X, Y) into the next frame, then runs it
+//   pause | resume   sends the application pause or resume
+//   quit             sends the application quit and ends
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+static class Program
+{
+	const float frameTime = 1f / 30f;
+
+	static int Main(string[] args)
+	{
+		string dataFolder = Path.Combine(Directory.GetCurrentDirectory(), "game-data");
+		int seed = 1;
+		List<string> commands = new List<string>();
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--data" && i + 1 < args.Length) { dataFolder = args[++i]; }
+			else if (args[i] == "--seed" && i + 1 < args.Length) { seed = int.Parse(args[++i], CultureInfo.InvariantCulture); }
+			else { commands.Add(args[i]); }
+		}
+
+		Host.DataFolder = Path.GetFullPath(dataFolder);
+		UnityEngine.Random.InitState(seed);
+		Console.WriteLine("data folder: " + Host.DataFolder + ", seed: " + seed);
+
+		Start();
+		Host.Frame(frameTime);
+
+		IEnumerable<string> lines = commands.Count > 0 ? Split(commands) : ReadLines();
+		foreach (string line in lines)
+		{
+			string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) { continue; }
+			switch (words[0])
+			{
+				case "run":
+					Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture), frameTime);
+					break;
+				case "tap":
+					Input.Tap(new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
+					Host.Frame(frameTime);
+					Host.Frame(frameTime);
+					break;
+				case "pause":
+					Host.Pause(true);
+					Host.Frame(frameTime);
+					break;
+				case "resume":
+					Host.Pause(false);
+					Host.Frame(frameTime);
+					break;
+				case "quit":
+					Host.Quit();
+					return 0;
+				default:
+					Console.Error.WriteLine("unknown command: " + line);
+					return 2;
+			}
+		}
+		Host.Quit();
+		return 0;
+	}
+
+	/// <summary>Makes the first scene.</summary>
+	static void Start()
+	{
+	}
+
+	/// <summary>Joins the words of the arguments into commands: each command word starts a new one.</summary>
+	static IEnumerable<string> Split(List<string> words)
+	{
+		List<string> current = new List<string>();
+		foreach (string word in words)
+		{
+			if (current.Count > 0 && char.IsLetter(word[0])) { yield return string.Join(" ", current); current.Clear(); }
+			current.Add(word);
+		}
+		if (current.Count > 0) { yield return string.Join(" ", current); }
+	}
+
+	static IEnumerable<string> ReadLines()
+	{
+		string line;
+		while ((line = Console.ReadLine()) != null) { yield return line; }
+	}
+}

@@ -1,0 +1,144 @@
+// Headless stand-in of the game engine: the engine's player loop, driven by the host program.
+// Not an engine class: the host (the example, the tests) calls Frame to run one frame, Pause,
+// Focus and Quit to send the application messages, and Reset to start from an empty world.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Host
+	{
+		static readonly List<Behaviour> live = new List<Behaviour>();
+		static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
+		static string dataFolder = Path.Combine(Path.GetTempPath(), "game-data");
+		internal static readonly List<Action> endOfFrame = new List<Action>();
+
+		/// <summary>The folder of persistentDataPath, temporaryCachePath and PlayerPrefs.</summary>
+		public static string DataFolder
+		{
+			get { Directory.CreateDirectory(dataFolder); return dataFolder; }
+			set { dataFolder = value; PlayerPrefs.Unload(); }
+		}
+
+		internal static void Register(Behaviour b) { if (!live.Contains(b)) { live.Add(b); } }
+		internal static void Unregister(Behaviour b) { live.Remove(b); }
+		internal static void ScheduleDestroy(Object obj, float when) { pendingDestroys.Add(new KeyValuePair<Object, float>(obj, when)); }
+
+		/// <summary>Runs one frame of the given length: Start, Update, coroutines, LateUpdate, end of
+		/// frame, then the destroys that are due.</summary>
+		public static void Frame(float deltaTime)
+		{
+			Time.Advance(deltaTime);
+			SceneManagement.SceneManager.ProcessPending();
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (!m.started && m.isActiveAndEnabled) { m.RunStart(); }
+			}
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (m.started && m.isActiveAndEnabled) { m.Send("Update"); }
+			}
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (!m.isDestroyed) { m.StepInvokes(); m.StepCoroutines(); }
+			}
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (m.started && m.isActiveAndEnabled) { m.Send("LateUpdate"); }
+			}
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (!m.isDestroyed) { m.StepEndOfFrame(); }
+			}
+			foreach (Action a in endOfFrame.ToArray()) { a(); }
+			endOfFrame.Clear();
+			foreach (KeyValuePair<Object, float> pair in pendingDestroys.ToArray())
+			{
+				if (pair.Value <= Time.time) { pendingDestroys.Remove(pair); Object.DestroyNow(pair.Key); }
+			}
+			Input.EndFrame();
+		}
+
+		/// <summary>Runs frames of the given length for the given time.</summary>
+		public static void Run(float seconds, float deltaTime = 1f / 30f)
+		{
+			for (float t = 0f; t < seconds; t += deltaTime) { Frame(deltaTime); }
+		}
+
+		static List<MonoBehaviour> Snapshot()
+		{
+			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			foreach (Behaviour b in live)
+			{
+				if (b is MonoBehaviour m && !m.isDestroyed) { list.Add(m); }
+			}
+			return list;
+		}
+
+		static void SendAll(string message, object argument)
+		{
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (!m.isDestroyed) { m.CallMessage(message, argument); }
+			}
+		}
+
+		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); }
+		public static void Focus(bool focused) { SendAll("OnApplicationFocus", focused); }
+		public static void Quit()
+		{
+			SendAll("OnApplicationQuit", null);
+			PlayerPrefs.Save();
+		}
+
+		/// <summary>Destroys every object and starts the clock again, as a fresh start of the engine.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject go in GameObject.all.ToArray())
+			{
+				if (go.transform.parent == null) { go.DestroyTree(); }
+			}
+			GameObject.all.Clear();
+			live.Clear();
+			pendingDestroys.Clear();
+			endOfFrame.Clear();
+			Time.Reset();
+			Input.EndFrame();
+			SceneManagement.SceneManager.Reset();
+			PlayerPrefs.Unload();
+		}
+	}
+
+	public static class Time
+	{
+		public static float timeScale { get; set; } = 1f;
+		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
+		public static float time { get; private set; }
+		public static float unscaledTime { get; private set; }
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float maximumDeltaTime { get; set; } = 1f / 3f;
+		public static float smoothDeltaTime { get { return deltaTime; } }
+		public static int frameCount { get; private set; }
+		/// <summary>Follows the frames that the host runs, so that a run can be repeated.</summary>
+		public static float realtimeSinceStartup { get { return unscaledTime; } }
+		internal static float levelLoadTime;
+
+		internal static void Advance(float dt)
+		{
+			frameCount++;
+			unscaledDeltaTime = dt;
+			unscaledTime += dt;
+			deltaTime = dt * timeScale;
+			time += deltaTime;
+		}
+		internal static void Reset()
+		{
+			frameCount = 0;
+			deltaTime = unscaledDeltaTime = time = unscaledTime = levelLoadTime = 0f;
+			timeScale = 1f;
+		}
+	}
+}

@@ -1,0 +1,176 @@
+// Headless stand-in of the game engine: scenes. A scene is loaded by name as a root object of that
+// name with the game's component class of the same name (or the name + "Scene", or the class the
+// host named for it); the unset serialized fields of what is created get blank placeholders.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine.SceneManagement
+{
+	public enum LoadSceneMode { Single, Additive }
+
+	public struct Scene
+	{
+		internal string sceneName;
+		public string name { get { return sceneName; } }
+		public bool isLoaded { get { return sceneName != null && SceneManager.loaded.Contains(sceneName); } }
+		public bool IsValid() { return sceneName != null; }
+		public int buildIndex { get { return -1; } }
+		public GameObject[] GetRootGameObjects()
+		{
+			string n = sceneName;
+			return GameObject.all.FindAll(go => go.transform.parent == null && go.scene.sceneName == n).ToArray();
+		}
+		public static bool operator ==(Scene a, Scene b) { return a.sceneName == b.sceneName; }
+		public static bool operator !=(Scene a, Scene b) { return a.sceneName != b.sceneName; }
+		public override bool Equals(object o) { return o is Scene s && s == this; }
+		public override int GetHashCode() { return sceneName == null ? 0 : sceneName.GetHashCode(); }
+	}
+
+	public static class SceneManager
+	{
+		internal static readonly List<string> loaded = new List<string>();
+		internal static readonly Scene dontDestroyScene = new Scene { sceneName = "DontDestroyOnLoad" };
+		static readonly List<KeyValuePair<AsyncOperation, Action>> pending = new List<KeyValuePair<AsyncOperation, Action>>();
+		static Scene activeScene = new Scene { sceneName = "Main" };
+		const int placeholderDepth = 2;
+
+		/// <summary>Not an engine member: the host names the class of a scene whose class is named otherwise.</summary>
+		public static readonly Dictionary<string, Type> sceneClasses = new Dictionary<string, Type>();
+
+		public static event Action<Scene, LoadSceneMode> sceneLoaded;
+		public static event Action<Scene> sceneUnloaded;
+
+		public static int sceneCount { get { return loaded.Count; } }
+		public static Scene GetActiveScene() { return activeScene; }
+		public static bool SetActiveScene(Scene scene) { activeScene = scene; return true; }
+		public static Scene GetSceneByName(string name) { return new Scene { sceneName = name }; }
+
+		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+		public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
+		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+		{
+			AsyncOperation operation = new AsyncOperation();
+			pending.Add(new KeyValuePair<AsyncOperation, Action>(operation, () => Load(sceneName, mode)));
+			return operation;
+		}
+		public static bool UnloadScene(string sceneName) { Unload(sceneName); return true; }
+		public static AsyncOperation UnloadSceneAsync(string sceneName)
+		{
+			AsyncOperation operation = new AsyncOperation();
+			pending.Add(new KeyValuePair<AsyncOperation, Action>(operation, () => Unload(sceneName)));
+			return operation;
+		}
+
+		internal static void ProcessPending()
+		{
+			foreach (KeyValuePair<AsyncOperation, Action> pair in pending.ToArray())
+			{
+				pending.Remove(pair);
+				pair.Value();
+				pair.Key.Complete();
+			}
+		}
+
+		internal static void Reset()
+		{
+			loaded.Clear();
+			pending.Clear();
+			activeScene = new Scene { sceneName = "Main" };
+		}
+
+		static void Unload(string sceneName)
+		{
+			Scene scene = GetSceneByName(sceneName);
+			foreach (GameObject go in scene.GetRootGameObjects()) { Object.DestroyNow(go); }
+			loaded.Remove(sceneName);
+			sceneUnloaded?.Invoke(scene);
+		}
+
+		static void Load(string sceneName, LoadSceneMode mode)
+		{
+			if (mode == LoadSceneMode.Single)
+			{
+				foreach (string name in loaded.ToArray()) { Unload(name); }
+				foreach (GameObject go in GameObject.all.ToArray())
+				{
+					if (go.transform.parent == null && go.scene != dontDestroyScene) { Object.DestroyNow(go); }
+				}
+			}
+			Scene scene = new Scene { sceneName = sceneName };
+			loaded.Add(sceneName);
+			if (mode == LoadSceneMode.Single) { activeScene = scene; Time.levelLoadTime = Time.time; }
+			GameObject root = new GameObject(sceneName);
+			root.scene = scene;
+			Type type = FindSceneClass(sceneName);
+			if (type != null)
+			{
+				root.SetActive(false);
+				Component component = root.AddComponent(type);
+				FillPlaceholders(component, placeholderDepth);
+				root.SetActive(true);
+			}
+			else { Debug.LogWarning("Scene '" + sceneName + "' has no class; loaded empty."); }
+			sceneLoaded?.Invoke(scene, mode);
+		}
+
+		static Type FindSceneClass(string sceneName)
+		{
+			if (sceneClasses.TryGetValue(sceneName, out Type registered)) { return registered; }
+			foreach (string candidate in new[] { sceneName, sceneName + "Scene" })
+			{
+				foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					if (assembly == typeof(SceneManager).Assembly) { continue; }
+					Type[] types;
+					try { types = assembly.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+					foreach (Type t in types)
+					{
+						if (t != null && t.Name == candidate && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract) { return t; }
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>Gives the unset public and [SerializeField] fields blank placeholders of their type:
+		/// engine objects and game components on a child object, to a bounded depth; empty lists.</summary>
+		internal static void FillPlaceholders(Component component, int depth)
+		{
+			for (Type type = component.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (field.IsInitOnly || field.IsLiteral || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
+						|| field.GetCustomAttribute<NonSerializedAttribute>() != null || field.GetCustomAttribute<HideInInspector>() != null && !field.IsPublic) { continue; }
+					object value = field.GetValue(component);
+					if (value is Object o ? o != null : value != null) { continue; }
+					object placeholder = MakePlaceholder(field.FieldType, field.Name, component.transform, depth);
+					if (placeholder != null) { field.SetValue(component, placeholder); }
+				}
+			}
+		}
+
+		static object MakePlaceholder(Type type, string name, Transform parent, int depth)
+		{
+			if (type.IsArray) { return Array.CreateInstance(type.GetElementType(), 0); }
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) { return Activator.CreateInstance(type); }
+			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract && type != typeof(Component) || depth <= 0) { return null; }
+			if (type == typeof(Object) || type == typeof(Component)) { return null; }
+			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+			{
+				GameObject child = new GameObject(name);
+				child.transform.SetParent(parent, false);
+				if (type == typeof(GameObject)) { return child; }
+				Component c = child.AddComponent(type);
+				if (c is MonoBehaviour) { FillPlaceholders(c, depth - 1); }
+				return c;
+			}
+			if (typeof(ScriptableObject).IsAssignableFrom(type)) { return ScriptableObject.CreateInstance(type); }
+			try { Object asset = (Object)Activator.CreateInstance(type, true); asset.name = name; return asset; }
+			catch (MissingMethodException) { return null; }
+		}
+	}
+}
