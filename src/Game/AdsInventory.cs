@@ -20,7 +20,7 @@ namespace Game
         /// <summary>
         /// This instance has no serializer and ignores auto-save.
         /// </summary>
-        public AdsInventory() : base(null, isPlainData: true, ignoreAutoSave: true)
+        public AdsInventory() : base(null, isPlainData: true, hasDummySerializer: true)
         {
             Init();
         }

@@ -62,7 +62,7 @@ namespace Game
 		}
 
 		/// The constructor also initializes the fields to their defaults.
-		public ArkState(Serializer.Serializer saveSerializer, bool isPlainData) : base(saveSerializer, isPlainData)
+		public ArkState(Serializer saveSerializer, bool isPlainData) : base(saveSerializer, isPlainData)
 		{
 			Init();
 		}

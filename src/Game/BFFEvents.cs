@@ -1,6 +1,7 @@
+using Serializer;
+
 namespace Game {
     using System;
-    using Serializer;
     using UnityEngine;
 
     [PersistClass]

@@ -94,7 +94,7 @@ namespace Game
         {
             Init();
         }
-        public Fiendships(Serializer.Serializer saveSerializer, bool isPlainData) : base(saveSerializer, isPlainData)
+        public Fiendships(Serializer saveSerializer, bool isPlainData) : base(saveSerializer, isPlainData)
         {
             Init();
         }

@@ -1,0 +1,117 @@
+using System;
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// The game's start, run by the engine from the first scene. It loads the player's save, tells
+	/// the game when it is opened and closed, saves when it is closed, and runs the player's data
+	/// every frame.
+	/// </summary>
+	public class GameLoader : MonoBehaviour
+	{
+		public delegate void GameOpenedDelegate(bool wasInBackground);
+		public delegate void GameClosedDelegate(bool isPausing);
+
+		public static event GameOpenedDelegate onGameOpened;
+		public static event GameClosedDelegate onGameClosed;
+		public static event Action onLateUpdate;
+
+		static readonly string saveID_closeTime = "GameLoaderCloseTime";
+
+		/// <summary>
+		/// When the game was last closed, read from the device save at the start; MinValue when it
+		/// has never been closed.
+		/// </summary>
+		static DateTime closeTime = DateTime.MinValue;
+		static Serializer deviceSave;
+
+		bool isPaused;
+
+		/// <summary>
+		/// The time from the last closing of the game until now; zero when it has never been closed.
+		/// </summary>
+		public static TimeSpan GetTimeSinceClosing()
+		{
+			return closeTime == DateTime.MinValue ? TimeSpan.Zero : DateTime.UtcNow - closeTime;
+		}
+
+		void Awake()
+		{
+			DontDestroyOnLoad(gameObject);
+			deviceSave = new Serializer(new PlayerPrefsSerializationStream(), "device");
+			closeTime = deviceSave.Get<DateTime>(saveID_closeTime, DateTime.MinValue);
+
+			LocalPlayer.Load();
+			Debug.Log("GameLoader: save loaded, " + FormatTimeSinceClosing());
+			Open(false);
+		}
+
+		void Update()
+		{
+			LocalPlayer.data.Update(Time.deltaTime);
+		}
+
+		void LateUpdate()
+		{
+			if (onLateUpdate != null)
+			{
+				onLateUpdate();
+			}
+		}
+
+		void OnApplicationPause(bool pause)
+		{
+			if (pause == isPaused)
+			{
+				return;
+			}
+			isPaused = pause;
+			if (pause)
+			{
+				Close(true);
+			}
+			else
+			{
+				double offlineSeconds = GetTimeSinceClosing().TotalSeconds;
+				LocalPlayer.data.ReloadOnGameResume(true, offlineSeconds);
+				Open(true);
+			}
+		}
+
+		void OnApplicationQuit()
+		{
+			Close(false);
+		}
+
+		void Open(bool wasInBackground)
+		{
+			Debug.Log("GameLoader: game opened" + (wasInBackground ? " from the background, " + FormatTimeSinceClosing() : ""));
+			if (onGameOpened != null)
+			{
+				onGameOpened(wasInBackground);
+			}
+		}
+
+		/// <summary>
+		/// Saves the player's data and the time of closing.
+		/// </summary>
+		void Close(bool isPausing)
+		{
+			if (onGameClosed != null)
+			{
+				onGameClosed(isPausing);
+			}
+			LocalPlayer.data.Save();
+			closeTime = DateTime.UtcNow;
+			deviceSave.Set<DateTime>(saveID_closeTime, closeTime);
+			deviceSave.Save();
+			Debug.Log("GameLoader: game closed" + (isPausing ? " to the background" : "") + ", save written");
+		}
+
+		static string FormatTimeSinceClosing()
+		{
+			return closeTime == DateTime.MinValue ? "never closed before" : "closed " + GetTimeSinceClosing().TotalSeconds.ToString("0.0") + " s ago";
+		}
+	}
+}

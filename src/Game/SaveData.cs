@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// The player's data: every save part, created on its serializer, loaded together and saved
+	/// together.
+	/// </summary>
+	public class SaveData
+	{
+		/// <summary>
+		/// Converters of older saves, in the order of their versions. The newest names the version
+		/// of the save that this build writes.
+		/// </summary>
+		static readonly ISaveConverter[] saveConverters = { new ForeverSaveConverterTo230() };
+		static readonly string saveID_version = "SaveVersion";
+
+		readonly SaveDataSerializers serializers;
+		readonly List<SaveBase> parts = new List<SaveBase>();
+
+		public BattleState battleState { get; private set; }
+		public AdsInventory adsInventory { get; private set; }
+		public Generators generators { get; private set; }
+
+		public SaveData(SaveDataSerializers serializers)
+		{
+			this.serializers = serializers;
+			battleState = new BattleState();
+			adsInventory = AddPart(new AdsInventory(serializers.privateSave, false));
+			generators = AddPart(new Generators(serializers.sharedSave, false));
+		}
+
+		T AddPart<T>(T part) where T : SaveBase
+		{
+			part.SetParentSave(this);
+			parts.Add(part);
+			return part;
+		}
+
+		/// <summary>
+		/// Brings an older save up to date, then reads every part.
+		/// </summary>
+		public void Load()
+		{
+			ConvertOlderSave();
+			foreach (SaveBase part in parts)
+			{
+				part.Load();
+			}
+			foreach (SaveBase part in parts)
+			{
+				part.OnInitialLoadDone();
+			}
+		}
+
+		void ConvertOlderSave()
+		{
+			SaveVersion saveVersion = new SaveVersion(serializers.deviceSave.Get<string>(saveID_version, "0.0.0"));
+			SaveVersion newestVersion = saveVersion;
+			foreach (ISaveConverter converter in saveConverters)
+			{
+				if (converter.GetUpgradeVersion().CompareTo(saveVersion) > 0)
+				{
+					converter.UpgradeSave(converter.GetUpgradeVersion());
+					newestVersion = converter.GetUpgradeVersion();
+				}
+			}
+			if (newestVersion != saveVersion)
+			{
+				serializers.deviceSave.Set<string>(saveID_version, newestVersion.ToString());
+				serializers.deviceSave.Save();
+			}
+		}
+
+		/// <summary>
+		/// Writes every part and then the saves.
+		/// </summary>
+		public void Save()
+		{
+			foreach (SaveBase part in parts)
+			{
+				part.Save();
+			}
+			serializers.SaveAll();
+		}
+
+		/// <summary>
+		/// Starts the player over: every part is reset and the saves are written.
+		/// </summary>
+		public void Reset()
+		{
+			foreach (SaveBase part in parts)
+			{
+				part.Reset();
+			}
+			battleState.Reset();
+			serializers.SaveAll();
+		}
+
+		public void ReloadOnGameResume(bool wasInBackground, double offlineTime)
+		{
+			foreach (SaveBase part in parts)
+			{
+				IReloadable reloadable = part as IReloadable;
+				if (reloadable != null)
+				{
+					reloadable.ReloadOnGameResume(wasInBackground, offlineTime);
+				}
+			}
+		}
+
+		public void Update(float dt)
+		{
+			foreach (SaveBase part in parts)
+			{
+				IUpdateable updateable = part as IUpdateable;
+				if (updateable != null)
+				{
+					updateable.Update(dt);
+				}
+			}
+		}
+	}
+}
