@@ -1,0 +1,50 @@
+namespace Game
+{
+	/// <summary>
+	/// The balancing constants that the code reads, by the names of the balancing sheet's rows.
+	/// </summary>
+	public enum BalancingConstantId
+	{
+		BlitzThresholdFactor,
+		ColorPowerSkillUpgradeLevels,
+		ComboFrenzyActivationChargeMin,
+		ComboFrenzyDurationMax,
+		ComboFrenzyDurationMin,
+		ComboFrenzyTimeExponent,
+		CriticalDamageMultiplier,
+		DailyQuestCooldownHours,
+		EncounterHealthBaseFactor,
+		FiendshipUpgradeLevels,
+		FirstKingHealthMultiplier,
+		HeroSwitchInterval,
+		InitialGoldCount,
+		KingHealthMilestones,
+		KingHealthMultiplier,
+		KingMilestoneOrbs,
+		MeteorbOpenOrbCounts,
+		MeteorbPowerRechargeShortcutPrice,
+		MinimumBlitzStagesForUber,
+		NormalBlitzStagesAfterUber,
+		OfflineMitesMaxTime,
+		OfflineMitesMinTime,
+		PortalOpenStage,
+		QuestRewardGold,
+		ResetCrystalsBase,
+		ResetCrystalsExponential,
+		ResetCrystalsLinearIncrease,
+		ResetCrystalsRoundToNearest,
+		RiggedStage1BossDuration,
+		RiggedStage1BossHealth,
+		RiggedStage1BossMites,
+		RiggedStage1EnemyHealths,
+		RiggedStage2BossHealth,
+		RiggedStage2EnemyHealths,
+		SkillUpgradeLevels,
+		TapDamageFactor,
+		TapDamageStageFactor,
+		TapSkillUpgradeLevels,
+		TimedGiftCooldownDurationInSeconds,
+		TimedGiftInitialCooldownDurationInSeconds,
+		UberBlitzStagesPerSecond,
+	}
+}

@@ -1,0 +1,51 @@
+namespace Game
+{
+	/// <summary>
+	/// The rows of the bundles sheet, in its order.
+	/// </summary>
+	public enum BundleId
+	{
+		StarterBundle,
+		StarterBundle003,
+		StarterBundle005,
+		StarterBundle010,
+		BasicBundleTier1NoHoper,
+		BasicBundleTier2,
+		BasicBundleTier3,
+		BasicBundleTier4,
+		BasicBundleTier5,
+		BasicBundleTier6,
+		BasicBundleTier7BundleBuyer,
+		BlackFridayBundleLow,
+		BlackFridayBundleHigh,
+		CyberMondayBundleLow,
+		CyberMondayBundleHigh,
+		SlugsInSpaceBundle1Regular,
+		SlugsInSpaceBundle1HalfOff,
+		SlugsInSpaceBundle1LastChance,
+		SlugsInSpaceBundle2,
+		SlugsInSpaceBundle3,
+		SlugsInSpaceBundle4,
+		SlugsInSpaceBundle5,
+		NewYearBundle1,
+		NewYearBundle2,
+		TheHillsHaveIceBundle1Regular,
+		TheHillsHaveIceBundle1HalfOff,
+		TheHillsHaveIceBundle1LastChance,
+		TheHillsHaveIceBundle2,
+		TheHillsHaveIceBundle3,
+		TheHillsHaveIceBundle4,
+		TheHillsHaveIceBundle5,
+		LunarPackCheap,
+		LunarPackCheapExtra,
+		LunarPackMid,
+		LunarPackMidExtra,
+		LunarPackUltimate,
+		LunarPackUltimateExtra,
+		GroundhogBundleFirst,
+		GroundhogBundleRepeat,
+		ValentineBundleFirst,
+		ValentineBundleSecond,
+		ValentineBundleThird,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Game
+{
+	/// <summary>
+	/// The fiendship powers that the code names.
+	/// </summary>
+	public enum FiendshipPowerId
+	{
+		LongAllDamage,
+	}
+}

@@ -1,0 +1,11 @@
+namespace Game
+{
+	/// <summary>
+	/// The rows of the ride pieces sheet, in its order.
+	/// </summary>
+	public enum RidePieceId
+	{
+		TreeCityNormal,
+		TreeCityBoss,
+	}
+}
