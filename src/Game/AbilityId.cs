@@ -1,7 +1,8 @@
 namespace Game
 {
 	/// <summary>
-	/// The rows of the passive abilities sheet in its order, then the active abilities. The ability
+	/// The rows of the passive abilities sheet in its order, then the active abilities and the
+	/// artifacts' abilities. The ability
 	/// tables index their stats by this value.
 	/// </summary>
 	public enum AbilityId
@@ -91,5 +92,26 @@ namespace Game
 		Slugmageddon,
 		Fireball,
 		Thunder,
+		SlugHammerAttribute,
+		CoinMagnetAttribute,
+		FingerOfSteelAttribute,
+		CoinBagAttribute,
+		RoyalScepterAttribute,
+		HowiesWandAttribute,
+		TempersMaskAttribute,
+		SlugSprayAttribute,
+		MightySpringAttribute,
+		SpellbookAttribute,
+		WusStaffAttribute,
+		OomphBerryAttributeDamage,
+		OomphBerryAttributeCooldown,
+		GoldCompassAttribute,
+		GenesHatAttribute,
+		CursedCoilAttribute,
+		KwincysWebAttribute,
+		DiamondMagnetAttribute,
+		CrystalFinderAttribute,
+		VipBackpackDamageAttribute,
+		VipBackpackCoinAttribute,
 	}
 }

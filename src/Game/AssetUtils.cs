@@ -6,14 +6,20 @@ namespace Game
 {
 	public static class AssetUtils
 	{
+		/// <summary>
+		/// No art files ship with the game here: every asked asset is a blank placeholder of the
+		/// asked type that carries the asked name.
+		/// </summary>
 		public static T FindAsset<T>(string assetName, string searchPath) where T : UnityEngine.Object
 		{
-			return default(T);
+			T asset = typeof(ScriptableObject).IsAssignableFrom(typeof(T)) ? (T)(UnityEngine.Object)ScriptableObject.CreateInstance(typeof(T)) : (T)Activator.CreateInstance(typeof(T), true);
+			asset.name = assetName;
+			return asset;
 		}
 
 		public static Sprite FindSpriteAsset(string spriteName, string searchPath)
 		{
-			return null;
+			return FindAsset<Sprite>(spriteName, searchPath);
 		}
 
 		public static T[] FindAssetsWithPattern<T>(string searchPattern, string searchPath = "Assets") where T : UnityEngine.Object

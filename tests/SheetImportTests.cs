@@ -1,0 +1,55 @@
+using System;
+using Google2u;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class SheetImportTests : EngineTest
+	{
+		public SheetImportTests() { Import.StartImportLogging(); }
+
+		[Fact]
+		public void ArtifactsAreImportedAndReadBackThroughTheirTable()
+		{
+			ArtifactStatsTable table = SheetImport.ImportArtifactStatsTable(Artifacts.Instance);
+			Assert.Equal(0, Import.loggedErrorCount);
+			Assert.Equal(0, Import.loggedWarningCount);
+
+			ArtifactStats coinBag = table.GetStats(ArtifactId.CoinBag);
+			Assert.Equal(ArtifactId.CoinBag, coinBag.id);
+			Assert.Equal("Coin_Sack", coinBag.sprite.name);
+			Assert.Equal(AbilityId.CoinBagAttribute, coinBag.abilityId);
+			Assert.True(coinBag.hasMaxLevel);
+			Assert.Equal(32, coinBag.maxLevel);
+			Assert.False(coinBag.IsSubscriptionItem);
+
+			ArtifactStats oomphBerry = table.GetStats("OomphBerry");
+			Assert.Equal(AbilityId.OomphBerryAttributeCooldown, oomphBerry.secondaryAbilityId);
+			Assert.Null(table.GetStats("NoSuchArtifact"));
+
+			Assert.Equal(new[] { ArtifactId.MightySpring, ArtifactId.Spellbook, ArtifactId.WusStaff }, table.GetArtifactsUnlockedInStageRange(106, 135).ConvertAll(a => a.id));
+			Assert.Equal(ArtifactId.VipBackpack, Assert.Single(table.GetArtifactsUnlockedBySubscription(SubscriptionId.VIP)).id);
+		}
+
+		[Fact]
+		public void AnUnknownAbilityIsLoggedAndCounted()
+		{
+			ArtifactsRow row = new ArtifactsRow("Bad", "NAME", "DESC", "Sprite", "NoSuchAbility", "FALSE", "", "TRUE", "", "10", "5", "1", "1", "1", "1");
+			ArtifactStats stats = SheetImport.ImportArtifactStats("SlugHammer", row);
+			Assert.Equal(2, Import.loggedErrorCount);
+			Assert.Contains(Import.Log, item => item.message.Contains("NoSuchAbility"));
+			Assert.Equal(10, stats.unlockedAtStage);
+		}
+
+		[Fact]
+		public void PromoEventTimeRangeIsParsedFromItsFourCells()
+		{
+			PromoEventStats stats = SheetImport.ImportPromoEventStatsTable(PromoEvents.Instance).GetStats(PromoEventId.NullPromo);
+			Assert.Equal(0, Import.loggedErrorCount);
+			DateTimeRange range = stats.GenerateDateTimeRange();
+			Assert.Equal(new DateTime(1970, 11, 1, 0, 0, 0, DateTimeKind.Utc), range.start);
+			Assert.Equal(new DateTime(1970, 11, 1, 0, 0, 1, DateTimeKind.Utc), range.end);
+			Assert.Equal(PromoEventType.None, stats.promoEventType);
+		}
+	}
+}
