@@ -32,6 +32,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SheetsWithoutLookupsImportWithoutErrors()
+		{
+			ConversionRatesTable rates = SheetImport.ImportConversionRatesTable(ConversionRates.Instance);
+			SpecialStagePartStatsTable parts = SheetImport.ImportSpecialStagePartStatsTable(SpecialStageParts.Instance);
+			ColorSlotStatsTable slots = SheetImport.ImportColorSlotStatsTable(ColorSlots.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			Assert.True(rates.rates[4].isSmallerThanNext);
+			Assert.False(rates.rates[5].isSmallerThanNext);
+			Assert.False(parts.stats[0].hasPrize);
+			Assert.Equal(PowerColor.Blue, slots.stats[4].powerColor);
+		}
+
+		[Fact]
 		public void AnUnknownAbilityIsLoggedAndCounted()
 		{
 			ArtifactsRow row = new ArtifactsRow("Bad", "NAME", "DESC", "Sprite", "NoSuchAbility", "FALSE", "", "TRUE", "", "10", "5", "1", "1", "1", "1");
