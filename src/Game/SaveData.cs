@@ -22,14 +22,24 @@ namespace Game
 
 		public BattleState battleState { get; private set; }
 		public AdsInventory adsInventory { get; private set; }
-		public Generators generators { get; private set; }
+		public ABTesting abTesting { get; private set; }
+		public Statistics statistics { get; private set; }
+		public Tutorials<TutorialId> tutorials { get; private set; }
+		public Tutorials<TutorialFunnelId> tutorialFunnel { get; private set; }
+		public Subscriptions subscriptions { get; private set; }
+		public Events events { get; private set; }
 
 		public SaveData(SaveDataSerializers serializers)
 		{
 			this.serializers = serializers;
 			battleState = new BattleState();
 			adsInventory = AddPart(new AdsInventory(serializers.privateSave, false));
-			generators = AddPart(new Generators(serializers.sharedSave, false));
+			abTesting = AddPart(new ABTesting(serializers.deviceSave, false));
+			statistics = AddPart(new Statistics(serializers.privateSave, false));
+			tutorials = AddPart(new Tutorials<TutorialId>(serializers.sharedSave, false, "Tutorials"));
+			tutorialFunnel = AddPart(new Tutorials<TutorialFunnelId>(serializers.deviceSave, false, "TutorialFunnel"));
+			subscriptions = new Subscriptions(this);
+			events = new Events();
 		}
 
 		T AddPart<T>(T part) where T : SaveBase
