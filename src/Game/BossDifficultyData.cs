@@ -1,5 +1,4 @@
 namespace Game {
-    using Prime31;
     using UnityEngine;
     using System;
 

@@ -1,7 +1,6 @@
 namespace Game {
     using System;
     using System.Collections.Generic;
-    using Prime31;
     using Seriously.Framework;
     using UnityEngine;
 
