@@ -7,6 +7,8 @@
 // fields under "class_<id>_field_<name>"; a list under "list_<id>" (its count) and its items under
 // "list_<id>_item_<i>"; a dictionary the same way under "dict_<id>" with "_key_<i>" and "_value_<i>".
 // A class that marks fields with PersistField keeps only those; otherwise its public fields.
+// An object that was set or read stays the one that Get returns for its id, and Save writes it
+// again with what was changed in it since.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +30,7 @@ namespace Game
 		[AttributeUsage(AttributeTargets.Field)] public sealed class PersistFieldAttribute : Attribute { }
 
 		readonly SerializationStream stream;
+		readonly Dictionary<string, object> liveObjects = new Dictionary<string, object>();
 		public string name { get; private set; }
 
 		public Serializer(SerializationStream stream, string name)
@@ -40,17 +43,33 @@ namespace Game
 		public T Get<T>(string id, T defaultValue)
 		{
 			object value;
-			return TryRead(id, typeof(T), out value) ? (T)value : defaultValue;
+			if (liveObjects.TryGetValue(id, out value) && value is T)
+			{
+				return (T)value;
+			}
+			if (!TryRead(id, typeof(T), out value))
+			{
+				return defaultValue;
+			}
+			Keep(id, value);
+			return (T)value;
 		}
 
 		public void Set<T>(string id, T value)
 		{
 			Delete<T>(id);
 			Write(id, value == null ? typeof(T) : value.GetType(), value);
+			Keep(id, value);
+		}
+
+		void Keep(string id, object value)
+		{
+			if (value != null && !value.GetType().IsValueType && !IsPlain(value.GetType())) { liveObjects[id] = value; }
 		}
 
 		public void Delete<T>(string id)
 		{
+			liveObjects.Remove(id);
 			stream.Remove(id);
 			stream.RemoveWithPrefix("class_" + id);
 			stream.RemoveWithPrefix("list_" + id);
@@ -59,10 +78,17 @@ namespace Game
 
 		public void SetList<T>(string id, IList<T> list) { Set<List<T>>(id, list == null ? null : new List<T>(list)); }
 		public IList<T> GetList<T>(string id) { return Get<List<T>>(id, null); }
-		public void DeleteList(string id) { stream.RemoveWithPrefix("list_" + id); }
+		public void DeleteList(string id) { liveObjects.Remove(id); stream.RemoveWithPrefix("list_" + id); }
 
-		/// <summary>Writes what was set to where the stream keeps it.</summary>
-		public void Save() { stream.Flush(); }
+		/// <summary>Writes the kept objects again, then all to where the stream keeps it.</summary>
+		public void Save()
+		{
+			foreach (KeyValuePair<string, object> pair in new List<KeyValuePair<string, object>>(liveObjects))
+			{
+				Set<object>(pair.Key, pair.Value);
+			}
+			stream.Flush();
+		}
 		/// <summary>Saving at once keeps within any delay.</summary>
 		public void SaveDeferred(float maxDelay) { Save(); }
 
