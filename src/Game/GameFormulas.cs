@@ -39,7 +39,7 @@ namespace Game
         /// </summary>
         static double CalculateEncounterHealthInternal(int stageNumber)
         {
-            double baseFactor = SheetDataIndex.Instance().balancingConstantStatsTable.GetDifficultyGroupEncounterHealthBaseFactor();
+            double baseFactor = Balancing.Main.GetDifficultyGroupEncounterHealthBaseFactor();
             // Factors read below 1.25 are raised to 1.25.
             var minBaseFactor = 1.25; // Limit minimum factor to avoid too much repetition -- will just grind for high stages regardless
             if (baseFactor < minBaseFactor)
@@ -77,11 +77,11 @@ namespace Game
                 // Special case: the Stove stage
                 if (isBoss)
                 {
-                    return SheetDataIndex.Instance().balancingConstantStatsTable.riggedStage1BossHealth;
+                    return Balancing.Main.riggedStage1BossHealth;
                 }
                 else
                 {
-                    var trashHealths = SheetDataIndex.Instance().balancingConstantStatsTable.riggedStage1EnemyHealths;
+                    var trashHealths = Balancing.Main.riggedStage1EnemyHealths;
 
                     var clampedEncounterIndex = Mathf.Clamp(encounterIndex, 0, trashHealths.Length - 1);
                     return trashHealths[clampedEncounterIndex];
@@ -92,11 +92,11 @@ namespace Game
                 // Special case: the Winter stage
                 if (isBoss)
                 {
-                    return SheetDataIndex.Instance().balancingConstantStatsTable.riggedStage2BossHealth;
+                    return Balancing.Main.riggedStage2BossHealth;
                 }
                 else
                 {
-                    var trashHealths = SheetDataIndex.Instance().balancingConstantStatsTable.riggedStage2EnemyHealths;
+                    var trashHealths = Balancing.Main.riggedStage2EnemyHealths;
 
                     var clampedEncounterIndex = Mathf.Clamp(encounterIndex, 0, trashHealths.Length - 1);
                     return trashHealths[clampedEncounterIndex];
@@ -133,7 +133,7 @@ namespace Game
                 // Fix the stove winter stage to give the desired value
                 if (stageDefinition.StageNumber == 1 && isBoss)
                 {
-                    var balancingConstantStats = SheetDataIndex.Instance().balancingConstantStatsTable;
+                    var balancingConstantStats = Balancing.Main;
                     return balancingConstantStats.GetValue(BalancingConstantId.RiggedStage1BossMites);
                 }
 
@@ -151,7 +151,7 @@ namespace Game
         {
             if (stageNumber == 1)
             {
-                return SheetDataIndex.Instance().balancingConstantStatsTable.riggedStage1BossDuration;
+                return Balancing.Main.riggedStage1BossDuration;
             }
             else
             {
@@ -163,7 +163,7 @@ namespace Game
         {
             // Charge is clamped to 0..100. Below the activation minimum, the result is 0.
             float limitedCharge = Mathf.Clamp(charge, 0, 100);
-            var balancing = SheetDataIndex.Instance().balancingConstantStatsTable;
+            var balancing = Balancing.Main;
             float chargeMin = balancing.comboFrenzyActivationChargeMin;
             if (limitedCharge >= chargeMin)
             {
@@ -286,7 +286,7 @@ namespace Game
         public static int CalculateLastBlitzStage(int startStage, double dps)
         {
             var currentStage = startStage;
-            var threshold = SheetDataIndex.Instance().balancingConstantStatsTable.blitzThresholdFactor;
+            var threshold = Balancing.Main.blitzThresholdFactor;
             var maxStageNumber = SheetDataIndex.Instance().stageStatsTable.MaxStageNumber;
             while (currentStage < maxStageNumber && dps > GameFormulas.CalculateEncounterHealth(currentStage) * threshold)
             {
@@ -333,7 +333,7 @@ namespace Game
                 saveData = LocalPlayer.data;
             }
 
-            var balancingConstants = SheetDataIndex.Instance().balancingConstantStatsTable;
+            var balancingConstants = Balancing.Main;
             double baseOfflineTime = balancingConstants.GetValue(BalancingConstantId.OfflineMitesMaxTime);
             double maxOfflineTime = saveData.abilityAccumulator.GetCurrentMultiplier(EffectedParameter.MaximumOfflineTime);
 

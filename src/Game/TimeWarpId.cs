@@ -1,0 +1,10 @@
+namespace Game
+{
+	/// <summary>
+	/// The time warps that JourneyBoosts offers.
+	/// </summary>
+	public enum TimeWarpId
+	{
+		TimeWarpSmall,
+	}
+}
