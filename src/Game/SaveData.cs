@@ -18,8 +18,15 @@ namespace Game
 		static readonly string saveID_version = "SaveVersion";
 
 		readonly SaveDataSerializers serializers;
+		/// <summary>
+		/// Every part, the modes' own parts too, for loading, saving and resetting. The modes run
+		/// and reload their own parts, so only the others are run and reloaded from here.
+		/// </summary>
 		readonly List<SaveBase> parts = new List<SaveBase>();
+		readonly List<SaveBase> ownParts = new List<SaveBase>();
 
+		public GameModes modes { get; private set; }
+		public Features features { get; private set; }
 		public BattleState battleState { get; private set; }
 		public AdsInventory adsInventory { get; private set; }
 		public ABTesting abTesting { get; private set; }
@@ -29,9 +36,31 @@ namespace Game
 		public Subscriptions subscriptions { get; private set; }
 		public Events events { get; private set; }
 
+		public Progress progress { get { return modes.progress; } }
+		public Heroes heroes { get { return modes.heroes; } }
+		public SharedCounters counters { get { return modes.counters; } }
+		public Artifacts artifacts { get { return modes.artifacts; } }
+		public Items items { get { return modes.items; } }
+		public Attacks attacks { get { return modes.attacks; } }
+		public ArkPowers arkPowers { get { return modes.arkPowers; } }
+		public AbilityAccumulator abilityAccumulator { get { return modes.abilityAccumulator; } }
+		public Funds funds { get { return modes.funds; } }
+		public OfflineTreasure offlineTreasure { get { return modes.offlineTreasure; } }
+		public PermaBoosts permaBoosts { get { return modes.permaBoosts; } }
+		public JourneyBoosts journeyBoosts { get { return modes.journeyBoosts; } }
+		public NamedCounters namedCounters { get { return modes.namedCounters; } }
+		public Portal portal { get { return modes.portal; } }
+
 		public SaveData(SaveDataSerializers serializers)
 		{
 			this.serializers = serializers;
+			modes = AddPart(new GameModes(serializers, false));
+			foreach (SaveBase modePart in modes.GetAllModeSaveParts())
+			{
+				modePart.SetParentSave(this);
+				parts.Add(modePart);
+			}
+			features = AddPart(new Features(serializers.sharedSave, false));
 			battleState = new BattleState();
 			adsInventory = AddPart(new AdsInventory(serializers.privateSave, false));
 			abTesting = AddPart(new ABTesting(serializers.deviceSave, false));
@@ -46,7 +75,16 @@ namespace Game
 		{
 			part.SetParentSave(this);
 			parts.Add(part);
+			ownParts.Add(part);
 			return part;
+		}
+
+		/// <summary>
+		/// The first run of the game, before the first journey reset, when the tutorials lead.
+		/// </summary>
+		public bool IsOnFTUERun()
+		{
+			return modes.main.portal.GetResetCount() < 1;
 		}
 
 		/// <summary>
@@ -59,6 +97,7 @@ namespace Game
 			{
 				part.Load();
 			}
+			modes.OnParentSaveDataLoaded(this);
 			foreach (SaveBase part in parts)
 			{
 				part.OnInitialLoadDone();
@@ -111,7 +150,7 @@ namespace Game
 
 		public void ReloadOnGameResume(bool wasInBackground, double offlineTime)
 		{
-			foreach (SaveBase part in parts)
+			foreach (SaveBase part in ownParts)
 			{
 				IReloadable reloadable = part as IReloadable;
 				if (reloadable != null)
@@ -119,11 +158,21 @@ namespace Game
 					reloadable.ReloadOnGameResume(wasInBackground, offlineTime);
 				}
 			}
+			modes.GenerateActiveModeTreasureAfterAllSystemsReloaded(wasInBackground, offlineTime);
+		}
+
+		/// <summary>
+		/// Stops the clocks of the game when it goes to the background or quits, then saves.
+		/// </summary>
+		public void SuspendOnGameClose(double sessionTime)
+		{
+			modes.SuspendOnGameClose(sessionTime);
+			Save();
 		}
 
 		public void Update(float dt)
 		{
-			foreach (SaveBase part in parts)
+			foreach (SaveBase part in ownParts)
 			{
 				IUpdateable updateable = part as IUpdateable;
 				if (updateable != null)
