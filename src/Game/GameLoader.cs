@@ -27,6 +27,7 @@ namespace Game
 		static Serializer deviceSave;
 
 		bool isPaused;
+		float sessionStartTime;
 
 		/// <summary>
 		/// The time from the last closing of the game until now; zero when it has never been closed.
@@ -43,6 +44,7 @@ namespace Game
 			closeTime = deviceSave.Get<DateTime>(saveID_closeTime, DateTime.MinValue);
 
 			LocalPlayer.Load();
+			sessionStartTime = Time.realtimeSinceStartup;
 			Debug.Log("GameLoader: save loaded, " + FormatTimeSinceClosing());
 			Open(false);
 		}
@@ -75,6 +77,7 @@ namespace Game
 			{
 				double offlineSeconds = GetTimeSinceClosing().TotalSeconds;
 				LocalPlayer.data.ReloadOnGameResume(true, offlineSeconds);
+				sessionStartTime = Time.realtimeSinceStartup;
 				Open(true);
 			}
 		}
@@ -102,7 +105,7 @@ namespace Game
 			{
 				onGameClosed(isPausing);
 			}
-			LocalPlayer.data.Save();
+			LocalPlayer.data.SuspendOnGameClose(Time.realtimeSinceStartup - sessionStartTime);
 			closeTime = DateTime.UtcNow;
 			deviceSave.Set<DateTime>(saveID_closeTime, closeTime);
 			deviceSave.Save();
