@@ -16,6 +16,7 @@ namespace Game
 			index.name = SheetDataIndex.resourceAssetName;
 			index.artifactStatsTable = ImportArtifactStatsTable(Artifacts.Instance);
 			index.colorSlotStatsTable = ImportColorSlotStatsTable(ColorSlots.Instance);
+			index.encounterStatsTable = ImportEncounterStatsTable(Encounters.Instance);
 			index.conversionRatesTable = ImportConversionRatesTable(ConversionRates.Instance);
 			index.specialStagePartStatsTable = ImportSpecialStagePartStatsTable(SpecialStageParts.Instance);
 			index.promoEventStatsTable = ImportPromoEventStatsTable(PromoEvents.Instance);

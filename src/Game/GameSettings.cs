@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// The game's settings asset: prefabs, data assets and the tuning of stages. It is loaded
+	/// from Resources as "GameSettings"; without that asset the settings are made with their
+	/// defaults and blank prefabs.
+	/// </summary>
+	public class GameSettings : ScriptableObject
+	{
+		[Serializable]
+		public class StageSettings
+		{
+			/// <summary>
+			/// Seconds that a boss fight lasts before abilities change it.
+			/// </summary>
+			public double bossTime = 30;
+			public GameObject ridePropDestroyEffectPrefab;
+		}
+
+		[Serializable]
+		public class RateUrls
+		{
+			public string url = string.Empty;
+
+			public string GetURL()
+			{
+				return url;
+			}
+		}
+
+		public static readonly string resourceAssetName = "GameSettings";
+
+		public StageSettings stageSettings = new StageSettings();
+		public RenderSettingsData defaultRenderSettings = new RenderSettingsData();
+		public RateUrls rateUrls = new RateUrls();
+		public BossDifficultyData bossDifficultyData;
+		public SocialServicesData socialServicesData;
+		public PurchasePopupUICanvas purchasePopupPrefab;
+		public ResourceOfferPopupUICanvas resourceOfferPopupPrefab;
+		public HeroSilhouette heroSilhouettePrefab;
+		public ArrowUITutorialPointer arrowPointerPrefab;
+
+		static GameSettings instance;
+
+		public static GameSettings Instance()
+		{
+			if (instance == null)
+			{
+				instance = Resources.Load<GameSettings>(resourceAssetName);
+				if (instance == null)
+				{
+					instance = CreateInstance<GameSettings>();
+					instance.name = resourceAssetName;
+				}
+			}
+			return instance;
+		}
+	}
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// The battle's place for the team's hero of one power color. The hero in it attacks on its
+	/// own, once per attack interval while timed attacks run; a click buys its next level, and
+	/// a touch that began on the slot drags it up.
+	/// </summary>
+	public class HeroSlot : MonoBehaviour
+	{
+		public PowerColor powerColor;
+		/// <summary>
+		/// Seconds between the hero's own attacks.
+		/// </summary>
+		public float attackInterval = 1f;
+		/// <summary>
+		/// Screen pixels of upward swipe that make a full drag up.
+		/// </summary>
+		public float dragUpDistance = 150f;
+
+		public Vector3 extraVisualOffset;
+		public float dragUpPhase { get; private set; }
+		public bool isBeingPressed { get; private set; }
+
+		Hero activeHero;
+		float attackTimer;
+
+		public Hero GetActiveHero()
+		{
+			return activeHero;
+		}
+
+		/// <summary>
+		/// Takes the team's hero of this slot's color that the heroes have placed in a slot.
+		/// </summary>
+		public void LoadActiveHero()
+		{
+			activeHero = FindSlotHero();
+			attackTimer = attackInterval;
+		}
+
+		Hero FindSlotHero()
+		{
+			Heroes heroes = LocalPlayer.data.heroes;
+			List<Hero> heroList = heroes.GetHeroList();
+			for (int i = 0; i < heroList.Count; i++)
+			{
+				Hero hero = heroList[i];
+				if (hero != null && hero.IsInActiveTeam && hero.Type.Stats.powerColor == powerColor && heroes.IsHeroInSlot(hero))
+				{
+					return hero;
+				}
+			}
+			return null;
+		}
+
+		public void Clear()
+		{
+			activeHero = null;
+			dragUpPhase = 0f;
+			isBeingPressed = false;
+		}
+
+		/// <summary>
+		/// Loads the slot's hero again if it changed, or always when forced.
+		/// </summary>
+		public void RefreshContent(bool forcedReset)
+		{
+			if (forcedReset || FindSlotHero() != activeHero)
+			{
+				Clear();
+				LoadActiveHero();
+			}
+		}
+
+		void Update()
+		{
+			if (activeHero != null && LocalPlayer.data.battleState.HasTimedAttacks)
+			{
+				attackTimer -= Time.deltaTime;
+				if (attackTimer <= 0f)
+				{
+					attackTimer += attackInterval;
+					LocalPlayer.data.attacks.MakeHeroAttack(activeHero);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Buys the hero's next level, when it can be bought.
+		/// </summary>
+		public void DoClick()
+		{
+			if (activeHero != null && activeHero.CanUpgradeLevel())
+			{
+				LocalPlayer.data.heroes.BuyHero(activeHero.Type, false);
+			}
+		}
+
+		public void UpdateSwipe(Vector3 swipe)
+		{
+			isBeingPressed = true;
+			dragUpPhase = Mathf.Clamp01(swipe.y / dragUpDistance);
+		}
+
+		public void EndSwipe(Vector3 swipe)
+		{
+			CancelSwipe();
+		}
+
+		public void CancelSwipe()
+		{
+			isBeingPressed = false;
+			dragUpPhase = 0f;
+		}
+	}
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// One drop of loot on the battlefield: mites (no item) or an item. A tap or a swipe over it
+	/// collects it; one left alone is collected by itself after a while. Collecting adds it to
+	/// the player's funds.
+	/// </summary>
+	public class LootDropItem : MonoBehaviour
+	{
+		public static System.Action<InventoryItem, bool> onItemCollect;
+
+		static readonly float autoCollectDelay = 2f;
+		static readonly string fundsCategory = "Loot";
+
+		InventoryItem item;
+		double amount;
+		float autoCollectTimer;
+		bool isCollected;
+
+		public static LootDropItem Spawn(Transform parent, InventoryItem item, double amount)
+		{
+			GameObject dropObject = new GameObject(item != null ? "LootDrop " + item.id : "LootDrop Mites");
+			dropObject.layer = LayerMask.NameToLayer("LootDrop");
+			dropObject.transform.SetParent(parent, false);
+			dropObject.transform.localPosition = new Vector3(Random.Range(-1f, 1f), Random.Range(-0.5f, 0.5f), 0f);
+			dropObject.AddComponent<BoxCollider2D>();
+
+			LootDropItem drop = dropObject.AddComponent<LootDropItem>();
+			drop.item = item;
+			drop.amount = amount;
+			drop.autoCollectTimer = autoCollectDelay;
+			return drop;
+		}
+
+		void Update()
+		{
+			autoCollectTimer -= Time.deltaTime;
+			if (autoCollectTimer <= 0f)
+			{
+				Collect(false);
+			}
+		}
+
+		public void Collect()
+		{
+			Collect(true);
+		}
+
+		void Collect(bool isManuallyCollected)
+		{
+			if (isCollected)
+			{
+				return;
+			}
+			isCollected = true;
+
+			if (item != null)
+			{
+				LocalPlayer.data.funds.AddItemsOrCurrency(item, amount, fundsCategory);
+			}
+			else
+			{
+				LocalPlayer.data.funds.coins.Add(amount);
+			}
+
+			if (onItemCollect != null)
+			{
+				onItemCollect(item, isManuallyCollected);
+			}
+			Destroy(gameObject);
+		}
+	}
+}
