@@ -5,7 +5,7 @@ namespace Game
 {
 	/// <summary>
 	/// A part of fights: the stage's encounters in the sheet's order, then in a normal part its
-	/// boss and its rescue. A won encounter is followed by the next one after a short pause; the
+	/// rescue and its boss. A won encounter is followed by the next one after a short pause; the
 	/// last one won passes the part, a boss lost or fled fails it.
 	/// </summary>
 	public class BattleStagePart : StagePart
@@ -49,7 +49,14 @@ namespace Game
 			Encounter.onFlee += OnEncounterLost;
 
 			base.Start();
-			StartNextEncounter();
+			if (encounters.Count > 0)
+			{
+				StartNextEncounter();
+			}
+			else
+			{
+				End(EndResult.Passed);
+			}
 		}
 
 		List<Encounter> CreateEncounters()
@@ -73,6 +80,22 @@ namespace Game
 
 			if (partType == PartType.Normal)
 			{
+				// The rescue comes before the boss: a stage played again after a lost boss rescues
+				// again.
+				Rescue rescue = null;
+				if (stageStats.rescueType == StageStats.RescueType.Hero)
+				{
+					rescue = new HeroRescue(stageStats.rescueHeroType);
+				}
+				else if (stageStats.rescueType == StageStats.RescueType.Skill)
+				{
+					rescue = new SkillRescue(LocalPlayer.data.arkPowers.GetPowerForColor(stageStats.rescueSkillColor));
+				}
+				if (rescue != null)
+				{
+					list.Add(new RescueEncounter(rescue, null, stageStats, partType, 0, 0, false, 0, null, list.Count));
+				}
+
 				EncounterStats bossStats = stageType.bossEncounterStats;
 				if (stageDefinition.HasBoss() && bossStats != null && bossStats.id != EncounterId.None)
 				{
@@ -88,21 +111,6 @@ namespace Game
 						list.Add(new Encounter(bossStats, stageStats, partType, health, mites, true, duration, null, false, list.Count));
 					}
 				}
-
-				// The rescue comes after the boss, so only a won stage rescues.
-				Rescue rescue = null;
-				if (stageStats.rescueType == StageStats.RescueType.Hero)
-				{
-					rescue = new HeroRescue(stageStats.rescueHeroType);
-				}
-				else if (stageStats.rescueType == StageStats.RescueType.Skill)
-				{
-					rescue = new SkillRescue(LocalPlayer.data.arkPowers.GetPowerForColor(stageStats.rescueSkillColor));
-				}
-				if (rescue != null)
-				{
-					list.Add(new RescueEncounter(rescue, null, stageStats, partType, 0, 0, false, 0, null, list.Count));
-				}
 			}
 			return list;
 		}
@@ -113,12 +121,6 @@ namespace Game
 			currentEncounter = encounters[encounterIndex];
 			currentEncounter.Spawn(encounterParent);
 			currentEncounter.Start();
-
-			StageLoader loader = StageLoader.Instance();
-			if (loader.IsInBlitzMode && !IsRescueNotBlitzable(currentEncounter))
-			{
-				currentEncounter.BlitzThrough();
-			}
 		}
 
 		static bool IsRescueNotBlitzable(Encounter encounter)
@@ -136,7 +138,15 @@ namespace Game
 
 			if (currentEncounter != null)
 			{
-				currentEncounter.Update(dt);
+				// In blitz an encounter is run through on the frame after its start.
+				if (StageLoader.Instance().IsInBlitzMode && !IsRescueNotBlitzable(currentEncounter))
+				{
+					currentEncounter.BlitzThrough();
+				}
+				if (currentEncounter != null)
+				{
+					currentEncounter.Update(dt);
+				}
 			}
 			else if (!StageLoader.Instance().HasStoryStop && !LocalPlayer.data.battleState.IsPaused)
 			{
