@@ -70,6 +70,23 @@ namespace Game
 			get { return Stages.GetStageList(state.track, contextName); }
 		}
 
+		/// <summary>
+		/// Moves on to the next stage of the track; passing the highest stage so far is announced.
+		/// </summary>
+		public void AdvanceStage()
+		{
+			state.stageNumber++;
+			if (state.stageNumber > state.maxStageNumber)
+			{
+				state.maxStageNumber = state.stageNumber;
+				if (onMaxStageProgressIncreased != null)
+				{
+					onMaxStageProgressIncreased();
+				}
+			}
+			Save();
+		}
+
 		public void JumpToMainProgress()
 		{
 			state.track = ProgressionTrack.Main;
