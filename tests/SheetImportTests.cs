@@ -45,6 +45,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void HeroStatsAreImportedWithTheirUpgradesAndEvolutionIcons()
+		{
+			HeroStatsTable table = SheetImport.ImportHeroStatsTable(FiendStats.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			HeroStats temper = table.GetStats("TEMPER");
+			Assert.Equal(PowerColor.Green, temper.powerColor);
+			Assert.Equal(5d, temper.baseCost);
+			Assert.Equal(new[] { "Empty", "SingleDamageSmallBonus", "SingleDamageMediumBonus", "HeroEvolution", "SingleDamagex7Bonus" }, temper.abilityUpgrades);
+			Assert.Equal(new[] { "Temper", "Temper2" }, Array.ConvertAll(temper.iconSprites, sprite => sprite.name));
+			Assert.Equal(4, table.GetStats(HeroId.ALLFIENDS.ToString()).abilityUpgrades.Length);
+		}
+
+		[Fact]
 		public void AnUnknownAbilityIsLoggedAndCounted()
 		{
 			ArtifactsRow row = new ArtifactsRow("Bad", "NAME", "DESC", "Sprite", "NoSuchAbility", "FALSE", "", "TRUE", "", "10", "5", "1", "1", "1", "1");

@@ -14,6 +14,7 @@ namespace Game
 			Import.StartImportLogging();
 			SheetDataIndex index = ScriptableObject.CreateInstance<SheetDataIndex>();
 			index.name = SheetDataIndex.resourceAssetName;
+			index.heroStatsTable = ImportHeroStatsTable(FiendStats.Instance);
 			index.artifactStatsTable = ImportArtifactStatsTable(Artifacts.Instance);
 			index.colorSlotStatsTable = ImportColorSlotStatsTable(ColorSlots.Instance);
 			index.conversionRatesTable = ImportConversionRatesTable(ConversionRates.Instance);

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using Google2u;
+
+namespace Game
+{
+	public static partial class SheetImport
+	{
+		/// <summary>
+		/// One stats entry for each row of the fiend stats sheet, in the sheet's order.
+		/// </summary>
+		public static HeroStatsTable ImportHeroStatsTable(FiendStats sheet)
+		{
+			HeroStatsTable table = CreateTable<HeroStatsTable>();
+			table.stats = new HeroStats[sheet.Rows.Count];
+
+			for (int i = 0; i < sheet.Rows.Count; i++)
+			{
+				IGoogle2uRow row = sheet.Rows[i];
+				HeroStats stats = new HeroStats();
+				stats.id = sheet.rowNames[i];
+				stats.nameLocId = Import.String(row, "Name");
+				stats.descLocId = Import.String(row, "DescriptionLocId");
+				// The tap skill and the whole team have no color.
+				Import.TryParseEnum<PowerColor>(row, "PowerColor", ref stats.powerColor, false);
+				stats.levelingCostFactor = Import.Float(row, "LevelingCostFactor");
+				stats.baseCost = Import.Double(row, "BaseCost");
+				stats.abilityUpgrades = ImportAbilityUpgrades(row);
+				stats.activationBaseDamage = Import.Double(row, "ActivationBaseDamage");
+				stats.activationDamagePerLevel = Import.Double(row, "ActivationDamagePerLevel");
+				stats.iconSprites = Import.SpriteAssetList(row, "IconSpriteName").ToArray();
+				table.stats[i] = stats;
+			}
+
+			return table;
+		}
+
+		/// <summary>
+		/// AbilityUpgrade0, AbilityUpgrade1, ... up to the first empty cell; each must name an
+		/// ability.
+		/// </summary>
+		static string[] ImportAbilityUpgrades(IGoogle2uRow row)
+		{
+			List<string> upgrades = new List<string>();
+			string upgrade = row.GetStringData("AbilityUpgrade0");
+			while (upgrade != string.Empty)
+			{
+				// Logs an import error for a name that is no ability.
+				Import.ParseEnum<AbilityId>(upgrade);
+				upgrades.Add(upgrade);
+				upgrade = row.GetStringData("AbilityUpgrade" + upgrades.Count);
+			}
+			return upgrades.ToArray();
+		}
+	}
+}
