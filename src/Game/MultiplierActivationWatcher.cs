@@ -74,7 +74,7 @@ namespace Game {
 
 		void OnTapSkillUpgrade() {
 			var descriptionText = Localization.Get("ID_MULTIPLIERS_SLAP_POWER",
-				LocalPlayer.data.attacks.tapSkill.GetSkillUpgradeEffect(LocalPlayer.data.attacks.tapSkill.skillLevel -1)
+				LocalPlayer.data.attacks.tapSkill.GetSkillUpgradeEffect(LocalPlayer.data.attacks.tapSkill.SkillLevel -1)
 			);
 
 			SpawnBanner(null, Localization.Get("ID_MULTIPLIERS_BANNER_UNLOCK_HEADER"), descriptionText);
