@@ -62,5 +62,6 @@ public static class Localization
 		return column > 0 && column < cells.Length && cells[column].Length > 0 ? cells[column].Replace("\\n", "\n") : (cells.Length > 1 ? cells[1] : key);
 	}
 
+	public static string Get(string key, params object[] parameters) { return Format(key, parameters); }
 	public static string Format(string key, params object[] parameters) { return string.Format(Get(key), parameters); }
 }
