@@ -8,7 +8,7 @@ namespace Game
 		/// One stats entry for each row of the artifacts sheet, in ArtifactId order, which is the
 		/// sheet's order.
 		/// </summary>
-		public static ArtifactStatsTable ImportArtifactStatsTable(Artifacts sheet)
+		public static ArtifactStatsTable ImportArtifactStatsTable(Google2u.Artifacts sheet)
 		{
 			ArtifactStatsTable table = CreateTable<ArtifactStatsTable>();
 			table.stats = new ArtifactStats[sheet.Rows.Count];

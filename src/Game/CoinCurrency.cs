@@ -1,0 +1,28 @@
+using System;
+
+namespace Game
+{
+	/// <summary>
+	/// The coins (mites) that heroes, the tap skill and the ark powers are bought with. Prices are
+	/// whole coins: a price that rounds to less than one coin is free.
+	/// </summary>
+	public class CoinCurrency : Currency
+	{
+		public CoinCurrency() : base(null, null)
+		{
+		}
+
+		/// <summary>
+		/// The smallest price above zero.
+		/// </summary>
+		public double minPositivePrice
+		{
+			get { return 1; }
+		}
+
+		public double RoundToMinCostUnitsOrZero(double cost)
+		{
+			return Math.Round(cost / minPositivePrice) * minPositivePrice;
+		}
+	}
+}
