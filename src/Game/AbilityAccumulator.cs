@@ -182,7 +182,7 @@ namespace Game
 
 		private void Recalculate()
 		{
-			if (!isDirty || gameModeParent == null)
+			if (!isDirty)
 			{
 				return;
 			}
