@@ -233,9 +233,11 @@ namespace Game
 
 			foreach (PowerColor color in colorDamage.Keys)
 			{
+				// A color team's damage is per second, so its attacks are a second apart until the
+				// attack speed bonuses shorten that.
 				colorAbilities[color] = new ColorAbility() {
 					damageMultiplier = colorDamage[color],
-					cooldownDuration = Balancing.Current.heroSwitchInterval / colorSpeed[color]
+					cooldownDuration = 1.0 / colorSpeed[color]
 				};
 			}
 
