@@ -66,5 +66,4 @@ public static class Localization
 	public static string Format(string key, params object[] parameters) { return string.Format(Get(key), parameters); }
 
 	/// <summary>The text of the key with the arguments put in its {0}, {1}, ... slots.</summary>
-	public static string Get(string key, params object[] parameters) { return Format(key, parameters); }
 }
