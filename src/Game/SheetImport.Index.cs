@@ -15,7 +15,7 @@ namespace Game
 			SheetDataIndex index = ScriptableObject.CreateInstance<SheetDataIndex>();
 			index.name = SheetDataIndex.resourceAssetName;
 			index.heroStatsTable = ImportHeroStatsTable(FiendStats.Instance);
-			index.artifactStatsTable = ImportArtifactStatsTable(Artifacts.Instance);
+			index.artifactStatsTable = ImportArtifactStatsTable(Google2u.Artifacts.Instance);
 			index.colorSlotStatsTable = ImportColorSlotStatsTable(ColorSlots.Instance);
 			index.encounterStatsTable = ImportEncounterStatsTable(Encounters.Instance);
 			index.conversionRatesTable = ImportConversionRatesTable(ConversionRates.Instance);
