@@ -1,7 +1,6 @@
 namespace Game
 {
 	using UnityEngine;
-	using UnityEngine.SmoothMoves;
 	
 	using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using Generators;
+using static Game.Generators;
 using System;
 using UnityEngine;
 
