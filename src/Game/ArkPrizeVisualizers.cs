@@ -21,7 +21,7 @@ namespace Game
 		{
 			switch (gachaPrize.stats.prizeType)
 			{
-			case PrizeStats.PrizeType.Items:
+			case PrizeType.Items:
 				if (gachaPrize.stats.itemId == ItemId.BlueMite)
 				{
 					return blueMiteVisualizerPrefab;
@@ -48,7 +48,7 @@ namespace Game
 				}
 				break;
 				
-			case PrizeStats.PrizeType.Mites:
+			case PrizeType.Mites:
 				return coinsVisualizerPrefab;
 			}
 			

@@ -21,7 +21,7 @@ namespace Game
 
 		static Serializer GetDefaultSerializer()
 		{
-			return Framework.Save.GetSerializer("player");
+			return Seriously.Framework.Save.GetSerializer("player");
 		}
 
 		public static ArkProgress Load()

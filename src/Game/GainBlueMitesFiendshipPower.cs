@@ -72,7 +72,7 @@ namespace Game
 				string itemId = parentData.funds.blueMites.GetItem().id;
 				Prize prize = new Prize(new PrizeStats
 				{
-					prizeType = PrizeStats.PrizeType.Items,
+					prizeType = PrizeType.Items,
 					itemId = itemId,
 					amount = clampedAmount
 				});

@@ -11,6 +11,7 @@ namespace Game
 		public PrizeType prizeType;
 
 		public int amount;
+		public double bigAmount;
 		public double modifier;
 		public string itemId;
 

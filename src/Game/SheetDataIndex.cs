@@ -23,6 +23,7 @@ namespace Game
 		public BalancingConstantStatsTable balancingConstantStatsTable;
 
 		public ArkPowerStatsTable arkPowerStatsTable;
+		public ArkLevelStatsTable arkLevelStatsTable;
 
 		public ThresholdedValuesTable	thresholdedValuesTable;
 
