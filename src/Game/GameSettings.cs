@@ -37,7 +37,7 @@ namespace Game
 		public RenderSettingsData defaultRenderSettings = new RenderSettingsData();
 		public RateUrls rateUrls = new RateUrls();
 		public BossDifficultyData bossDifficultyData;
-		public SocialServicesData socialServicesData;
+		public SocialServicesData socialServicesData = new SocialServicesData();
 		public PurchasePopupUICanvas purchasePopupPrefab;
 		public ResourceOfferPopupUICanvas resourceOfferPopupPrefab;
 		public HeroSilhouette heroSilhouettePrefab;

@@ -8,6 +8,13 @@ namespace Game
 		public static SaveData data { get; private set; }
 
 		/// <summary>
+		/// The player's social profile and friends.
+		/// </summary>
+		public static Person person { get; } = new Person();
+
+		public static PlayerFriendsList friends { get; } = new PlayerFriendsList();
+
+		/// <summary>
 		/// Creates the player's data on its saves and reads them.
 		/// </summary>
 		public static void Load()

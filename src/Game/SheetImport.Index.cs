@@ -20,6 +20,7 @@ namespace Game
 			index.conversionRatesTable = ImportConversionRatesTable(ConversionRates.Instance);
 			index.specialStagePartStatsTable = ImportSpecialStagePartStatsTable(SpecialStageParts.Instance);
 			index.promoEventStatsTable = ImportPromoEventStatsTable(PromoEvents.Instance);
+			index.mapLocationStatsTable = ImportMapLocationStatsTable(MapLocations.Instance);
 			Import.FinishImportLogging();
 			return index;
 		}
