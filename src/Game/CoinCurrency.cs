@@ -8,6 +8,11 @@ namespace Game
 	/// </summary>
 	public class CoinCurrency : Currency
 	{
+		/// <summary>
+		/// Sent when the coins change to another coin look.
+		/// </summary>
+		public static Action onVisualCoinSwitch;
+
 		public CoinCurrency() : base(null, null)
 		{
 		}

@@ -59,7 +59,7 @@ namespace Game
 			}
 		}
 
-		private void CheckEnd()
+		private void CheckEnd(float dt)
 		{
 			if (DateTime.UtcNow >= endTime)
 			{

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace Game
 {
 	/// <summary>
@@ -17,6 +20,25 @@ namespace Game
 		protected override string GetDictionarySaveIDPrefix()
 		{
 			return "EventArtifacts";
+		}
+
+		/// <summary>
+		/// The bundles through which the running event's artifacts are bought: those that its rows
+		/// of the event artifact sheet name as their purchase.
+		/// </summary>
+		public List<BundleId> GetWantedBundleIds()
+		{
+			List<BundleId> ids = new List<BundleId>();
+			string contextName = gameModeParent != null ? gameModeParent.contextName : null;
+			foreach (Google2u.EventArtifactsRow row in Google2u.EventArtifacts.Instance.Rows)
+			{
+				BundleId id;
+				if (row._EventType == contextName && Enum.TryParse<BundleId>(row._PurchaseDefinition, out id))
+				{
+					ids.Add(id);
+				}
+			}
+			return ids;
 		}
 	}
 }

@@ -105,6 +105,11 @@ namespace Game
 		{
 		}
 
+		public CoinType GetCoinType()
+		{
+			return CoinData.Instance.GetCoinType(coins.Get());
+		}
+
 		public Currency GetCurrencyByType(CurrencyType type)
 		{
 			switch (type)

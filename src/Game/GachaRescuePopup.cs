@@ -14,7 +14,7 @@ namespace Game
 		public Image coinImage;
 
 		private Content content;
-		private CoinData.CoinType coinType;
+		private CoinType coinType;
 
         public class Content : PopupBase.Content
         {

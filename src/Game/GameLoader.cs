@@ -15,7 +15,7 @@ namespace Game
 
 		public static event GameOpenedDelegate onGameOpened;
 		public static event GameClosedDelegate onGameClosed;
-		public static event Action onLateUpdate;
+		public static event Action<float> onLateUpdate;
 
 		static readonly string saveID_closeTime = "GameLoaderCloseTime";
 
@@ -58,7 +58,7 @@ namespace Game
 		{
 			if (onLateUpdate != null)
 			{
-				onLateUpdate();
+				onLateUpdate(Time.deltaTime);
 			}
 		}
 

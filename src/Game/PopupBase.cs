@@ -393,7 +393,7 @@ namespace Game
         {
         }
 
-        protected void Close (bool isSuccess)
+        protected virtual void Close (bool isSuccess)
         {
             OnClose(isSuccess);
 

@@ -35,6 +35,13 @@ namespace Game
 		public Tutorials<TutorialFunnelId> tutorialFunnel { get; private set; }
 		public Subscriptions subscriptions { get; private set; }
 		public Events events { get; private set; }
+		public Bundles bundles { get; private set; }
+		public PrivateCounters privateCounters { get; private set; }
+
+		/// <summary>
+		/// Sent when a game mode's journey has been reset.
+		/// </summary>
+		public static event Action onJourneyReset;
 
 		public Progress progress { get { return modes.progress; } }
 		public Heroes heroes { get { return modes.heroes; } }
@@ -69,6 +76,21 @@ namespace Game
 			tutorialFunnel = AddPart(new Tutorials<TutorialFunnelId>(serializers.deviceSave, false, "TutorialFunnel"));
 			subscriptions = new Subscriptions(this);
 			events = new Events();
+			bundles = AddPart(new Bundles(serializers.privateSave, false));
+			privateCounters = AddPart(new PrivateCounters(serializers.privateSave, false));
+		}
+
+		static SaveData()
+		{
+			GameMode.onJourneyResetDone += OnJourneyResetDone;
+		}
+
+		static void OnJourneyResetDone(GameMode gameMode)
+		{
+			if (onJourneyReset != null)
+			{
+				onJourneyReset();
+			}
 		}
 
 		T AddPart<T>(T part) where T : SaveBase

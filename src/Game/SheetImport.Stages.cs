@@ -18,17 +18,17 @@ namespace Game
 				StageStats stage = new StageStats();
 				Import.TryParseEnum<ProgressionTrack>(row, "ProgressionTrack", ref stage.track);
 				stage.contextName = Import.String(row, "EventType");
-				var encounterIds = new List<string>();
+				var encounterIds = new List<EncounterId>();
 				for (int n = 1; n <= 5; ++n)
 				{
-					string encounterId = Import.String(row, "Encounter" + n);
-					if (encounterId != string.Empty)
+					EncounterId encounterId = EncounterId.None;
+					if (Import.TryParseEnum<EncounterId>(row, "Encounter" + n, ref encounterId, false))
 					{
 						encounterIds.Add(encounterId);
 					}
 				}
 				stage.encounterIds = encounterIds.ToArray();
-				stage.bossEncounterId = Import.String(row, "BossEncounter");
+				Import.TryParseEnum<EncounterId>(row, "BossEncounter", ref stage.bossEncounterId, false);
 				stage.bossNameLocId = Import.String(row, "BossNameLocId");
 				stage.rideThemeId = Import.String(row, "RideThemeId");
 				stage.rescueId = Import.String(row, "RescueId");

@@ -63,7 +63,7 @@ namespace Game
 
 		public bool HasBoss()
 		{
-			return !string.IsNullOrEmpty(Stages.GetStageStats(this).bossEncounterId);
+			return Stages.GetStageStats(this).bossEncounterId != EncounterId.None;
 		}
 
 		/// <summary>

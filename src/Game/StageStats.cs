@@ -24,8 +24,8 @@ namespace Game
 		/// </summary>
 		public string contextName;
 
-		public string[] encounterIds;
-		public string bossEncounterId;
+		public EncounterId[] encounterIds;
+		public EncounterId bossEncounterId = EncounterId.None;
 		public string bossNameLocId;
 		public string rideThemeId;
 

@@ -51,7 +51,7 @@ namespace Game
 					List<StageStats> main = Stages.Main.list;
 					for (int i = 0; i < main.Count; ++i)
 					{
-						if (main[i].bossEncounterId == EncounterId.King.ToString())
+						if (main[i].bossEncounterId == EncounterId.King)
 						{
 							kings.Add(i + 1);
 						}

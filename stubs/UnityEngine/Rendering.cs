@@ -416,7 +416,8 @@ namespace UnityEngine
 		public bool overrideSorting { get; set; }
 		public float planeDistance { get; set; } = 100f;
 		public float scaleFactor { get; set; } = 1f;
-		public Canvas rootCanvas { get { return this; } }
+		public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
+		public Canvas rootCanvas { get { Canvas[] all = GetComponentsInParent<Canvas>(true); return all[all.Length - 1]; } }
 		public static void ForceUpdateCanvases() { }
 	}
 	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
