@@ -77,5 +77,18 @@ namespace Game.Tests
 			Assert.Equal(new DateTime(1970, 11, 1, 0, 0, 1, DateTimeKind.Utc), range.end);
 			Assert.Equal(PromoEventType.None, stats.promoEventType);
 		}
+
+		[Fact]
+		public void BalancingConstantsAreImportedInTheirIdOrderWithTheirValueLists()
+		{
+			BalancingConstantStatsTable table = SheetImport.ImportBalancingConstantStatsTable(BalancingConstants.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			Assert.Equal(Enum.GetValues(typeof(BalancingConstantId)).Length, table.balancingConstants.Length);
+			BalancingConstantStatsTable.BalancingConstant milestones = table.balancingConstants[(int)BalancingConstantId.KingHealthMilestones];
+			Assert.Equal(BalancingConstantId.KingHealthMilestones, milestones.idValue);
+			Assert.Equal(new[] { 0.75, 0.5, 0.25 }, milestones.values);
+			Assert.Equal(1.55, table.balancingConstants[(int)BalancingConstantId.EncounterHealthBaseFactor].value);
+			Assert.Null(table.GetOverrideSet("SlugsInSpace"));
+		}
 	}
 }

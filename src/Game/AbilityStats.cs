@@ -256,13 +256,13 @@ namespace Game
 	public class ContextAbilityOverrideStats : AbilityStats
 	{
 		[SerializeField]
-		protected string ownId;
+		protected internal string ownId;
 
 		[SerializeField]
-		protected string contextName;
+		protected internal string contextName;
 
 		[SerializeField]
-		protected EventType eventType;
+		protected internal EventType eventType;
 
 		public string OwnId { get { return ownId; } }
 		public AbilityId BaseId { get { return id; } }

@@ -47,13 +47,13 @@ namespace Game
 	public class ContextArkPowerOverrideStats : ArkPowerStats
 	{
 		[SerializeField]
-		protected string ownId;
+		protected internal string ownId;
 
 		[SerializeField]
-		protected string contextName;
+		protected internal string contextName;
 
 		[SerializeField]
-		protected EventType eventType;
+		protected internal EventType eventType;
 
 		public ArkPowerId BaseId { get { return id; } }
 

@@ -32,5 +32,9 @@ namespace Game
 		TapDamage,
 		TapDamageDPSBonus,
 		TreasureChance,
+		// the active abilities' own effects
+		AutoTap,
+		Tap2Mite,
+		TimedAutoAttack,
 	}
 }

@@ -10,6 +10,7 @@ namespace Game
 	{
 		public HeroStatsTable		heroStatsTable;
 		public AbilityStatsTable 	abilityStatsTable;
+		public PassiveAbilityStatsTable passiveAbilityStatsTable;
 		public ArtifactStatsTable 	artifactStatsTable;
 		public ItemStatsTable		itemStatsTable;	
 
@@ -23,6 +24,8 @@ namespace Game
 		public BalancingConstantStatsTable balancingConstantStatsTable;
 
 		public ArkPowerStatsTable arkPowerStatsTable;
+		public ArkLevelStatsTable arkLevelStatsTable;
+		public BlueMiteRewardsTable blueMiteRewardsTable;
 
 		public ThresholdedValuesTable	thresholdedValuesTable;
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using Google2u;
 using UnityEngine;
 
@@ -6,23 +7,42 @@ namespace Game
 	public static partial class SheetImport
 	{
 		/// <summary>
-		/// Builds the "Sheet Data Index" asset from the sheets, with a fresh import log. The tables
-		/// whose import is not written yet stay null.
+		/// Builds the "Sheet Data Index" asset from the sheets, with a fresh import log, and logs
+		/// each table as it is filled with the number of its sheets' rows. The tables whose import
+		/// is not written yet stay null.
 		/// </summary>
 		public static SheetDataIndex ImportSheetDataIndex()
 		{
 			Import.StartImportLogging();
 			SheetDataIndex index = ScriptableObject.CreateInstance<SheetDataIndex>();
 			index.name = SheetDataIndex.resourceAssetName;
-			index.heroStatsTable = ImportHeroStatsTable(FiendStats.Instance);
-			index.artifactStatsTable = ImportArtifactStatsTable(Google2u.Artifacts.Instance);
-			index.colorSlotStatsTable = ImportColorSlotStatsTable(ColorSlots.Instance);
-			index.encounterStatsTable = ImportEncounterStatsTable(Encounters.Instance);
-			index.conversionRatesTable = ImportConversionRatesTable(ConversionRates.Instance);
-			index.specialStagePartStatsTable = ImportSpecialStagePartStatsTable(SpecialStageParts.Instance);
-			index.promoEventStatsTable = ImportPromoEventStatsTable(PromoEvents.Instance);
+			index.heroStatsTable = Filled(ImportHeroStatsTable(FiendStats.Instance), FiendStats.Instance.Rows.Count);
+			index.abilityStatsTable = Filled(ImportAbilityStatsTable(PassiveAbilities.Instance, ActiveAbilities.Instance, EventActiveAbilities.Instance),
+				PassiveAbilities.Instance.Rows.Count + ActiveAbilities.Instance.Rows.Count + EventActiveAbilities.Instance.Rows.Count);
+			index.passiveAbilityStatsTable = Filled(ImportPassiveAbilityStatsTable(PassiveAbilities.Instance), PassiveAbilities.Instance.Rows.Count);
+			index.artifactStatsTable = Filled(ImportArtifactStatsTable(Google2u.Artifacts.Instance), Google2u.Artifacts.Instance.Rows.Count);
+			index.arkPowerStatsTable = Filled(ImportArkPowerStatsTable(Google2u.ArkPowers.Instance, EventArkPowers.Instance),
+				Google2u.ArkPowers.Instance.Rows.Count + EventArkPowers.Instance.Rows.Count);
+			index.balancingConstantStatsTable = Filled(ImportBalancingConstantStatsTable(BalancingConstants.Instance), BalancingConstants.Instance.Rows.Count);
+			index.stageStatsTable = Filled(ImportStageStatsTable(Google2u.Stages.Instance.Rows.Concat<IGoogle2uRow>(EventStages.Instance.Rows)),
+				Google2u.Stages.Instance.Rows.Count + EventStages.Instance.Rows.Count);
+			index.colorSlotStatsTable = Filled(ImportColorSlotStatsTable(ColorSlots.Instance), ColorSlots.Instance.Rows.Count);
+			index.encounterStatsTable = Filled(ImportEncounterStatsTable(Encounters.Instance), Encounters.Instance.Rows.Count);
+			index.conversionRatesTable = Filled(ImportConversionRatesTable(ConversionRates.Instance), ConversionRates.Instance.Rows.Count);
+			index.specialStagePartStatsTable = Filled(ImportSpecialStagePartStatsTable(SpecialStageParts.Instance), SpecialStageParts.Instance.Rows.Count);
+			index.promoEventStatsTable = Filled(ImportPromoEventStatsTable(PromoEvents.Instance), PromoEvents.Instance.Rows.Count);
 			Import.FinishImportLogging();
+			Debug.Log("Sheet Data Index: " + Import.loggedErrorCount + " import errors, " + Import.loggedWarningCount + " warnings");
 			return index;
+		}
+
+		/// <summary>
+		/// Logs that a table of the index is filled, and from how many rows.
+		/// </summary>
+		static T Filled<T>(T table, int rowCount) where T : ScriptableObject
+		{
+			Debug.Log("Sheet Data Index: " + table.name + " filled, " + rowCount + " rows");
+			return table;
 		}
 	}
 }
