@@ -23,6 +23,8 @@ namespace Game
 			index.artifactStatsTable = Filled(ImportArtifactStatsTable(Google2u.Artifacts.Instance), Google2u.Artifacts.Instance.Rows.Count);
 			index.arkPowerStatsTable = Filled(ImportArkPowerStatsTable(Google2u.ArkPowers.Instance, EventArkPowers.Instance),
 				Google2u.ArkPowers.Instance.Rows.Count + EventArkPowers.Instance.Rows.Count);
+			index.arkLevelStatsTable = Filled(ImportArkLevelStatsTable(ArkLevels.Instance, ArkLevelPrizes.Instance), ArkLevels.Instance.Rows.Count + ArkLevelPrizes.Instance.Rows.Count);
+			index.blueMiteRewardsTable = Filled(ImportBlueMiteRewardsTable(BlueMiteRewards.Instance), BlueMiteRewards.Instance.Rows.Count);
 			index.balancingConstantStatsTable = Filled(ImportBalancingConstantStatsTable(BalancingConstants.Instance), BalancingConstants.Instance.Rows.Count);
 			index.stageStatsTable = Filled(ImportStageStatsTable(Google2u.Stages.Instance.Rows.Concat<IGoogle2uRow>(EventStages.Instance.Rows)),
 				Google2u.Stages.Instance.Rows.Count + EventStages.Instance.Rows.Count);
