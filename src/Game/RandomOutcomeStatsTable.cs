@@ -98,5 +98,6 @@ namespace Game
 	/// </summary>
 	public class RandomOutcomeStatsTable : ScriptableObject
 	{
+		public RandomOutcomeStats[] stats;
 	}
 }

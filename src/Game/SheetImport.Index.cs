@@ -28,6 +28,8 @@ namespace Game
 			index.balancingConstantStatsTable = Filled(ImportBalancingConstantStatsTable(BalancingConstants.Instance), BalancingConstants.Instance.Rows.Count);
 			index.stageStatsTable = Filled(ImportStageStatsTable(Google2u.Stages.Instance.Rows.Concat<IGoogle2uRow>(EventStages.Instance.Rows)),
 				Google2u.Stages.Instance.Rows.Count + EventStages.Instance.Rows.Count);
+			index.questStatsTable = Filled(ImportQuestStatsTable(Google2u.Quests.Instance), Google2u.Quests.Instance.Rows.Count);
+			index.randomOutcomeStatsTable = Filled(ImportRandomOutcomeStatsTable(RandomOutcomes.Instance), RandomOutcomes.Instance.Rows.Count);
 			index.colorSlotStatsTable = Filled(ImportColorSlotStatsTable(ColorSlots.Instance), ColorSlots.Instance.Rows.Count);
 			index.encounterStatsTable = Filled(ImportEncounterStatsTable(Encounters.Instance), Encounters.Instance.Rows.Count);
 			index.conversionRatesTable = Filled(ImportConversionRatesTable(ConversionRates.Instance), ConversionRates.Instance.Rows.Count);
