@@ -30,6 +30,8 @@ namespace Game
 				Google2u.Stages.Instance.Rows.Count + EventStages.Instance.Rows.Count);
 			index.questStatsTable = Filled(ImportQuestStatsTable(Google2u.Quests.Instance), Google2u.Quests.Instance.Rows.Count);
 			index.randomOutcomeStatsTable = Filled(ImportRandomOutcomeStatsTable(RandomOutcomes.Instance), RandomOutcomes.Instance.Rows.Count);
+			index.itemStatsTable = Filled(ImportItemStatsTable(Google2u.Items.Instance), Google2u.Items.Instance.Rows.Count);
+			index.fiendshipPowerStatsTable = Filled(ImportFiendshipPowerStatsTable(FiendshipPowers.Instance), FiendshipPowers.Instance.Rows.Count);
 			index.colorSlotStatsTable = Filled(ImportColorSlotStatsTable(ColorSlots.Instance), ColorSlots.Instance.Rows.Count);
 			index.encounterStatsTable = Filled(ImportEncounterStatsTable(Encounters.Instance), Encounters.Instance.Rows.Count);
 			index.conversionRatesTable = Filled(ImportConversionRatesTable(ConversionRates.Instance), ConversionRates.Instance.Rows.Count);
