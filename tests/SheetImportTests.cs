@@ -90,5 +90,23 @@ namespace Game.Tests
 			Assert.Equal(1.55, table.balancingConstants[(int)BalancingConstantId.EncounterHealthBaseFactor].value);
 			Assert.Null(table.GetOverrideSet("SlugsInSpace"));
 		}
+
+		[Fact]
+		public void TheIndexTablesInTheBuildImportWithoutErrorsAndAnswerTheirLookups()
+		{
+			ArkLevelStatsTable arkLevels = SheetImport.ImportArkLevelStatsTable(ArkLevels.Instance, ArkLevelPrizes.Instance);
+			BlueMiteRewardsTable blueMites = SheetImport.ImportBlueMiteRewardsTable(BlueMiteRewards.Instance);
+			FiendshipPowerStatsTable powers = SheetImport.ImportFiendshipPowerStatsTable(FiendshipPowers.Instance);
+			MapLocationUpgradeStatsTable upgrades = SheetImport.ImportMapLocationUpgradeStatsTable(MapLocationUpgrades.Instance);
+			SheetImport.ImportRandomOutcomeStatsTable(RandomOutcomes.Instance);
+			SheetImport.ImportEventArtifactStatsTable(EventArtifacts.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			Assert.Equal(4, arkLevels.GetMaxArkLevel());
+			Assert.Equal(30, arkLevels.GetFullOrbProgress(1));
+			Assert.Equal(2, arkLevels.GetMaxSlotLevel(0));
+			Assert.Equal(2, blueMites.GetBlueMiteCount(75));
+			Assert.Equal(FiendshipPowerId.LongAllDamage, powers.RandomizePowerFromClass(true));
+			Assert.Equal(CurrencyType.Gold, upgrades.GetStats(MapLocationUpgradeStats.UpgradeType.BlueMiteGeneratorUpgrades, 1).UpgradeCostCurrency);
+		}
 	}
 }

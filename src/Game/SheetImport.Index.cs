@@ -32,6 +32,7 @@ namespace Game
 			index.randomOutcomeStatsTable = Filled(ImportRandomOutcomeStatsTable(RandomOutcomes.Instance), RandomOutcomes.Instance.Rows.Count);
 			index.itemStatsTable = Filled(ImportItemStatsTable(Google2u.Items.Instance), Google2u.Items.Instance.Rows.Count);
 			index.fiendshipPowerStatsTable = Filled(ImportFiendshipPowerStatsTable(FiendshipPowers.Instance), FiendshipPowers.Instance.Rows.Count);
+			index.bundleStatsTable = Filled(ImportBundleStatsTable(Bundles.Instance), Bundles.Instance.Rows.Count);
 			index.boostShopItemStatsTable = Filled(ImportBoostShopItemStatsTable(BoostShopItems.Instance), BoostShopItems.Instance.Rows.Count);
 			index.eventArtifactStatsTable = Filled(ImportEventArtifactStatsTable(Google2u.EventArtifacts.Instance), Google2u.EventArtifacts.Instance.Rows.Count);
 			// No sheet fills these two, and nothing reads them.
