@@ -77,5 +77,36 @@ namespace Game.Tests
 			Assert.Equal(new DateTime(1970, 11, 1, 0, 0, 1, DateTimeKind.Utc), range.end);
 			Assert.Equal(PromoEventType.None, stats.promoEventType);
 		}
+
+		[Fact]
+		public void BalancingConstantsAreImportedInTheirIdOrderWithTheirValueLists()
+		{
+			BalancingConstantStatsTable table = SheetImport.ImportBalancingConstantStatsTable(BalancingConstants.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			Assert.Equal(Enum.GetValues(typeof(BalancingConstantId)).Length, table.balancingConstants.Length);
+			BalancingConstantStatsTable.BalancingConstant milestones = table.balancingConstants[(int)BalancingConstantId.KingHealthMilestones];
+			Assert.Equal(BalancingConstantId.KingHealthMilestones, milestones.idValue);
+			Assert.Equal(new[] { 0.75, 0.5, 0.25 }, milestones.values);
+			Assert.Equal(1.55, table.balancingConstants[(int)BalancingConstantId.EncounterHealthBaseFactor].value);
+			Assert.Null(table.GetOverrideSet("SlugsInSpace"));
+		}
+
+		[Fact]
+		public void TheIndexTablesInTheBuildImportWithoutErrorsAndAnswerTheirLookups()
+		{
+			ArkLevelStatsTable arkLevels = SheetImport.ImportArkLevelStatsTable(ArkLevels.Instance, ArkLevelPrizes.Instance);
+			BlueMiteRewardsTable blueMites = SheetImport.ImportBlueMiteRewardsTable(BlueMiteRewards.Instance);
+			FiendshipPowerStatsTable powers = SheetImport.ImportFiendshipPowerStatsTable(FiendshipPowers.Instance);
+			MapLocationUpgradeStatsTable upgrades = SheetImport.ImportMapLocationUpgradeStatsTable(MapLocationUpgrades.Instance);
+			SheetImport.ImportRandomOutcomeStatsTable(RandomOutcomes.Instance);
+			SheetImport.ImportEventArtifactStatsTable(EventArtifacts.Instance);
+			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
+			Assert.Equal(4, arkLevels.GetMaxArkLevel());
+			Assert.Equal(30, arkLevels.GetFullOrbProgress(1));
+			Assert.Equal(2, arkLevels.GetMaxSlotLevel(0));
+			Assert.Equal(2, blueMites.GetBlueMiteCount(75));
+			Assert.Equal(FiendshipPowerId.LongAllDamage, powers.RandomizePowerFromClass(true));
+			Assert.Equal(CurrencyType.Gold, upgrades.GetStats(MapLocationUpgradeStats.UpgradeType.BlueMiteGeneratorUpgrades, 1).UpgradeCostCurrency);
+		}
 	}
 }

@@ -3,9 +3,10 @@ using UnityEngine;
 namespace Game
 {
 	/// <summary>
-	/// A table of the sheet data index that the game does not read yet.
+	/// The artifacts of every event, in the sheet's order.
 	/// </summary>
 	public class EventArtifactStatsTable : ScriptableObject
 	{
+		public EventArtifactStats[] stats;
 	}
 }

@@ -1,21 +1,21 @@
 namespace Game
 {
 	/// <summary>
-	/// What a quest asks the player to do.
+	/// What a quest asks of the player, by the Type column of the quests sheet.
 	/// </summary>
 	public enum QuestType
 	{
-		ReachStage,
 		BeatStage,
+		ReachStage,
+		UpgradeHero,
+		RescueHero,
+		UseAbility,
+		UpgradeAbility,
 		DefeatSlugs,
 		DefeatBossSlugs,
-		RescueHero,
-		UpgradeHero,
-		UpgradeAbility,
-		UseAbility,
+		OfflineCoins,
+		UsePortal,
 		PurchaseArtifact,
 		UpgradeArtifact,
-		UsePortal,
-		OfflineCoins,
 	}
 }

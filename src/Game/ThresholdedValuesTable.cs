@@ -3,7 +3,7 @@ using UnityEngine;
 namespace Game
 {
 	/// <summary>
-	/// A table of the sheet data index that the game does not read yet.
+	/// The thresholded values table of the index. No sheet fills it and nothing reads it.
 	/// </summary>
 	public class ThresholdedValuesTable : ScriptableObject
 	{
