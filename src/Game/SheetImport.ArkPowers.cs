@@ -8,7 +8,7 @@ namespace Game
 		/// The main ark powers in ArkPowerId order, which is the sheet's order; the event ark
 		/// powers are the context overrides, named by their event.
 		/// </summary>
-		public static ArkPowerStatsTable ImportArkPowerStatsTable(Google2u.ArkPowers sheet, EventArkPowers eventSheet)
+		public static ArkPowerStatsTable ImportArkPowerStatsTable(Google2u.ArkPowers sheet, Google2u.EventArkPowers eventSheet)
 		{
 			ArkPowerStatsTable table = CreateTable<ArkPowerStatsTable>();
 			table.stats = new ArkPowerStats[sheet.Rows.Count];

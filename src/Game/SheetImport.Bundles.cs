@@ -8,7 +8,7 @@ namespace Game
 		/// One stats entry for each row of the bundles sheet, in BundleId order, which is the
 		/// sheet's order. Start and end times are unix time stamps; empty ones are no limit.
 		/// </summary>
-		public static BundleStatsTable ImportBundleStatsTable(Bundles sheet)
+		public static BundleStatsTable ImportBundleStatsTable(Google2u.Bundles sheet)
 		{
 			BundleStatsTable table = CreateTable<BundleStatsTable>();
 			table.stats = new BundleStats[sheet.Rows.Count];

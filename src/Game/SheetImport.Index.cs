@@ -21,8 +21,8 @@ namespace Game
 				PassiveAbilities.Instance.Rows.Count + ActiveAbilities.Instance.Rows.Count + EventActiveAbilities.Instance.Rows.Count);
 			index.passiveAbilityStatsTable = Filled(ImportPassiveAbilityStatsTable(PassiveAbilities.Instance), PassiveAbilities.Instance.Rows.Count);
 			index.artifactStatsTable = Filled(ImportArtifactStatsTable(Google2u.Artifacts.Instance), Google2u.Artifacts.Instance.Rows.Count);
-			index.arkPowerStatsTable = Filled(ImportArkPowerStatsTable(Google2u.ArkPowers.Instance, EventArkPowers.Instance),
-				Google2u.ArkPowers.Instance.Rows.Count + EventArkPowers.Instance.Rows.Count);
+			index.arkPowerStatsTable = Filled(ImportArkPowerStatsTable(Google2u.ArkPowers.Instance, Google2u.EventArkPowers.Instance),
+				Google2u.ArkPowers.Instance.Rows.Count + Google2u.EventArkPowers.Instance.Rows.Count);
 			index.arkLevelStatsTable = Filled(ImportArkLevelStatsTable(ArkLevels.Instance, ArkLevelPrizes.Instance), ArkLevels.Instance.Rows.Count + ArkLevelPrizes.Instance.Rows.Count);
 			index.blueMiteRewardsTable = Filled(ImportBlueMiteRewardsTable(BlueMiteRewards.Instance), BlueMiteRewards.Instance.Rows.Count);
 			index.balancingConstantStatsTable = Filled(ImportBalancingConstantStatsTable(BalancingConstants.Instance), BalancingConstants.Instance.Rows.Count);
