@@ -79,7 +79,7 @@ namespace Game.Tests
 		[Fact]
 		public void SheetTableIsReadBackByRowName()
 		{
-			IGoogle2uDB table = Artifacts.Instance;
+			IGoogle2uDB table = Google2u.Artifacts.Instance;
 			IGoogle2uRow row = table.GetGenRow("CoinBag");
 			Assert.Equal("Coin_Sack", row.GetStringData("SpriteName"));
 			Assert.Equal("80", row.GetStringData("UnlockedAtStage"));

@@ -11,7 +11,7 @@ namespace Game.Tests
 		[Fact]
 		public void ArtifactsAreImportedAndReadBackThroughTheirTable()
 		{
-			ArtifactStatsTable table = SheetImport.ImportArtifactStatsTable(Artifacts.Instance);
+			ArtifactStatsTable table = SheetImport.ImportArtifactStatsTable(Google2u.Artifacts.Instance);
 			Assert.Equal(0, Import.loggedErrorCount);
 			Assert.Equal(0, Import.loggedWarningCount);
 
@@ -99,7 +99,7 @@ namespace Game.Tests
 			FiendshipPowerStatsTable powers = SheetImport.ImportFiendshipPowerStatsTable(FiendshipPowers.Instance);
 			MapLocationUpgradeStatsTable upgrades = SheetImport.ImportMapLocationUpgradeStatsTable(MapLocationUpgrades.Instance);
 			SheetImport.ImportRandomOutcomeStatsTable(RandomOutcomes.Instance);
-			SheetImport.ImportEventArtifactStatsTable(EventArtifacts.Instance);
+			SheetImport.ImportEventArtifactStatsTable(Google2u.EventArtifacts.Instance);
 			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
 			Assert.Equal(4, arkLevels.GetMaxArkLevel());
 			Assert.Equal(30, arkLevels.GetFullOrbProgress(1));
