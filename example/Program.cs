@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using Game;
 using UnityEngine;
 
 static class Program
@@ -73,9 +74,11 @@ static class Program
 		return 0;
 	}
 
-	/// <summary>Makes the first scene.</summary>
+	/// <summary>Registers the sheet data that the game imports, and makes the first scene: GameLoader.</summary>
 	static void Start()
 	{
+		Resources.Register(SheetDataIndex.resourceAssetName, SheetImport.ImportSheetDataIndex());
+		new GameObject("GameLoader").AddComponent<GameLoader>();
 	}
 
 	/// <summary>Joins the words of the arguments into commands: each command word starts a new one.</summary>

@@ -1,7 +1,7 @@
 namespace Game
 {
 	/// <summary>
-	/// The gachas (prize draws) that the code names.
+	/// The gachas (prize draws) that the code and the bundles sheet name.
 	/// </summary>
 	public enum GachaId
 	{
@@ -12,5 +12,13 @@ namespace Game
 		BFFEventRewardGachaVH,
 		BFFEventRewardGachaI,
 		BFFEventRewardGachaT,
+		StarterBundle,
+		BasicBundles,
+		BlackFridayCyberMondayBundles,
+		EventArtifactBundleSlugsInSpace,
+		EventArtifactBundleTheHillsHaveIce,
+		NewYearBundles,
+		BundlesFeb2017,
+		GroundhogBundle,
 	}
 }

@@ -89,7 +89,8 @@ namespace Game
 
 		void Open(bool wasInBackground)
 		{
-			Debug.Log("GameLoader: game opened" + (wasInBackground ? " from the background, " + FormatTimeSinceClosing() : ""));
+			Debug.Log("GameLoader: game opened" + (wasInBackground ? " from the background, " + FormatTimeSinceClosing() : "")
+				+ "; stage " + LocalPlayer.data.progress.stageNumber + ", coins " + Big.FormatShort(LocalPlayer.data.funds.coins.Get()));
 			if (onGameOpened != null)
 			{
 				onGameOpened(wasInBackground);
