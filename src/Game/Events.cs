@@ -75,8 +75,8 @@ namespace Game
 	{
 		public string localizationId;
 		public string MapThemeSceneName;
-		public GameObject mapEventButton;
-		public GameObject rideEventButton;
+		public EventButton mapEventButton;
+		public EventButton rideEventButton;
 		public GameObject heroMenuBg;
 
 		public string LocalizedName

@@ -68,6 +68,7 @@ namespace UnityEngine
 		public Vector2 mainTextureOffset { get; set; }
 		public Vector2 mainTextureScale { get; set; } = Vector2.one;
 		public int renderQueue { get; set; }
+		public void CopyPropertiesFromMaterial(Material m) { color = m.color; mainTexture = m.mainTexture; mainTextureOffset = m.mainTextureOffset; mainTextureScale = m.mainTextureScale; foreach (var p in m.properties) { properties[p.Key] = p.Value; } }
 		public void SetColor(string name, Color value) { properties[name] = value; }
 		public Color GetColor(string name) { return properties.TryGetValue(name, out object v) ? (Color)v : Color.white; }
 		public void SetFloat(string name, float value) { properties[name] = value; }
@@ -279,6 +280,8 @@ namespace UnityEngine
 		public int particleCount { get { return 0; } }
 		public MainModule main { get { return new MainModule(this); } }
 		public EmissionModule emission { get { return new EmissionModule(this); } }
+		public ColorOverLifetimeModule colorOverLifetime { get { return new ColorOverLifetimeModule(this); } }
+		public Color colorOverLifetimeValue = Color.white;
 		public float startLifetimeValue = 1f;
 		public Color startColorValue = Color.white;
 		public float startSizeValue = 1f;
@@ -313,6 +316,12 @@ namespace UnityEngine
 			internal EmissionModule(ParticleSystem system) { this.system = system; }
 			public bool enabled { get { return system.emissionEnabled; } set { system.emissionEnabled = value; } }
 			public MinMaxCurve rateOverTime { get; set; }
+		}
+		public struct ColorOverLifetimeModule
+		{
+			readonly ParticleSystem system;
+			internal ColorOverLifetimeModule(ParticleSystem system) { this.system = system; }
+			public MinMaxGradient color { get { return system.colorOverLifetimeValue; } set { system.colorOverLifetimeValue = value.color; } }
 		}
 		public struct MinMaxCurve
 		{

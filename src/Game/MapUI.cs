@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game
+{
+    /// <summary>
+    /// The map scene's user interface.
+    /// </summary>
+    public class MapUI : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Game
+{
+    /// <summary>
+    /// The modifiers that promo events apply.
+    /// </summary>
+    public enum ModifierId
+    {
+        BombsDiscount,
+        GemPurchaseBonus,
+    }
+}

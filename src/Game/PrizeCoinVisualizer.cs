@@ -1,0 +1,9 @@
+namespace Game
+{
+    /// <summary>
+    /// Shows a prize of coins.
+    /// </summary>
+    public class PrizeCoinVisualizer : IPrizeVisualizer
+    {
+    }
+}
