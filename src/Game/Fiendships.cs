@@ -694,7 +694,7 @@ namespace Game
             Init();
         }
 
-        public override void JourneyReset()
+        public void JourneyReset()
         {
             ResetFiendTag();
         }
