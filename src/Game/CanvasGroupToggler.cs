@@ -34,7 +34,7 @@ namespace Game
 			SetInteractable(isVisible);
 		}
 
-		public void SetVisibleImmediate(bool isVisible)
+		public void SetVisibleImmediate(bool isVisible = true)
 		{
 			SetVisible(isVisible);
 			canvasGroup.alpha = isVisible ? 1f : 0f;

@@ -15,11 +15,11 @@ namespace Game
 		}
 
 		/// <summary>
-		/// Moves the subscription's expiry by the given minutes.
+		/// A subscription's expiry comes from the store alone, so it is not moved; this only says so.
 		/// </summary>
 		public static void CheatSubscriptionTimeMinutes(SubscriptionId id, int deltaMinutes)
 		{
-			LocalPlayer.data.subscriptions.CheatExpiryMinutes(id, deltaMinutes);
+			UnityEngine.Debug.LogWarning("The expiry of subscription " + id + " comes from the store and is not changed.");
 		}
 	}
 }

@@ -8,6 +8,15 @@ namespace Game
 		public static SaveData data { get; private set; }
 
 		/// <summary>
+		/// Whether the game starts on the map rather than in the battle: once the map is open to
+		/// the player and the next stage starts a new map location, which is chosen on the map.
+		/// </summary>
+		public static bool ShouldLaunchGameFromMapScene(SaveData saveData)
+		{
+			return saveData.features.IsFeatureUnlocked(FeatureId.MapView) && saveData.modes.main.progress.IsNextStartingNewLocation();
+		}
+
+		/// <summary>
 		/// The player's social profile and friends.
 		/// </summary>
 		public static Person person { get; } = new Person();

@@ -37,6 +37,7 @@ namespace Game
 		public Events events { get; private set; }
 		public Bundles bundles { get; private set; }
 		public PrivateCounters privateCounters { get; private set; }
+		public TimedGift timedGift { get; private set; }
 
 		/// <summary>
 		/// Sent when a game mode's journey has been reset.
@@ -78,6 +79,7 @@ namespace Game
 			events = new Events();
 			bundles = AddPart(new Bundles(serializers.privateSave, false));
 			privateCounters = AddPart(new PrivateCounters(serializers.privateSave, false));
+			timedGift = AddPart(new TimedGift(serializers.privateSave, false));
 		}
 
 		static SaveData()

@@ -22,5 +22,5 @@ public static class Advertising
 	public static bool HasUnclaimedReward(string entrypointId) { return false; }
 	public static bool ClaimReward(string entrypointId) { return false; }
 	public static TimeSpan GetTimeUntilAdAvailable(string entrypointId) { return TimeSpan.MaxValue; }
-	public static void ShowAdOrInterstitial(Action<AdResult> onDone) { onDone?.Invoke(AdResult.NoAdAvailable); }
+	public static void ShowAdOrInterstitial(Action<AdResult> onDone, string entrypointId) { onDone?.Invoke(AdResult.NoAdAvailable); }
 }
