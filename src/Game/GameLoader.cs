@@ -43,10 +43,31 @@ namespace Game
 			deviceSave = new Serializer(new PlayerPrefsSerializationStream(), "device");
 			closeTime = deviceSave.Get<DateTime>(saveID_closeTime, DateTime.MinValue);
 
+			if (SheetDataIndex.Instance() == null)
+			{
+				Debug.LogError("GameLoader: no sheet data '" + SheetDataIndex.resourceAssetName + "'");
+				return;
+			}
 			LocalPlayer.Load();
 			sessionStartTime = Time.realtimeSinceStartup;
 			Debug.Log("GameLoader: save loaded, " + FormatTimeSinceClosing());
 			Open(false);
+		}
+
+		/// <summary>
+		/// Hands over to the first scene of the game: the map when the player is to pick a location
+		/// there, the battle otherwise.
+		/// </summary>
+		void Start()
+		{
+			if (LocalPlayer.ShouldLaunchGameFromMapScene(LocalPlayer.data))
+			{
+				SceneDirector.Instance().LoadMapSceneWithCloudTransition();
+			}
+			else
+			{
+				SceneDirector.Instance().LoadBattleScene();
+			}
 		}
 
 		void Update()
