@@ -8,6 +8,8 @@
 //   run SECONDS      runs frames of 1/30 s for that long
 //   tap X Y          puts a tap at screen point (X, Y) into the next frame, then runs it
 //   pause | resume   sends the application pause or resume
+//   animation-event FUNCTION [ARGUMENT]
+//                    fires an animation event of the scenes' clips, which are not here
 //   quit             sends the application quit and ends
 using System;
 using System.Collections.Generic;
@@ -62,6 +64,10 @@ static class Program
 					Host.Pause(false);
 					Host.Frame(frameTime);
 					break;
+				case "animation-event":
+					Host.SendAnimationEvent(words[1], words.Length > 2 ? words[2] : null);
+					Host.Frame(frameTime);
+					break;
 				case "quit":
 					Host.Quit();
 					return 0;
@@ -77,9 +83,15 @@ static class Program
 	/// <summary>Registers the sheet data that the game imports, and makes the first scene: GameLoader.</summary>
 	static void Start()
 	{
-		Resources.Register(SheetDataIndex.resourceAssetName, SheetImport.ImportSheetDataIndex());
+		// The intro scene is its clip, which fires its events through a NamedAnimationEvent.
+		UnityEngine.SceneManagement.SceneManager.sceneClasses["Intro"] = typeof(NamedAnimationEvent);
+		SheetDataIndex index = SheetImport.ImportSheetDataIndex();
+		Resources.Register(SheetDataIndex.resourceAssetName, index);
+		Resources.Register(HeroSettings.resourceAssetName, SheetImport.ImportHeroSettings(index.heroStatsTable));
 		new GameObject("GameLoader").AddComponent<GameLoader>();
 	}
+
+	static readonly string[] commandWords = { "run", "tap", "pause", "resume", "animation-event", "quit" };
 
 	/// <summary>Joins the words of the arguments into commands: each command word starts a new one.</summary>
 	static IEnumerable<string> Split(List<string> words)
@@ -87,7 +99,7 @@ static class Program
 		List<string> current = new List<string>();
 		foreach (string word in words)
 		{
-			if (current.Count > 0 && char.IsLetter(word[0])) { yield return string.Join(" ", current); current.Clear(); }
+			if (current.Count > 0 && Array.IndexOf(commandWords, word) >= 0) { yield return string.Join(" ", current); current.Clear(); }
 			current.Add(word);
 		}
 		if (current.Count > 0) { yield return string.Join(" ", current); }

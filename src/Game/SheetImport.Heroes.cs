@@ -1,3 +1,5 @@
+using System;
+using UnityEngine;
 using System.Collections.Generic;
 using Google2u;
 
@@ -32,6 +34,29 @@ namespace Game
 			}
 
 			return table;
+		}
+
+		/// <summary>
+		/// The "Hero Settings" asset: a hero type for each hero of the hero table, in its order, and
+		/// a plain white tint for each power color.
+		/// </summary>
+		public static HeroSettings ImportHeroSettings(HeroStatsTable heroStatsTable)
+		{
+			HeroSettings settings = CreateTable<HeroSettings>();
+			settings.name = HeroSettings.resourceAssetName;
+			settings.heroTypes = new HeroType[heroStatsTable.stats.Length];
+			for (int i = 0; i < heroStatsTable.stats.Length; i++)
+			{
+				settings.heroTypes[i] = ScriptableObject.CreateInstance<HeroType>();
+				settings.heroTypes[i].id = heroStatsTable.stats[i].id;
+				settings.heroTypes[i].name = heroStatsTable.stats[i].id;
+			}
+			settings.powerColors = new Color[Enum.GetValues(typeof(PowerColor)).Length];
+			for (int i = 0; i < settings.powerColors.Length; i++)
+			{
+				settings.powerColors[i] = Color.white;
+			}
+			return settings;
 		}
 
 		/// <summary>

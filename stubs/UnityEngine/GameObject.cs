@@ -12,6 +12,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		bool selfActive = true;
 		internal Scene scene;
+		/// <summary>A prefab: an asset outside the scenes, never live itself; its copies are.</summary>
+		internal bool isPrefabAsset;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
@@ -19,7 +21,9 @@ namespace UnityEngine
 			this.name = name;
 			scene = SceneManager.GetActiveScene();
 			all.Add(this);
-			Attach(components.Length > 0 && Array.IndexOf(components, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform());
+			// Every object gets a RectTransform, which is a Transform too, so that the UI code that
+			// asks for one finds it on objects that a scene would have made as UI.
+			Attach(new RectTransform());
 			foreach (Type type in components)
 			{
 				if (!typeof(Transform).IsAssignableFrom(type)) { AddComponent(type); }
@@ -33,7 +37,7 @@ namespace UnityEngine
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy
 		{
-			get { return !isDestroyed && selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+			get { return !isDestroyed && selfActive && (transform.parent == null ? !isPrefabAsset : transform.parent.gameObject.activeInHierarchy); }
 		}
 		public bool isStatic { get; set; }
 		public Scene sceneOf { get { return transform.root.gameObject.scene; } }
@@ -118,6 +122,18 @@ namespace UnityEngine
 		{
 			T[] found = GetComponentsInChildren<T>(includeInactive);
 			return found.Length > 0 ? found[0] : default(T);
+		}
+		public Component GetComponentInChildren(Type type, bool includeInactive)
+		{
+			if (!includeInactive && !activeInHierarchy) { return null; }
+			Component own = GetComponent(type);
+			if (own != null) { return own; }
+			foreach (Transform child in transform.children)
+			{
+				Component found = child.gameObject.GetComponentInChildren(type, includeInactive);
+				if (found != null) { return found; }
+			}
+			return null;
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)

@@ -85,6 +85,17 @@ namespace UnityEngine
 		}
 
 		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); }
+
+		/// <summary>Fires an animation event, as a playing clip does at its time: the named function
+		/// of every live component that has it is called with the event's argument. The scenes'
+		/// clips are not here, so the host fires what they would.</summary>
+		public static void SendAnimationEvent(string functionName, object argument)
+		{
+			foreach (MonoBehaviour m in Snapshot())
+			{
+				if (m.isActiveAndEnabled && m.HasMessage(functionName)) { m.CallMessage(functionName, argument); }
+			}
+		}
 		public static void Focus(bool focused) { SendAll("OnApplicationFocus", focused); }
 		public static void Quit()
 		{
@@ -107,6 +118,7 @@ namespace UnityEngine
 			Input.EndFrame();
 			SceneManagement.SceneManager.Reset();
 			PlayerPrefs.Unload();
+			Seriously.Framework.Save.Close();
 		}
 	}
 

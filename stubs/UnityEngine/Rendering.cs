@@ -419,7 +419,9 @@ namespace UnityEngine
 	public class Canvas : Behaviour
 	{
 		public RenderMode renderMode { get; set; }
-		public Camera worldCamera { get; set; }
+		Camera camera;
+		/// <summary>The camera that the canvas is drawn for; the main camera unless one is set.</summary>
+		public Camera worldCamera { get { return camera != null ? camera : Camera.main; } set { camera = value; } }
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 		public bool overrideSorting { get; set; }

@@ -34,7 +34,7 @@ namespace UnityEngine.SceneManagement
 		internal static readonly Scene dontDestroyScene = new Scene { sceneName = "DontDestroyOnLoad" };
 		static readonly List<KeyValuePair<AsyncOperation, Action>> pending = new List<KeyValuePair<AsyncOperation, Action>>();
 		static Scene activeScene = new Scene { sceneName = "Main" };
-		const int placeholderDepth = 2;
+		const int placeholderDepth = 3;
 
 		/// <summary>Not an engine member: the host names the class of a scene whose class is named otherwise.</summary>
 		public static readonly Dictionary<string, Type> sceneClasses = new Dictionary<string, Type>();
@@ -136,13 +136,24 @@ namespace UnityEngine.SceneManagement
 		}
 
 		/// <summary>Gives the unset public and [SerializeField] fields blank placeholders of their type:
-		/// engine objects and game components on a child object, to a bounded depth; empty lists.</summary>
+		/// a component that the scene holds already, or else engine objects and game components on a
+		/// child object, to a bounded depth; one blank element in an array of engine components,
+		/// other arrays and lists empty.</summary>
 		internal static void FillPlaceholders(Component component, int depth)
 		{
 			for (Type type = component.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
+					// The engine components that a script keeps for itself (found with GetComponent)
+					// are on its object, as the scene or prefab that it comes from has them.
+					Type fieldType = field.FieldType;
+					if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null && typeof(Component).IsAssignableFrom(fieldType)
+						&& fieldType.Assembly == typeof(Component).Assembly && !fieldType.IsAbstract && !typeof(Transform).IsAssignableFrom(fieldType)
+						&& component.GetComponent(fieldType) == null)
+					{
+						component.gameObject.AddComponent(fieldType);
+					}
 					if (field.IsInitOnly || field.IsLiteral || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
 						|| field.GetCustomAttribute<NonSerializedAttribute>() != null || field.GetCustomAttribute<HideInInspector>() != null && !field.IsPublic) { continue; }
 					object value = field.GetValue(component);
@@ -155,14 +166,36 @@ namespace UnityEngine.SceneManagement
 
 		static object MakePlaceholder(Type type, string name, Transform parent, int depth)
 		{
-			if (type.IsArray) { return Array.CreateInstance(type.GetElementType(), 0); }
+			if (type.IsArray)
+			{
+				// An array of the engine's own components (the particle systems of an effect, say)
+				// gets one blank element, so that what a prefab always holds is there; other arrays
+				// stay empty.
+				Type element = type.GetElementType();
+				bool isEngineComponent = typeof(Component).IsAssignableFrom(element) && element.Assembly == typeof(Component).Assembly && depth > 0;
+				Array array = Array.CreateInstance(element, isEngineComponent ? 1 : 0);
+				if (isEngineComponent) { array.SetValue(MakePlaceholder(element, name + "0", parent, depth), 0); }
+				return array;
+			}
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) { return Activator.CreateInstance(type); }
 			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract && type != typeof(Component) || depth <= 0) { return null; }
 			if (type == typeof(Object) || type == typeof(Component)) { return null; }
+			if (typeof(Component).IsAssignableFrom(type) && !typeof(Transform).IsAssignableFrom(type))
+			{
+				// A reference to a component that the scene holds already points at that one.
+				Component existing = parent.root.gameObject.GetComponentInChildren(type, true);
+				if (existing != null) { return existing; }
+			}
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject child = new GameObject(name);
-				child.transform.SetParent(parent, false);
+				if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0)
+				{
+					// A field that names a prefab holds an asset, outside the scene.
+					child.isPrefabAsset = true;
+					child.scene = dontDestroyScene;
+				}
+				else { child.transform.SetParent(parent, false); }
 				if (type == typeof(GameObject)) { return child; }
 				Component c = child.AddComponent(type);
 				if (c is MonoBehaviour) { FillPlaceholders(c, depth - 1); }

@@ -34,9 +34,18 @@ namespace UnityEngine.EventSystems
 	public class EventSystem : UIBehaviour
 	{
 		static EventSystem currentSystem;
+		/// <summary>The scene's event system; the stand-in makes one when the scene has none.</summary>
 		public static EventSystem current
 		{
-			get { return currentSystem != null ? currentSystem : null; }
+			get
+			{
+				if (currentSystem == null)
+				{
+					currentSystem = new GameObject("EventSystem").AddComponent<EventSystem>();
+					DontDestroyOnLoad(currentSystem.gameObject);
+				}
+				return currentSystem;
+			}
 			set { currentSystem = value; }
 		}
 		void OnEnable() { if (currentSystem == null) { currentSystem = this; } }
