@@ -21,6 +21,30 @@ namespace Game.Tests
 			Host.DataFolder = dataFolder;
 		}
 
+		/// <summary>
+		/// Starts the game as the example does: registers the imported sheet data, makes the first
+		/// scene (GameLoader, which loads the save in its Awake) and runs the first frame.
+		/// </summary>
+		protected static SaveData StartGame()
+		{
+			UnityEngine.Random.InitState(1);
+			Resources.Register(SheetDataIndex.resourceAssetName, SheetImport.ImportSheetDataIndex());
+			new GameObject("GameLoader").AddComponent<GameLoader>();
+			Host.Frame(1f / 30f);
+			return LocalPlayer.data;
+		}
+
+		/// <summary>
+		/// A second start of the program on the same data folder: a fresh engine, the saves read
+		/// again from their files, then the same start.
+		/// </summary>
+		protected static SaveData StartAgain()
+		{
+			Host.Reset();
+			Seriously.Framework.Save.Close();
+			return StartGame();
+		}
+
 		public virtual void Dispose()
 		{
 			Host.Reset();
