@@ -28,7 +28,9 @@ namespace Game.Tests
 		protected static SaveData StartGame()
 		{
 			UnityEngine.Random.InitState(1);
-			Resources.Register(SheetDataIndex.resourceAssetName, SheetImport.ImportSheetDataIndex());
+			SheetDataIndex index = SheetImport.ImportSheetDataIndex();
+			Resources.Register(SheetDataIndex.resourceAssetName, index);
+			Resources.Register(HeroSettings.resourceAssetName, SheetImport.ImportHeroSettings(index.heroStatsTable));
 			new GameObject("GameLoader").AddComponent<GameLoader>();
 			Host.Frame(1f / 30f);
 			return LocalPlayer.data;
@@ -41,7 +43,6 @@ namespace Game.Tests
 		protected static SaveData StartAgain()
 		{
 			Host.Reset();
-			Seriously.Framework.Save.Close();
 			return StartGame();
 		}
 

@@ -7,20 +7,6 @@ namespace Game.Tests
 	{
 		static Funds.Price Gold(double amount) { return new Funds.Price(CurrencyType.Gold, amount); }
 
-		/// <summary>
-		/// The editor's "Hero Settings" asset, listing the hero of the sheet. Nothing in the build
-		/// makes it yet, and without it no hero can be bought or loaded (HeroType.GetById throws).
-		/// </summary>
-		static HeroType Temper()
-		{
-			HeroType temper = ScriptableObject.CreateInstance<HeroType>();
-			temper.id = "TEMPER";
-			HeroSettings settings = ScriptableObject.CreateInstance<HeroSettings>();
-			settings.heroTypes = new[] { temper };
-			Resources.Register(HeroSettings.resourceAssetName, settings);
-			return HeroType.GetById("TEMPER");
-		}
-
 		[Fact]
 		public void GoldIsEarnedAndSpentAndOverspendingChangesNothing()
 		{
@@ -61,8 +47,8 @@ namespace Game.Tests
 		[Fact]
 		public void AHeroIsBoughtAndLevelledForItsSheetCostAndKeptOverASecondStart()
 		{
-			HeroType temper = Temper();
 			SaveData data = StartGame();
+			HeroType temper = HeroType.GetById("TEMPER");
 			data.funds.coins.Add(14);
 
 			// TEMPER's sheet row: base cost 5, cost factor 1.07, whole coins.
@@ -91,8 +77,8 @@ namespace Game.Tests
 		[Fact]
 		public void EachModeKeepsItsOwnFundsAndProgressOverSwitchesAndASecondStart()
 		{
-			HeroType temper = Temper();
 			SaveData data = StartGame();
+			HeroType temper = HeroType.GetById("TEMPER");
 			data.funds.coins.Add(100);
 			data.funds.Add(Gold(9));
 			data.progress.AdvanceStage();
