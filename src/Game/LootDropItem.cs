@@ -63,6 +63,7 @@ namespace Game
 			else
 			{
 				LocalPlayer.data.funds.coins.Add(amount);
+				Debug.Log("Loot: " + Big.FormatShort(amount, "0.##") + " coins, " + Big.FormatShort(LocalPlayer.data.funds.coins.Get(), "0.##") + " in all");
 			}
 
 			if (onItemCollect != null)

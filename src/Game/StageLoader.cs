@@ -126,6 +126,7 @@ namespace Game
 			rideLoader.LoadPieceForStage(stageDefinition);
 
 			currentPart = new BattleStagePart(stageDefinition, partType, encounterTransform);
+			Debug.Log("Stage " + stageDefinition.StageNumber + ": " + partType + " part starts");
 			currentPart.Start();
 		}
 
@@ -168,6 +169,7 @@ namespace Game
 			StageDefinition stageDefinition = stagePart.stageDefinition;
 			if (endResult == StagePart.EndResult.Failed)
 			{
+				Debug.Log("Stage " + stageDefinition.StageNumber + ": the boss was not beaten in time");
 				isBlitzForced = false;
 				LoadStagePart(stageDefinition, StagePart.PartType.Grind);
 			}
@@ -196,6 +198,11 @@ namespace Game
 			if (encounter != null)
 			{
 				encounter.DoAttack(attack);
+				if (attack.type == Attack.Type.Tap)
+				{
+					Debug.Log("Tap for " + Big.FormatShort(attack.damage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##")
+						+ " of " + Big.FormatShort(encounter.MaxHealth, "0.##"));
+				}
 			}
 		}
 
