@@ -54,7 +54,6 @@ static class Program
 				case "tap":
 					Input.Tap(new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
 					Host.Frame(frameTime);
-					Host.Frame(frameTime);
 					break;
 				case "pause":
 					Host.Pause(true);

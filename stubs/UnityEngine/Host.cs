@@ -30,6 +30,7 @@ namespace UnityEngine
 		public static void Frame(float deltaTime)
 		{
 			Time.Advance(deltaTime);
+			Input.BeginFrame();
 			SceneManagement.SceneManager.ProcessPending();
 			foreach (MonoBehaviour m in Snapshot())
 			{
@@ -57,7 +58,6 @@ namespace UnityEngine
 			{
 				if (pair.Value <= Time.time) { pendingDestroys.Remove(pair); Object.DestroyNow(pair.Key); }
 			}
-			Input.EndFrame();
 		}
 
 		/// <summary>Runs frames of the given length for the given time.</summary>
@@ -115,7 +115,8 @@ namespace UnityEngine
 			pendingDestroys.Clear();
 			endOfFrame.Clear();
 			Time.Reset();
-			Input.EndFrame();
+			Input.BeginFrame();
+			Input.BeginFrame();
 			SceneManagement.SceneManager.Reset();
 			PlayerPrefs.Unload();
 			Seriously.Framework.Save.Close();

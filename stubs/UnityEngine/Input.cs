@@ -1,5 +1,5 @@
 // Headless stand-in of the game engine: Input. The host puts in the touches and the mouse for the
-// next frame (Tap, SetTouches); they are cleared after that frame.
+// next frame (Tap, SetTouches); that frame reads them, the one after no longer does.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,7 +35,8 @@ namespace UnityEngine
 		/// <summary>Not an engine member: puts these touches into the next frame.</summary>
 		public static void SetTouches(params Touch[] touches) { nextTouches.AddRange(touches); }
 
-		internal static void EndFrame()
+		/// <summary>What the host put in since the last frame is the input of this frame.</summary>
+		internal static void BeginFrame()
 		{
 			touchList.Clear();
 			touchList.AddRange(nextTouches);

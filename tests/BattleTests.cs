@@ -1,0 +1,74 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The battle as the start reaches it: the intro's clip is not here, so its end is sent as the
+	/// clip would send it, then the host taps.
+	/// </summary>
+	public class BattleTests : EngineTest
+	{
+		const float frame = 1f / 30f;
+
+		static SaveData StartBattle()
+		{
+			UnityEngine.SceneManagement.SceneManager.sceneClasses["Intro"] = typeof(NamedAnimationEvent);
+			SaveData data = StartGame();
+			Host.Run(0.5f, frame);
+			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
+			Host.Run(1.5f, frame);
+			return data;
+		}
+
+		/// <summary>Taps until the condition holds, at most the given number of taps.</summary>
+		static bool TapUntil(Func<bool> condition, int maxTaps)
+		{
+			for (int i = 0; i < maxTaps && !condition(); i++)
+			{
+				Input.Tap(new Vector2(540, 900));
+				Host.Frame(frame);
+				Host.Frame(frame);
+			}
+			return condition();
+		}
+
+		[Fact]
+		public void ATapTakesItsDamageAndAKillDropsCoins()
+		{
+			SaveData data = StartBattle();
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+			double health = encounter.GetHealth();
+			double tapDamage = data.attacks.GetFullTapDamage();
+
+			Input.Tap(new Vector2(540, 900));
+			Host.Frame(frame);
+			Assert.Equal(health - tapDamage, encounter.GetHealth());
+
+			Assert.True(TapUntil(() => encounter.GetHealth() <= 0, 50));
+			Host.Run(3f, frame);
+			Assert.True(data.funds.coins.Get() > 0);
+		}
+
+		[Fact]
+		public void BeatingTheLastEncounterOfAStageAdvancesToTheNext()
+		{
+			SaveData data = StartBattle();
+			Assert.Equal(1, data.progress.stageNumber);
+			Assert.True(TapUntil(() => data.progress.stageNumber == 2, 400));
+			Assert.Equal(StagePart.PartType.Normal, StageLoader.Instance().CurrentStagePartType);
+		}
+
+		[Fact]
+		public void ABossNotBeatenInTimeSendsTheStageBackToItsGrind()
+		{
+			SaveData data = StartBattle();
+			Assert.True(TapUntil(() => StageLoader.Instance().GetCurrentEncounter() != null && StageLoader.Instance().GetCurrentEncounter().IsBoss, 100));
+
+			Host.Run(60f, frame);
+			Assert.Equal(StagePart.PartType.Grind, StageLoader.Instance().CurrentStagePartType);
+			Assert.Equal(1, data.progress.stageNumber);
+		}
+	}
+}
