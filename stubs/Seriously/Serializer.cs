@@ -227,7 +227,7 @@ namespace Game
 				foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (field.IsDefined(typeof(PersistFieldAttribute), true) || field.IsDefined(typeof(global::Serializer.PersistFieldAttribute), true)) { marked.Add(field); }
-					else if (field.IsPublic && !field.IsInitOnly && !field.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(field.FieldType)) { publicFields.Add(field); }
+					else if (field.IsPublic && !field.IsInitOnly && !typeof(Delegate).IsAssignableFrom(field.FieldType)) { publicFields.Add(field); }
 				}
 			}
 			return marked.Count > 0 ? marked : publicFields;
