@@ -393,7 +393,7 @@ namespace Game
         {
         }
 
-        protected virtual void Close (bool isSuccess)
+        protected virtual void Close (bool isSuccess = false)
         {
             OnClose(isSuccess);
 
