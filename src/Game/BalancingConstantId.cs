@@ -7,6 +7,7 @@ namespace Game
 	{
 		BlitzThresholdFactor,
 		ColorPowerSkillUpgradeLevels,
+		CombinedSkillUpgradeLevels,
 		ComboFrenzyActivationChargeMin,
 		ComboFrenzyDurationMax,
 		ComboFrenzyDurationMin,

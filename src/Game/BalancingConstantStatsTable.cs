@@ -33,6 +33,11 @@ namespace Game {
 
         public BalancingOverrideSet[] overrideSets;
 
+        // The sheet's own values by id, without any override set; lists are rounded to ints.
+        public double heroSwitchInterval { get { return balancingConstants[(int)BalancingConstantId.HeroSwitchInterval].value; } }
+        public int[] meteorbOpenOrbCounts { get { return Array.ConvertAll(balancingConstants[(int)BalancingConstantId.MeteorbOpenOrbCounts].values, v => (int)Math.Round(v)); } }
+        public int[] combinedSkillUpgradeLevels { get { return Array.ConvertAll(balancingConstants[(int)BalancingConstantId.CombinedSkillUpgradeLevels].values, v => (int)Math.Round(v)); } }
+
         /// <summary>
         /// Returns the first set whose name matches exactly. A null or empty name, or no match,
         /// gives null.

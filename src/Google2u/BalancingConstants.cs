@@ -12,6 +12,7 @@ namespace Google2u
 		public enum rowIds{
 			BlitzThresholdFactor,
 			ColorPowerSkillUpgradeLevels,
+			CombinedSkillUpgradeLevels,
 			ComboFrenzyActivationChargeMin,
 			ComboFrenzyDurationMax,
 			ComboFrenzyDurationMin,
@@ -52,13 +53,14 @@ namespace Google2u
 			TimedGiftInitialCooldownDurationInSeconds,
 			UberBlitzStagesPerSecond,
 			}
-		public string[] rowNames = {"BlitzThresholdFactor","ColorPowerSkillUpgradeLevels","ComboFrenzyActivationChargeMin","ComboFrenzyDurationMax","ComboFrenzyDurationMin","ComboFrenzyTimeExponent","CriticalDamageMultiplier","DailyQuestCooldownHours","EncounterHealthBaseFactor","FiendshipUpgradeLevels","FirstKingHealthMultiplier","HeroSwitchInterval","InitialGoldCount","KingHealthMilestones","KingHealthMultiplier","KingMilestoneOrbs","MeteorbOpenOrbCounts","MeteorbPowerRechargeShortcutPrice","MinimumBlitzStagesForUber","NormalBlitzStagesAfterUber","OfflineMitesMaxTime","OfflineMitesMinTime","PortalOpenStage","QuestRewardGold","ResetCrystalsBase","ResetCrystalsExponential","ResetCrystalsLinearIncrease","ResetCrystalsRoundToNearest","RiggedStage1BossDuration","RiggedStage1BossHealth","RiggedStage1BossMites","RiggedStage1EnemyHealths","RiggedStage2BossHealth","RiggedStage2EnemyHealths","SkillUpgradeLevels","TapDamageFactor","TapDamageStageFactor","TapSkillUpgradeLevels","TimedGiftCooldownDurationInSeconds","TimedGiftInitialCooldownDurationInSeconds","UberBlitzStagesPerSecond"}
+		public string[] rowNames = {"BlitzThresholdFactor","ColorPowerSkillUpgradeLevels","CombinedSkillUpgradeLevels","ComboFrenzyActivationChargeMin","ComboFrenzyDurationMax","ComboFrenzyDurationMin","ComboFrenzyTimeExponent","CriticalDamageMultiplier","DailyQuestCooldownHours","EncounterHealthBaseFactor","FiendshipUpgradeLevels","FirstKingHealthMultiplier","HeroSwitchInterval","InitialGoldCount","KingHealthMilestones","KingHealthMultiplier","KingMilestoneOrbs","MeteorbOpenOrbCounts","MeteorbPowerRechargeShortcutPrice","MinimumBlitzStagesForUber","NormalBlitzStagesAfterUber","OfflineMitesMaxTime","OfflineMitesMinTime","PortalOpenStage","QuestRewardGold","ResetCrystalsBase","ResetCrystalsExponential","ResetCrystalsLinearIncrease","ResetCrystalsRoundToNearest","RiggedStage1BossDuration","RiggedStage1BossHealth","RiggedStage1BossMites","RiggedStage1EnemyHealths","RiggedStage2BossHealth","RiggedStage2EnemyHealths","SkillUpgradeLevels","TapDamageFactor","TapDamageStageFactor","TapSkillUpgradeLevels","TimedGiftCooldownDurationInSeconds","TimedGiftInitialCooldownDurationInSeconds","UberBlitzStagesPerSecond"}
 		;
 		public List<BalancingConstantsRow> Rows = new List<BalancingConstantsRow>();
 
 		private BalancingConstants() {
 			Rows.Add(new BalancingConstantsRow("BlitzThresholdFactor","10","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("ColorPowerSkillUpgradeLevels","1","5","10","25","50","","","","","","","","","","","","","","","","","","","","","","","","",""));
+			Rows.Add(new BalancingConstantsRow("CombinedSkillUpgradeLevels","10","25","50","100","200","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("ComboFrenzyActivationChargeMin","10","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("ComboFrenzyDurationMax","10","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("ComboFrenzyDurationMin","3","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
