@@ -15,6 +15,7 @@ namespace Game
             public StageSpecials stageSpecials { get; private set; }
             public SlugHordes slugHordes { get; private set; }
             public LootballoonData lootballoon { get; private set; }
+            public Fiendships fiendships { get; private set; }
         }
 
         public static UnusedData data { get; private set; }
