@@ -21,7 +21,7 @@ namespace Game
 			Explode(1);
 		}
 
-		public void Explode(double particleCount)
+		public void Explode(double? particleCount)
 		{
 			Destroy(gameObject, lifetime);
 		}
