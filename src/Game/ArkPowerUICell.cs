@@ -111,8 +111,8 @@ namespace Game
 			if (isUnlockable) {
 				if (isUnlocked) {
 					//Text
-					nameText.text = abilityStats.GetFormattedShortDescription (abilityOwnerCount, stats.powerColor) + " " + arkPower.Level;
-					statsText.text = abilityStats.GetFormattedDescription (abilityOwnerCount, stats.powerColor);
+					nameText.text = abilityStats.GetFormattedShortDescription (abilityOwnerCount, stats.powerColor, string.Empty) + " " + arkPower.Level;
+					statsText.text = abilityStats.GetFormattedDescription (abilityOwnerCount, stats.powerColor, string.Empty);
 				} else {
 					unlockRequirementText.text = Localization.Get ("ID_ARK_POWER_UNLOCK");
 				}

@@ -5,6 +5,8 @@ namespace Game
 	public class BattleSceneCameraController : MonoBehaviour
 	{
 		public Animator cameraAnimator;
+		// True once the camera has fully moved into the ark's view.
+		public bool isFullyInArkView;
 
 		static BattleSceneCameraController activeInstance;
 
