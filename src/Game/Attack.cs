@@ -18,6 +18,7 @@ namespace Game
 		public bool isColorPowerAttack;
 		public Attack.Type type;
 		public Vector2 screenPosition;
+		public float delay;
 
 		public Attack() {
 			damage = 0.0;

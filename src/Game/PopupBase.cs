@@ -401,6 +401,11 @@ namespace Game
             
             HidePopup();
         }
+        protected void Close(bool isSuccess = false, bool closeAllPopups = false)
+        {
+            Close(isSuccess);
+            if (closeAllPopups) ForceCloseAllPopups();
+        }
         protected void AnimatedClose(bool isSuccess)
         {
             OnClose(isSuccess);

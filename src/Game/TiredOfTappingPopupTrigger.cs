@@ -98,7 +98,7 @@ public class TiredOfTappingPopupTrigger : MonoBehaviour
             if (stageNumber > shownOnStage)
             {
                 TiredOfTappingPopup.Spawn();
-                LocalPlayer.data.modes.main.counters.Increment(CounterType.TiredOfTappingShown, 0); // Can be shown multiple times.
+                LocalPlayer.data.modes.main.counters.Increment(CounterType.TiredOfTappingShown); // Can be shown multiple times.
                 shownOnStage = stageNumber;
             }
         }
