@@ -100,7 +100,7 @@ namespace Game
 			Vignette.Show( shopButton.GetComponent<RectTransform>(), 300.0f, false, true );
 
 			// Wait for the shop to be opened
-			while( !ShopPopup.IsVisible() ) {
+			while( !ShopPopup.IsVisible<ShopPopup>() ) {
 				yield return null;
 			}
 

@@ -83,7 +83,7 @@ namespace Game
 
             // Free slots are the slot count minus the equipped count. For example, 5 slots with 3
             // equipped gives 2 equip cells. A result of zero or less adds none.
-            int numEquipCells = LocalPlayer.data.artifacts.SlotCount - LocalPlayer.data.artifacts.GetCountOfEquippedArtifacts();
+            int numEquipCells = LocalPlayer.data.artifacts.SlotCount - LocalPlayer.data.artifacts.GetCountOfEquippedNonSubscriptionArtifacts();
             for (int i = 0; i < numEquipCells; i++)
             {
                 AddEquipCell(ownedArtifacts);

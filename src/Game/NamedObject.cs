@@ -26,6 +26,15 @@ namespace Game
 		}
 
 		/// <summary>
+		/// The object named so; null when there is none.
+		/// </summary>
+		public static GameObject Get(string id)
+		{
+			NamedObject namedObject;
+			return namedObjects.TryGetValue(id, out namedObject) && namedObject != null ? namedObject.gameObject : null;
+		}
+
+		/// <summary>
 		/// The component of that type on the object named so; null when there is none.
 		/// </summary>
 		public static T GetNamedComponent<T>(string id) where T : Component
