@@ -256,8 +256,10 @@ namespace Game
         {
             bool allSuccessfullyClosed = true;
             // Closes from the topmost popup down and stops at the first popup that refuses.
-            for (LinkedListNode<PopupBase> popupNode = visiblePopups.Last; popupNode != null; popupNode = popupNode.Previous)
+            for (LinkedListNode<PopupBase> popupNode = visiblePopups.Last, previousNode; popupNode != null; popupNode = previousNode)
             {
+                // Closing takes the node out of the list, so the next one is found first.
+                previousNode = popupNode.Previous;
                 PopupBase popup = popupNode.Value;
                 if (!popup.ForceClose())
                 {
@@ -401,7 +403,7 @@ namespace Game
             
             HidePopup();
         }
-        protected void Close(bool isSuccess = false, bool closeAllPopups = false)
+        protected void Close(bool closeAllPopups, bool isSuccess = false)
         {
             Close(isSuccess);
             if (closeAllPopups) ForceCloseAllPopups();
