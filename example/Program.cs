@@ -6,7 +6,8 @@
 //
 // Commands come from the arguments or, when there are none, one a line from standard input:
 //   run SECONDS      runs frames of 1/30 s for that long
-//   tap X Y          puts a tap at screen point (X, Y) into the next frame, then runs it
+//   tap X Y [COUNT]  puts a tap at screen point (X, Y) into the next frame, then runs it; COUNT
+//                    times over, a tap each 0.1 s
 //   pause | resume   sends the application pause or resume
 //   animation-event FUNCTION [ARGUMENT]
 //                    fires an animation event of the scenes' clips, which are not here
@@ -52,8 +53,12 @@ static class Program
 					Host.Run(float.Parse(words[1], CultureInfo.InvariantCulture), frameTime);
 					break;
 				case "tap":
-					Input.Tap(new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
-					Host.Frame(frameTime);
+					int count = words.Length > 3 ? int.Parse(words[3], CultureInfo.InvariantCulture) : 1;
+					for (int i = 0; i < count; i++)
+					{
+						Input.Tap(new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
+						Host.Run(0.1f, frameTime);
+					}
 					break;
 				case "pause":
 					Host.Pause(true);
