@@ -52,6 +52,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ABoughtHeroAttacksOnItsOwn()
+		{
+			SaveData data = StartBattle();
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+			double health = encounter.GetHealth();
+			Host.Run(2f, frame);
+			Assert.Equal(health, encounter.GetHealth());
+
+			data.funds.coins.Add(5);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("TEMPER"), false));
+			Host.Run(2f, frame);
+			Assert.True(encounter.GetHealth() < health);
+		}
+
+		[Fact]
 		public void BeatingTheLastEncounterOfAStageAdvancesToTheNext()
 		{
 			SaveData data = StartBattle();
