@@ -115,8 +115,7 @@ namespace UnityEngine
 			pendingDestroys.Clear();
 			endOfFrame.Clear();
 			Time.Reset();
-			Input.BeginFrame();
-			Input.BeginFrame();
+			Input.Reset();
 			SceneManagement.SceneManager.Reset();
 			PlayerPrefs.Unload();
 			Seriously.Framework.Save.Close();

@@ -46,6 +46,15 @@ namespace UnityEngine
 			nextButtonsDown.Clear();
 		}
 
+		/// <summary>Forgets all input, as at a fresh start of the engine.</summary>
+		internal static void Reset()
+		{
+			touchList.Clear();
+			nextTouches.Clear();
+			buttonsDown.Clear();
+			nextButtonsDown.Clear();
+		}
+
 		public static bool touchSupported { get { return true; } }
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static int touchCount { get { return touchList.Count; } }
