@@ -1,6 +1,7 @@
 // The host's part of the game, as the engine plays it on a device: it picks the data folder and the
 // random seed, makes the first scene, runs the frames, puts in the player's taps, sends pause,
-// resume and quit, and prints what the game logs. No game logic lives here.
+// resume and quit, plays the scenes' buttons, and prints what the game logs. No game logic lives
+// here.
 //
 //   dotnet run --project example -- [--data DIR] [--seed N] [COMMAND ...]
 //
@@ -11,15 +12,19 @@
 //   pause | resume   sends the application pause or resume
 //   animation-event FUNCTION [ARGUMENT]
 //                    fires an animation event of the scenes' clips, which are not here
+//   press TYPE[#N] METHOD [ARGUMENT]
+//                    plays a button of the scene: calls that public method of the Nth (from 1)
+//                    live, active component of the game's type TYPE, then runs a frame
 //   quit             sends the application quit and ends
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using Game;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
 	const float frameTime = 1f / 30f;
 
@@ -72,6 +77,10 @@ static class Program
 					Host.SendAnimationEvent(words[1], words.Length > 2 ? words[2] : null);
 					Host.Frame(frameTime);
 					break;
+				case "press":
+					Press(words[1], words[2], words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null);
+					Host.Frame(frameTime);
+					break;
 				case "quit":
 					Host.Quit();
 					return 0;
@@ -84,18 +93,45 @@ static class Program
 		return 0;
 	}
 
-	/// <summary>Registers the sheet data that the game imports, and makes the first scene: GameLoader.</summary>
-	static void Start()
+	/// <summary>Registers the scenes' content and the sheet data that the game imports, and makes the
+	/// first scene: GameLoader.</summary>
+	public static void Start()
 	{
-		// The intro scene is its clip, which fires its events through a NamedAnimationEvent.
-		UnityEngine.SceneManagement.SceneManager.sceneClasses["Intro"] = typeof(NamedAnimationEvent);
+		Scenes.Register();
 		SheetDataIndex index = SheetImport.ImportSheetDataIndex();
 		Resources.Register(SheetDataIndex.resourceAssetName, index);
 		Resources.Register(HeroSettings.resourceAssetName, SheetImport.ImportHeroSettings(index.heroStatsTable));
 		new GameObject("GameLoader").AddComponent<GameLoader>();
 	}
 
-	static readonly string[] commandWords = { "run", "tap", "pause", "resume", "animation-event", "quit" };
+	/// <summary>Plays a button of a scene: calls the public method of the Nth live, active component
+	/// of the game's type, with the argument read as the method's parameter.</summary>
+	public static void Press(string target, string methodName, string argument)
+	{
+		string[] parts = target.Split('#');
+		int number = parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 1;
+		Type type = Array.Find(typeof(GameLoader).Assembly.GetTypes(), t => t.Name == parts[0] && typeof(Component).IsAssignableFrom(t));
+		List<Component> live = new List<Component>();
+		foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
+		{
+			if (type != null && type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.isActiveAndEnabled)) { live.Add(c); }
+		}
+		MethodInfo method = type == null ? null : Array.Find(type.GetMethods(BindingFlags.Public | BindingFlags.Instance),
+			m => m.Name == methodName && m.GetParameters().Length >= (argument == null ? 0 : 1) && Array.TrueForAll(m.GetParameters(), p => p.Position == 0 && argument != null || p.HasDefaultValue));
+		if (live.Count < number || method == null)
+		{
+			Console.WriteLine("press: no live " + target + (type == null ? "" : " with " + methodName) + " to press");
+			return;
+		}
+		object[] values = Array.ConvertAll(method.GetParameters(), p => p.Position == 0 && argument != null
+			? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, argument, true) : Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture))
+			: p.DefaultValue);
+		Console.WriteLine("press: " + target + " " + methodName + (argument == null ? "" : " " + argument));
+		try { method.Invoke(live[number - 1], values); }
+		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+	}
+
+	static readonly string[] commandWords = { "run", "tap", "pause", "resume", "animation-event", "press", "quit" };
 
 	/// <summary>Joins the words of the arguments into commands: each command word starts a new one.</summary>
 	static IEnumerable<string> Split(List<string> words)

@@ -14,7 +14,6 @@ namespace Game.Tests
 
 		static SaveData StartBattle()
 		{
-			UnityEngine.SceneManagement.SceneManager.sceneClasses["Intro"] = typeof(NamedAnimationEvent);
 			SaveData data = StartGame();
 			Host.Run(0.5f, frame);
 			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");

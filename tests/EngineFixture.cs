@@ -22,16 +22,13 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Starts the game as the example does: registers the imported sheet data, makes the first
-		/// scene (GameLoader, which loads the save in its Awake) and runs the first frame.
+		/// Starts the game as the example does (the scenes' content, the imported sheet data, the
+		/// first scene: GameLoader, which loads the save in its Awake) and runs the first frame.
 		/// </summary>
 		protected static SaveData StartGame()
 		{
 			UnityEngine.Random.InitState(1);
-			SheetDataIndex index = SheetImport.ImportSheetDataIndex();
-			Resources.Register(SheetDataIndex.resourceAssetName, index);
-			Resources.Register(HeroSettings.resourceAssetName, SheetImport.ImportHeroSettings(index.heroStatsTable));
-			new GameObject("GameLoader").AddComponent<GameLoader>();
+			Program.Start();
 			Host.Frame(1f / 30f);
 			return LocalPlayer.data;
 		}

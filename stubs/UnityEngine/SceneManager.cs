@@ -1,6 +1,8 @@
 // Headless stand-in of the game engine: scenes. A scene is loaded by name as a root object of that
 // name with the game's component class of the same name (or the name + "Scene", or the class the
-// host named for it); the unset serialized fields of what is created get blank placeholders.
+// host named for it), with the game components that the host lists as the scene's content; the
+// unset serialized fields of what is created get blank placeholders, as the engine's serializer
+// gives them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,6 +40,10 @@ namespace UnityEngine.SceneManagement
 
 		/// <summary>Not an engine member: the host names the class of a scene whose class is named otherwise.</summary>
 		public static readonly Dictionary<string, Type> sceneClasses = new Dictionary<string, Type>();
+
+		/// <summary>Not an engine member: the components that a scene holds beside its class, which the
+		/// scene's file would give, listed by the host per scene name.</summary>
+		public static readonly Dictionary<string, List<SceneContent>> sceneContents = new Dictionary<string, List<SceneContent>>();
 
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static event Action<Scene> sceneUnloaded;
@@ -109,7 +115,23 @@ namespace UnityEngine.SceneManagement
 			{
 				root.SetActive(false);
 				Component component = root.AddComponent(type);
-				FillPlaceholders(component, placeholderDepth);
+				List<Component> made = new List<Component> { component };
+				sceneContents.TryGetValue(sceneName, out List<SceneContent> contents);
+				foreach (SceneContent content in contents ?? new List<SceneContent>())
+				{
+					if (content.type == type) { content.setup?.Invoke(component); continue; }
+					GameObject holder = new GameObject(content.objectName ?? content.type.Name);
+					int slash = holder.name.LastIndexOf('/');
+					holder.transform.SetParent(slash < 0 ? root.transform : root.transform.Find(holder.name.Substring(0, slash)) ?? root.transform, false);
+					holder.name = holder.name.Substring(slash + 1);
+					Component c = holder.AddComponent(content.type);
+					content.setup?.Invoke(c);
+					made.Add(c);
+				}
+				foreach (Component c in made)
+				{
+					if (c is MonoBehaviour) { FillPlaceholders(c, placeholderDepth); }
+				}
 				root.SetActive(true);
 			}
 			else { Debug.LogWarning("Scene '" + sceneName + "' has no class; loaded empty."); }
@@ -135,10 +157,12 @@ namespace UnityEngine.SceneManagement
 			return null;
 		}
 
-		/// <summary>Gives the unset public and [SerializeField] fields blank placeholders of their type:
-		/// a component that the scene holds already, or else engine objects and game components on a
-		/// child object, to a bounded depth; one blank element in an array of engine components,
-		/// other arrays and lists empty.</summary>
+		/// <summary>Gives the unset public and [SerializeField] fields blank placeholders of their type,
+		/// as the engine's serializer gives them: a game component that the scene holds already (an
+		/// array or list of them takes all that the scene lists, in list order), or else engine
+		/// objects and game components on a child object of their own, to a bounded depth; one blank
+		/// element in an array or list of engine components, other arrays and lists empty; a string
+		/// "", an AnimationCurve an empty curve, a serializable class a new instance.</summary>
 		internal static void FillPlaceholders(Component component, int depth)
 		{
 			for (Type type = component.GetType(); type != null && type != typeof(MonoBehaviour); type = type.BaseType)
@@ -149,47 +173,90 @@ namespace UnityEngine.SceneManagement
 					// are on its object, as the scene or prefab that it comes from has them.
 					Type fieldType = field.FieldType;
 					if (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null && typeof(Component).IsAssignableFrom(fieldType)
-						&& fieldType.Assembly == typeof(Component).Assembly && !fieldType.IsAbstract && !typeof(Transform).IsAssignableFrom(fieldType)
+						&& IsEngineType(fieldType) && !fieldType.IsAbstract && !typeof(Transform).IsAssignableFrom(fieldType)
 						&& component.GetComponent(fieldType) == null)
 					{
 						component.gameObject.AddComponent(fieldType);
 					}
+				}
+			}
+			FillFields(component, component.transform, depth);
+		}
+
+		static void FillFields(object target, Transform parent, int depth)
+		{
+			for (Type type = target.GetType(); type != null && type != typeof(MonoBehaviour) && type != typeof(object); type = type.BaseType)
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
 					if (field.IsInitOnly || field.IsLiteral || (!field.IsPublic && field.GetCustomAttribute<SerializeField>() == null)
 						|| field.GetCustomAttribute<NonSerializedAttribute>() != null || field.GetCustomAttribute<HideInInspector>() != null && !field.IsPublic) { continue; }
-					object value = field.GetValue(component);
+					object value = field.GetValue(target);
 					if (value is Object o ? o != null : value != null) { continue; }
-					object placeholder = MakePlaceholder(field.FieldType, field.Name, component.transform, depth);
-					if (placeholder != null) { field.SetValue(component, placeholder); }
+					object placeholder = MakePlaceholder(field.FieldType, field.Name, parent, depth);
+					if (placeholder != null) { field.SetValue(target, placeholder); }
 				}
 			}
 		}
 
+		static bool IsEngineType(Type type) { return type.Assembly == typeof(Component).Assembly; }
+
 		static object MakePlaceholder(Type type, string name, Transform parent, int depth)
 		{
-			if (type.IsArray)
+			bool isList = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+			if (type.IsArray || isList)
 			{
-				// An array of the engine's own components (the particle systems of an effect, say)
-				// gets one blank element, so that what a prefab always holds is there; other arrays
-				// stay empty.
-				Type element = type.GetElementType();
-				bool isEngineComponent = typeof(Component).IsAssignableFrom(element) && element.Assembly == typeof(Component).Assembly && depth > 0;
-				Array array = Array.CreateInstance(element, isEngineComponent ? 1 : 0);
-				if (isEngineComponent) { array.SetValue(MakePlaceholder(element, name + "0", parent, depth), 0); }
+				// The game components of the element's type that the scene lists fill it in list
+				// order. An array or list of the engine's own components (the particle systems of
+				// an effect, say) gets one blank element, so that what a prefab always holds is
+				// there; other arrays and lists stay empty.
+				Type element = isList ? type.GetGenericArguments()[0] : type.GetElementType();
+				List<object> elements = new List<object>();
+				if (typeof(Component).IsAssignableFrom(element) && !IsEngineType(element))
+				{
+					foreach (Component listed in parent.root.gameObject.GetComponentsInChildren<Component>(true))
+					{
+						if (element.IsInstanceOfType(listed)) { elements.Add(listed); }
+					}
+				}
+				else if (typeof(Component).IsAssignableFrom(element) && depth > 0) { elements.Add(MakePlaceholder(element, name + "0", parent, depth)); }
+				if (isList)
+				{
+					System.Collections.IList list = (System.Collections.IList)Activator.CreateInstance(type);
+					foreach (object e in elements) { list.Add(e); }
+					return list;
+				}
+				Array array = Array.CreateInstance(element, elements.Count);
+				for (int i = 0; i < elements.Count; i++) { array.SetValue(elements[i], i); }
 				return array;
 			}
-			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) { return Activator.CreateInstance(type); }
-			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract && type != typeof(Component) || depth <= 0) { return null; }
-			if (type == typeof(Object) || type == typeof(Component)) { return null; }
-			if (typeof(Component).IsAssignableFrom(type) && !typeof(Transform).IsAssignableFrom(type))
+			if (type == typeof(string)) { return string.Empty; }
+			if (type == typeof(AnimationCurve)) { return new AnimationCurve(); }
+			if (!typeof(Object).IsAssignableFrom(type))
 			{
-				// A reference to a component that the scene holds already points at that one.
+				// A serializable class of the game's is a new instance, its own fields filled.
+				if (type.IsClass && !type.IsAbstract && type.IsSerializable && !IsEngineType(type) && type.Assembly != typeof(object).Assembly && depth > 0
+					&& type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+				{
+					object instance = Activator.CreateInstance(type, true);
+					FillFields(instance, parent, depth - 1);
+					return instance;
+				}
+				return null;
+			}
+			if (type.IsAbstract && type != typeof(Component) || depth <= 0) { return null; }
+			if (type == typeof(Object) || type == typeof(Component)) { return null; }
+			bool isPrefab = name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
+			if (typeof(Component).IsAssignableFrom(type) && !IsEngineType(type) && !isPrefab)
+			{
+				// A reference to a game component that the scene holds already points at that one.
 				Component existing = parent.root.gameObject.GetComponentInChildren(type, true);
 				if (existing != null) { return existing; }
 			}
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject child = new GameObject(name);
-				if (name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0)
+				if (isPrefab)
 				{
 					// A field that names a prefab holds an asset, outside the scene.
 					child.isPrefabAsset = true;
@@ -204,6 +271,24 @@ namespace UnityEngine.SceneManagement
 			if (typeof(ScriptableObject).IsAssignableFrom(type)) { return ScriptableObject.CreateInstance(type); }
 			try { Object asset = (Object)Activator.CreateInstance(type, true); asset.name = name; return asset; }
 			catch (MissingMethodException) { return null; }
+		}
+	}
+
+	/// <summary>Not an engine class: a component that a scene holds beside its class, on its own child
+	/// object (named by objectName, "Parent/Name" under an earlier one; else by its type), with the
+	/// field values that only the scene could give. A content of the scene class's own type sets
+	/// the scene class's values.</summary>
+	public sealed class SceneContent
+	{
+		public readonly Type type;
+		public readonly Action<Component> setup;
+		public readonly string objectName;
+
+		public SceneContent(Type type, Action<Component> setup = null, string objectName = null)
+		{
+			this.type = type;
+			this.setup = setup;
+			this.objectName = objectName;
 		}
 	}
 }
