@@ -89,13 +89,25 @@ namespace Game
 		}
 
 		/// <summary>
-		/// Buys the hero's next level, when it can be bought.
+		/// Buys the slot hero's next level; an empty slot buys the first hero of its color, in the
+		/// hero settings' order, that is not in the team.
 		/// </summary>
 		public void DoClick()
 		{
-			if (activeHero != null && activeHero.CanUpgradeLevel())
+			Heroes heroes = LocalPlayer.data.heroes;
+			if (activeHero != null)
 			{
-				LocalPlayer.data.heroes.BuyHero(activeHero.Type, false);
+				heroes.UpgradeHero(activeHero);
+				return;
+			}
+			foreach (HeroType heroType in HeroSettings.Instance().heroTypes)
+			{
+				Hero hero = heroes.GetHeroById(heroType.id);
+				if (heroType.Stats.powerColor == powerColor && (hero == null || !hero.IsInActiveTeam))
+				{
+					heroes.BuyHero(heroType, false);
+					return;
+				}
 			}
 		}
 

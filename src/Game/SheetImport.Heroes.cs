@@ -37,20 +37,23 @@ namespace Game
 		}
 
 		/// <summary>
-		/// The "Hero Settings" asset: a hero type for each hero of the hero table, in its order, and
-		/// a plain white tint for each power color.
+		/// The "Hero Settings" asset: a hero type for each hero of the hero table, in its order (the
+		/// tap skill and the whole team are no heroes), and a plain white tint for each power color.
 		/// </summary>
 		public static HeroSettings ImportHeroSettings(HeroStatsTable heroStatsTable)
 		{
 			HeroSettings settings = CreateTable<HeroSettings>();
 			settings.name = HeroSettings.resourceAssetName;
-			settings.heroTypes = new HeroType[heroStatsTable.stats.Length];
-			for (int i = 0; i < heroStatsTable.stats.Length; i++)
+			List<HeroType> heroTypes = new List<HeroType>();
+			foreach (HeroStats stats in heroStatsTable.stats)
 			{
-				settings.heroTypes[i] = ScriptableObject.CreateInstance<HeroType>();
-				settings.heroTypes[i].id = heroStatsTable.stats[i].id;
-				settings.heroTypes[i].name = heroStatsTable.stats[i].id;
+				if (stats.id == HeroId.TAPSKILL.ToString() || stats.id == HeroId.ALLFIENDS.ToString()) { continue; }
+				HeroType heroType = ScriptableObject.CreateInstance<HeroType>();
+				heroType.id = stats.id;
+				heroType.name = stats.id;
+				heroTypes.Add(heroType);
 			}
+			settings.heroTypes = heroTypes.ToArray();
 			settings.powerColors = new Color[Enum.GetValues(typeof(PowerColor)).Length];
 			for (int i = 0; i < settings.powerColors.Length; i++)
 			{
