@@ -22,6 +22,11 @@ namespace Game
 
         public void OnBombExploded()
         {
+            Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+            if (encounter != null)
+            {
+                encounter.DoBombDamage();
+            }
             // Listeners run before done is set, so IsDone is still false inside onExploded
             // handlers.
             onExploded?.Invoke(this);

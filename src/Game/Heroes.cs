@@ -134,17 +134,17 @@ namespace Game
 		}
 
 		/// <summary>
-		/// The lowest cost of taking an owned hero back into the team; double.MaxValue when every
-		/// owned hero is in it.
+		/// The lowest cost of buying a hero that is not in the team, owned before or not;
+		/// double.MaxValue when every hero is in it.
 		/// </summary>
 		public double GetCheapestNewHeroCost()
 		{
 			double cheapest = double.MaxValue;
-			foreach (Hero hero in heroes.Values)
+			foreach (HeroType heroType in HeroSettings.Instance().heroTypes)
 			{
-				if (!hero.IsInActiveTeam)
+				if (!HasHero(heroType))
 				{
-					cheapest = Math.Min(cheapest, hero.levelData.UpgradeCost);
+					cheapest = Math.Min(cheapest, parent.funds.coins.RoundToMinCostUnitsOrZero(heroType.Stats.baseCost));
 				}
 			}
 			return cheapest;

@@ -231,7 +231,7 @@ namespace Google2u
 			// value: 1, 4 and 9.
 			Rows.Add(new PassiveAbilitiesRow(
 							"AllDamageSmallBonus"
-							,"FiendDamage"
+							,"AllDamage"
 							,"1"
 							,"1"
 							,"0"
@@ -248,7 +248,7 @@ namespace Google2u
 							));
 			Rows.Add(new PassiveAbilitiesRow(
 							"AllDamageMediumBonus"
-							,"FiendDamage"
+							,"AllDamage"
 							,"1"
 							,"4"
 							,"0"
@@ -265,7 +265,7 @@ namespace Google2u
 							));
 			Rows.Add(new PassiveAbilitiesRow(
 							"AllDamageLargeBonus"
-							,"FiendDamage"
+							,"AllDamage"
 							,"1"
 							,"9"
 							,"0"
@@ -1513,7 +1513,7 @@ namespace Google2u
 			// there.
 			Rows.Add(new PassiveAbilitiesRow(
 							"TimedAllDamageSmallBonus"
-							,"FiendDamage"
+							,"AllDamage"
 							,"1"
 							,"0.2"
 							,"0"
