@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Game
 {
 	/// <summary>
-	/// A part of fights: the stage's encounters in the sheet's order, then in a normal part its
-	/// rescue and its boss. A won encounter is followed by the next one after a short pause; the
+	/// A part of fights: in a normal part the stage's chest of locks, if any, then the stage's
+	/// encounters in the sheet's order, then in a normal part its rescue and its boss. A won encounter is followed by the next one after a short pause; the
 	/// last one won passes the part, a boss lost or fled fails it.
 	/// </summary>
 	public class BattleStagePart : StagePart
@@ -80,6 +80,12 @@ namespace Game
 
 			if (partType == PartType.Normal)
 			{
+				SpecialStagePartStats chestStats = FindChestStats(stageNumber);
+				if (chestStats != null)
+				{
+					list.Insert(0, new ChestEncounter(CreateChest(chestStats), stageStats, partType, chestStats));
+				}
+
 				// The rescue comes before the boss: a stage played again after a lost boss rescues
 				// again.
 				Rescue rescue = null;
@@ -113,6 +119,41 @@ namespace Game
 				}
 			}
 			return list;
+		}
+
+		/// <summary>
+		/// The chest of locks that the special stage parts sheet puts on this main track stage; its
+		/// Stage counts hundredths of stages (ChestOfLocks19 at 1900 is on stage 19).
+		/// </summary>
+		SpecialStagePartStats FindChestStats(int stageNumber)
+		{
+			if (stageDefinition.progressionTrack == ProgressionTrack.Main)
+			{
+				foreach (SpecialStagePartStats stats in SheetDataIndex.Instance().specialStagePartStatsTable.stats)
+				{
+					if (stats.type == "Chest" && stats.stage / 100 == stageNumber)
+					{
+						return stats;
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The chest on the ride in front of the ride camera, over the whole screen, where a tap
+		/// reaches its locks (the ride's chest prefab is not part of the build).
+		/// </summary>
+		RideMultiLockChest CreateChest(SpecialStagePartStats stats)
+		{
+			GameObject chestObject = new GameObject(stats.specialRidePrefabId);
+			chestObject.layer = LayerMask.NameToLayer("RideInteractions");
+			chestObject.transform.SetParent(encounterParent, false);
+			Camera rideCamera = StageLoader.Instance().GetCurrentRideCamera();
+			Vector3 screenCenter = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+			chestObject.transform.position = rideCamera != null ? rideCamera.ScreenToWorldPoint(screenCenter) : screenCenter;
+			chestObject.AddComponent<BoxCollider>().size = new Vector3(Screen.width, Screen.height, 1f);
+			return chestObject.AddComponent<RideMultiLockChest>();
 		}
 
 		void StartNextEncounter()
