@@ -20,6 +20,43 @@ public static class Scenes
 		{
 			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
 		}
+		Battle();
+		// The tutorial overlay's holes: the copies that it makes for more targets are of the second.
+		Add("Vignette", Content<Vignette>(vignette => vignette.holeRectTransforms = new List<RectTransform>
+		{
+			(RectTransform)new GameObject("Hole0").transform, (RectTransform)new GameObject("Hole1").transform,
+		}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; })));
+	}
+
+	/// <summary>The battle: the UI camera, a hero slot of each color with its purchase UI, the tap
+	/// skill's upgrade, the speech bubble with its visuals, and the intro tutorial's targets.</summary>
+	static void Battle()
+	{
+		Add("Battle",
+			Content<MainUICamera>(camera => camera.gameObject.AddComponent<Camera>()),
+			Content<BattleSceneCameraController>(),
+			Content<TapSkillUpgradeUI>(),
+			Content<SpeechBubble>(bubble => bubble.visuals = Array.ConvertAll(bubble.GetComponentsInChildren<SpeechBubbleVisual>(true),
+				visual => new SpeechBubble.NamedVisual { id = visual.name, visual = visual })),
+			Content<SpeechBubbleVisual>(null, "SpeechBubble/slug"),
+			Content<SpeechBubbleVisual>(null, "SpeechBubble/meteorb"),
+			Content<SpeechBubbleVisual>(null, "SpeechBubble/purple"));
+		foreach (PowerColor color in Enum.GetValues(typeof(PowerColor)))
+		{
+			Add("Battle",
+				Content<HeroSlot>(slot => slot.powerColor = color, "HeroSlot" + color),
+				Content<HeroPurchaseSlotUI>(ui => ui.heroSlot = ui.GetComponentInParent<HeroSlot>(), "HeroSlot" + color + "/HeroPurchaseSlotUI"));
+		}
+		Add("Battle", Content<IntroTutorial>(tutorial =>
+		{
+			HeroPurchaseSlotUI[] slots = tutorial.transform.parent.GetComponentsInChildren<HeroPurchaseSlotUI>(true);
+			tutorial.meteorbUpgradeTargetTransform = tutorial.transform.parent.GetComponentInChildren<TapSkillUpgradeUI>(true).transform;
+			tutorial.greenSlotUpgradeTargetTransform = slots[(int)PowerColor.Green].transform;
+			tutorial.purpleSlotUpgradeTargetTransform = slots[(int)PowerColor.Purple].transform;
+			tutorial.yellowSlotUpgradeTargetTransform = slots[(int)PowerColor.Yellow].transform;
+			tutorial.redSlotUpgradeTargetTransform = slots[(int)PowerColor.Red].transform;
+			tutorial.blueSlotUpgradeTargetTransform = slots[(int)PowerColor.Blue].transform;
+		}));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

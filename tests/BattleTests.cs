@@ -6,7 +6,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The battle as the start reaches it: the intro's clip is not here, so its end is sent as the
-	/// clip would send it, then the host taps.
+	/// clip would send it; the player dismisses the first speech bubble, then taps.
 	/// </summary>
 	public class BattleTests : EngineTest
 	{
@@ -18,6 +18,8 @@ namespace Game.Tests
 			Host.Run(0.5f, frame);
 			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
 			Host.Run(1.5f, frame);
+			Program.Press("SpeechBubble", "OnSpeechBubblePressed", null);
+			Host.Run(0.5f, frame);
 			return data;
 		}
 

@@ -52,11 +52,14 @@ namespace Game
 
 		public virtual bool Consume(double price)
 		{
+			string name = itemId != null ? itemId.ToString() : type != null ? type.ToString() : "coins";
 			if (price < 0 || !CanAfford(price))
 			{
+				Debug.Log("Can't pay " + price + " " + name + ": " + Get() + " held");
 				return false;
 			}
 			Set(Get() - price);
+			Debug.Log("Paid " + price + " " + name + ", " + Get() + " left");
 			return true;
 		}
 

@@ -32,6 +32,7 @@ namespace Game
 			}
 			shown[id.ToString()] = true;
 			SaveAndApply();
+			UnityEngine.Debug.Log("Tutorial shown: " + id);
 			return true;
 		}
 

@@ -52,16 +52,30 @@ namespace UnityEngine
 			if (wasActive != activeInHierarchy) { HierarchyActivationChanged(!wasActive); }
 		}
 
-		internal void HierarchyActivationChanged(bool nowActive)
+		internal void HierarchyActivationChanged(bool nowActive, bool childrenFirst = false)
+		{
+			if (!childrenFirst) { ComponentsActivationChanged(nowActive); }
+			foreach (Transform child in transform.children.ToArray())
+			{
+				if (child.gameObject.selfActive) { child.gameObject.HierarchyActivationChanged(nowActive, childrenFirst); }
+			}
+			if (childrenFirst) { ComponentsActivationChanged(nowActive); }
+		}
+
+		void ComponentsActivationChanged(bool nowActive)
 		{
 			foreach (Component c in components.ToArray())
 			{
 				if (c is Behaviour b) { b.ActivationChanged(nowActive); }
 			}
-			foreach (Transform child in transform.children.ToArray())
-			{
-				if (child.gameObject.selfActive) { child.gameObject.HierarchyActivationChanged(nowActive); }
-			}
+		}
+
+		/// <summary>Activates a loaded scene's root: what it holds wakes before the scene's class, as
+		/// the objects that the scene's class reads in its Awake are awake by then.</summary>
+		internal void ActivateSceneRoot()
+		{
+			selfActive = true;
+			HierarchyActivationChanged(true, true);
 		}
 
 		Component Attach(Component c)

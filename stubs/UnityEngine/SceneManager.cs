@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine.SceneManagement
@@ -37,6 +38,8 @@ namespace UnityEngine.SceneManagement
 		static readonly List<KeyValuePair<AsyncOperation, Action>> pending = new List<KeyValuePair<AsyncOperation, Action>>();
 		static Scene activeScene = new Scene { sceneName = "Main" };
 		const int placeholderDepth = 3;
+		/// <summary>The scene class and the content of the scene that is loading.</summary>
+		static List<Component> listed = new List<Component>();
 
 		/// <summary>Not an engine member: the host names the class of a scene whose class is named otherwise.</summary>
 		public static readonly Dictionary<string, Type> sceneClasses = new Dictionary<string, Type>();
@@ -117,22 +120,25 @@ namespace UnityEngine.SceneManagement
 				Component component = root.AddComponent(type);
 				List<Component> made = new List<Component> { component };
 				sceneContents.TryGetValue(sceneName, out List<SceneContent> contents);
-				foreach (SceneContent content in contents ?? new List<SceneContent>())
+				contents = contents ?? new List<SceneContent>();
+				foreach (SceneContent content in contents)
 				{
-					if (content.type == type) { content.setup?.Invoke(component); continue; }
+					if (content.type == type) { made.Add(component); continue; }
 					GameObject holder = new GameObject(content.objectName ?? content.type.Name);
 					int slash = holder.name.LastIndexOf('/');
 					holder.transform.SetParent(slash < 0 ? root.transform : root.transform.Find(holder.name.Substring(0, slash)) ?? root.transform, false);
 					holder.name = holder.name.Substring(slash + 1);
-					Component c = holder.AddComponent(content.type);
-					content.setup?.Invoke(c);
-					made.Add(c);
+					made.Add(holder.AddComponent(content.type));
 				}
-				foreach (Component c in made)
+				// The values that the scene gives, once all that it holds is there.
+				for (int i = 0; i < contents.Count; i++) { contents[i].setup?.Invoke(made[i + 1]); }
+				listed = made;
+				for (int i = 0; i < made.Count; i++)
 				{
-					if (c is MonoBehaviour) { FillPlaceholders(c, placeholderDepth); }
+					if (made.IndexOf(made[i]) == i && made[i] is MonoBehaviour) { FillPlaceholders(made[i], placeholderDepth); }
 				}
-				root.SetActive(true);
+				listed = new List<Component>();
+				root.ActivateSceneRoot();
 			}
 			else { Debug.LogWarning("Scene '" + sceneName + "' has no class; loaded empty."); }
 			sceneLoaded?.Invoke(scene, mode);
@@ -158,8 +164,8 @@ namespace UnityEngine.SceneManagement
 		}
 
 		/// <summary>Gives the unset public and [SerializeField] fields blank placeholders of their type,
-		/// as the engine's serializer gives them: a game component that the scene holds already (an
-		/// array or list of them takes all that the scene lists, in list order), or else engine
+		/// as the engine's serializer gives them: the scene's class or a game component that the
+		/// scene lists (an array or list takes all that it lists, in list order), or else engine
 		/// objects and game components on a child object of their own, to a bounded depth; one blank
 		/// element in an array or list of engine components, other arrays and lists empty; a string
 		/// "", an AnimationCurve an empty curve, a serializable class a new instance.</summary>
@@ -214,10 +220,7 @@ namespace UnityEngine.SceneManagement
 				List<object> elements = new List<object>();
 				if (typeof(Component).IsAssignableFrom(element) && !IsEngineType(element))
 				{
-					foreach (Component listed in parent.root.gameObject.GetComponentsInChildren<Component>(true))
-					{
-						if (element.IsInstanceOfType(listed)) { elements.Add(listed); }
-					}
+					elements.AddRange(listed.FindAll(c => element.IsInstanceOfType(c)).Distinct());
 				}
 				else if (typeof(Component).IsAssignableFrom(element) && depth > 0) { elements.Add(MakePlaceholder(element, name + "0", parent, depth)); }
 				if (isList)
@@ -249,8 +252,8 @@ namespace UnityEngine.SceneManagement
 			bool isPrefab = name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0;
 			if (typeof(Component).IsAssignableFrom(type) && !IsEngineType(type) && !isPrefab)
 			{
-				// A reference to a game component that the scene holds already points at that one.
-				Component existing = parent.root.gameObject.GetComponentInChildren(type, true);
+				// A reference to the scene's class or a component that the scene lists points at it.
+				Component existing = listed.Find(c => type.IsInstanceOfType(c));
 				if (existing != null) { return existing; }
 			}
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
