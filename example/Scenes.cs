@@ -21,6 +21,7 @@ public static class Scenes
 			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
 		}
 		Battle();
+		BattleHeroesAndPowers();
 		// The tutorial overlay's holes: the copies that it makes for more targets are of the second.
 		Add("Vignette", Content<Vignette>(vignette => vignette.holeRectTransforms = new List<RectTransform>
 		{
@@ -57,6 +58,14 @@ public static class Scenes
 			tutorial.redSlotUpgradeTargetTransform = slots[(int)PowerColor.Red].transform;
 			tutorial.blueSlotUpgradeTargetTransform = slots[(int)PowerColor.Blue].transform;
 		}));
+	}
+
+	/// <summary>The battle's heroes, powers and boss fights: the scene gives no enemy offsets of its
+	/// own, so the encounters keep theirs.</summary>
+	static void BattleHeroesAndPowers()
+	{
+		Add("Battle",
+			Content<BattleScene>(scene => scene.enemyPositionOffsets = new Transform[0]));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -11,9 +11,11 @@ namespace Game.Tests
 	{
 		const float frame = 1f / 30f;
 
+		/// <summary>The battle of a player past the first run's tutorial, at the given stage.</summary>
 		static SaveData StartBattle(int stageNumber = 1)
 		{
 			SaveData data = StartGame();
+			data.tutorials.SetShown(TutorialId.Intro);
 			for (int i = 1; i < stageNumber; i++) { data.progress.AdvanceStage(); }
 			Host.Run(0.5f, frame);
 			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");

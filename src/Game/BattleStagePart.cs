@@ -153,6 +153,7 @@ namespace Game
 			Vector3 screenCenter = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
 			chestObject.transform.position = rideCamera != null ? rideCamera.ScreenToWorldPoint(screenCenter) : screenCenter;
 			chestObject.AddComponent<BoxCollider>().size = new Vector3(Screen.width, Screen.height, 1f);
+			Debug.Log("Stage " + stageDefinition.StageNumber + ": a chest of " + stats.lockCount + " locks");
 			return chestObject.AddComponent<RideMultiLockChest>();
 		}
 

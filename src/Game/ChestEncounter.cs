@@ -49,6 +49,7 @@ namespace Game
         {
             // Unsubscribing before Win keeps a repeated finish from calling Win again.
             chest.onFinished -= OnChestInteractionFinished;
+            Debug.Log("The chest is open");
             Win();
         }
 

@@ -274,7 +274,10 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
+		bool playing;
+		float playTime;
+		/// <summary>A system that does not loop stops once its particles' lifetime has passed.</summary>
+		public bool isPlaying { get { return playing && (loopValue || Time.time - playTime < startLifetimeValue); } private set { playing = value; playTime = Time.time; } }
 		public bool isStopped { get { return !isPlaying; } }
 		public bool isEmitting { get { return isPlaying; } }
 		public int particleCount { get { return 0; } }
