@@ -9,6 +9,8 @@
 //   run SECONDS      runs frames of 1/30 s for that long
 //   tap X Y [COUNT]  puts a tap at screen point (X, Y) into the next frame, then runs it; COUNT
 //                    times over, a tap each 0.1 s
+//   drag X1 Y1 X2 Y2 puts a touch in that begins at (X1, Y1), moves over five frames and ends at
+//                    (X2, Y2), then runs 0.1 s
 //   pause | resume   sends the application pause or resume
 //   animation-event FUNCTION [ARGUMENT]
 //                    fires an animation event of the scenes' clips, which are not here
@@ -64,6 +66,16 @@ public static class Program
 						Input.Tap(new Vector2(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
 						Host.Run(0.1f, frameTime);
 					}
+					break;
+				case "drag":
+					float[] p = Array.ConvertAll(words, w => w == "drag" ? 0f : float.Parse(w, CultureInfo.InvariantCulture));
+					for (int i = 0; i <= 6; i++)
+					{
+						Vector2 at = Vector2.Lerp(new Vector2(p[1], p[2]), new Vector2(p[3], p[4]), Mathf.Clamp01((i - 1) / 4f));
+						Input.SetTouches(new Touch { fingerId = 0, position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
+						Host.Frame(frameTime);
+					}
+					Host.Run(0.1f, frameTime);
 					break;
 				case "pause":
 					Host.Pause(true);
@@ -131,7 +143,7 @@ public static class Program
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 	}
 
-	static readonly string[] commandWords = { "run", "tap", "pause", "resume", "animation-event", "press", "quit" };
+	static readonly string[] commandWords = { "run", "tap", "drag", "pause", "resume", "animation-event", "press", "quit" };
 
 	/// <summary>Joins the words of the arguments into commands: each command word starts a new one.</summary>
 	static IEnumerable<string> Split(List<string> words)

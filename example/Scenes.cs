@@ -61,11 +61,21 @@ public static class Scenes
 	}
 
 	/// <summary>The battle's heroes, powers and boss fights: the scene gives no enemy offsets of its
-	/// own, so the encounters keep theirs.</summary>
+	/// own, so the encounters keep theirs; the hero slots stand side by side along the bottom of
+	/// the screen, each a box that a touch can begin on to drag it up.</summary>
 	static void BattleHeroesAndPowers()
 	{
 		Add("Battle",
-			Content<BattleScene>(scene => scene.enemyPositionOffsets = new Transform[0]));
+			Content<BattleScene>(scene =>
+			{
+				scene.enemyPositionOffsets = new Transform[0];
+				foreach (HeroSlot slot in scene.GetComponentsInChildren<HeroSlot>(true))
+				{
+					slot.gameObject.layer = LayerMask.NameToLayer("HeroSlot");
+					slot.transform.position = new Vector3(108 + 216 * (int)slot.powerColor, 150, 0);
+					slot.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(216, 300);
+				}
+			}));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

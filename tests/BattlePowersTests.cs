@@ -30,6 +30,49 @@ namespace Game.Tests
 			Host.Frame(frame);
 		}
 
+		/// <summary>A touch that begins at one point, moves and ends at another, as the example's drag.</summary>
+		static void Drag(Vector2 from, Vector2 to)
+		{
+			for (int i = 0; i <= 6; i++)
+			{
+				Vector2 at = Vector2.Lerp(from, to, Mathf.Clamp01((i - 1) / 4f));
+				Input.SetTouches(new Touch { fingerId = 0, position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
+				Host.Frame(frame);
+			}
+		}
+
+		[Fact]
+		public void ADragUpOnAHeroSlotUsesItsColorsPowerAndNotAgainDuringTheCooldown()
+		{
+			SaveData data = StartBattle(8);
+			data.funds.coins.Add(1e7);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("TEMPER"), false));
+			ArkPower power = data.arkPowers.GetPowerForColor(PowerColor.Green);
+			Assert.True(data.arkPowers.Buy(power));
+			ActiveAbility ability = power.GetActiveAbility();
+			Vector2 greenSlot = new Vector2(108, 150);
+
+			// Half a drag up, or a drag up on another color's empty slot, uses nothing.
+			Drag(greenSlot, greenSlot + new Vector2(0, 50));
+			Drag(new Vector2(324, 150), new Vector2(324, 450));
+			Assert.Equal(ActiveAbility.ActivationState.Usable, ability.GetState());
+
+			// The heroes' damage of a second, then with the auto taps of the green power.
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+			double health = encounter.GetHealth();
+			Host.Run(1f, frame);
+			double heroDamage = health - encounter.GetHealth();
+			Drag(greenSlot, greenSlot + new Vector2(0, 300));
+			Assert.Equal(ActiveAbility.ActivationState.Active, ability.GetState());
+			health = encounter.GetHealth();
+			Host.Run(1f, frame);
+			Assert.True(health - encounter.GetHealth() > heroDamage + 10 * data.attacks.GetFullTapDamage());
+
+			while (ability.GetState() == ActiveAbility.ActivationState.Active) { Host.Run(1f, frame); }
+			Drag(greenSlot, greenSlot + new Vector2(0, 300));
+			Assert.Equal(ActiveAbility.ActivationState.Cooldown, ability.GetState());
+		}
+
 		[Fact]
 		public void TheChestOfLocksOfAStageOpensWithATapForEachLockAndTheStageGoesOn()
 		{

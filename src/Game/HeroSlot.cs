@@ -117,8 +117,18 @@ namespace Game
 			dragUpPhase = Mathf.Clamp01(swipe.y / dragUpDistance);
 		}
 
+		/// <summary>
+		/// A full drag up uses the active ability of the slot color's power, when the power is
+		/// owned and a hero is in the slot.
+		/// </summary>
 		public void EndSwipe(Vector3 swipe)
 		{
+			UpdateSwipe(swipe);
+			ArkPower arkPower = LocalPlayer.data.arkPowers.GetPowerForColor(powerColor);
+			if (dragUpPhase >= 1f && activeHero != null && arkPower != null && arkPower.IsOwned && arkPower.GetActiveAbility() != null)
+			{
+				arkPower.GetActiveAbility().Activate();
+			}
 			CancelSwipe();
 		}
 
