@@ -60,12 +60,21 @@ public static class Scenes
 		}));
 	}
 
-	/// <summary>The battle's heroes, powers and boss fights: the scene gives no enemy offsets of its
-	/// own, so the encounters keep theirs; the hero slots stand side by side along the bottom of
-	/// the screen, each a box that a touch can begin on to drag it up.</summary>
+	/// <summary>The battle's heroes, powers and boss fights: the counters, the boss's indicators, the
+	/// bomb, punch, fiends and uber blitz buttons, the powers' effects and the tutorials that wait
+	/// for them; the scene gives no enemy offsets of its own, so the encounters keep theirs; the
+	/// hero slots stand side by side along the bottom of the screen, each a box that a touch can
+	/// begin on to drag it up.</summary>
 	static void BattleHeroesAndPowers()
 	{
 		Add("Battle",
+			Content<BigNumCoinCounter>(), Content<MiteCounterUI>(), Content<ResourceUI>(), Content<StageCounterUI>(),
+			Content<ItemCounter>(counter => counter.countedItemId = ItemId.Bomb), Content<HeroCounterText>(), Content<FrenzyDamageText>(),
+			Content<BossDifficultyIndicator>(), Content<BossEncounterIndicator>(), Content<BossFailIndicator>(), Content<BossTimerUI>(), Content<BossWinIndicator>(),
+			Content<BombSpawner>(), Content<BombButton>(), Content<PunchButton>(), Content<FiendsButton>(), Content<BackToMainRideButton>(),
+			Content<UberBlitzTrigger>(), Content<UberBlitzIndicator>(), Content<MultiplierActivationWatcher>(), Content<MultiplierUpgradeIndicator>(),
+			Content<FireballSpawner>(), Content<ThunderCloudEffect>(), Content<TapFrenzyEffect>(), Content<MeteorbPowerEffectHandler>(),
+			Content<TiredOfTappingPopupTrigger>(), Content<BombsTutorial>(), Content<GrindEncounterExitTutorial>(), Content<UberBlitzTutorial>(),
 			Content<BattleScene>(scene =>
 			{
 				scene.enemyPositionOffsets = new Transform[0];
@@ -76,6 +85,10 @@ public static class Scenes
 					slot.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(216, 300);
 				}
 			}));
+		foreach (PowerColor color in Enum.GetValues(typeof(PowerColor)))
+		{
+			Add("Battle", Content<HeroColorTeamDamageText>(text => text.powerColor = color, "HeroSlot" + color + "/HeroColorTeamDamageText"));
+		}
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -74,6 +74,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AStageWonWithAJumpReadyStartsTheUberBlitzTutorialAndItsTriggerJumpsTheStages()
+		{
+			SaveData data = StartBattle();
+			data.funds.coins.Add(1e20);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("NOG"), false));
+			UberBlitzTutorial tutorial = UnityEngine.Object.FindObjectOfType<UberBlitzTutorial>();
+			for (int i = 0; i < 100 && !tutorial.isRunning; i++) { Host.Run(0.1f, frame); }
+			Assert.True(tutorial.isRunning);
+			Assert.True(data.battleState.IsPaused);
+			int stage = data.progress.stageNumber;
+
+			Host.Run(1.5f, frame);
+			Program.Press("UberBlitzTrigger", "OnTriggerButtonPressed", null);
+			Host.Run(10f, frame);
+			Assert.True(data.tutorials.HasBeenShown(TutorialId.UberBlitz));
+			Assert.True(data.progress.stageNumber >= stage + Balancing.Current.minimumBlitzStagesForUber);
+		}
+
+		[Fact]
 		public void TheChestOfLocksOfAStageOpensWithATapForEachLockAndTheStageGoesOn()
 		{
 			SaveData data = StartBattle(19);

@@ -5,7 +5,7 @@ namespace Game
 {
 	/// <summary>
 	/// Follows the difficulty of the current stage's boss (its health per second of boss time
-	/// against the player's damage) and tells when it changes.
+	/// against the player's damage) and tells when it changes from the one that it first found.
 	/// </summary>
 	public class BossDifficultyIndicator : MonoBehaviour
 	{
@@ -26,8 +26,9 @@ namespace Game
 			BossDifficultyData.BossDifficulty difficulty = CalculateCurrentStageBossDifficultyLevel();
 			if (difficulty != shownDifficulty)
 			{
+				bool isFirst = shownDifficulty == null;
 				shownDifficulty = difficulty;
-				if (onBossDifficultyChanged != null)
+				if (!isFirst && onBossDifficultyChanged != null)
 				{
 					onBossDifficultyChanged(difficulty);
 				}

@@ -16,6 +16,20 @@ namespace Game
 
         public Image lineImage;
 
+        void OnEnable() {
+            Encounter.onStarted += OnEncounterStarted;
+        }
+
+        void OnDisable() {
+            Encounter.onStarted -= OnEncounterStarted;
+        }
+
+        void OnEncounterStarted(Encounter encounter) {
+            if (encounter.IsBoss) {
+                Show(encounter);
+            }
+        }
+
         /// <summary>
         /// A null encounter or null stats leaves the indicator untouched and plays no animation.
         /// </summary>
@@ -55,6 +69,7 @@ namespace Game
                 }
 
                 effectAnimator.SetTrigger("Show");
+                Debug.Log("Boss: " + titleText.text + ", " + difficultyLevelName);
             }
         }
     }

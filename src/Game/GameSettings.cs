@@ -6,7 +6,7 @@ namespace Game
 	/// <summary>
 	/// The game's settings asset: prefabs, data assets and the tuning of stages. It is loaded
 	/// from Resources as "GameSettings"; without that asset the settings are made with their
-	/// defaults and blank prefabs.
+	/// defaults, blank prefabs and two boss difficulties.
 	/// </summary>
 	public class GameSettings : ScriptableObject
 	{
@@ -54,7 +54,23 @@ namespace Game
 				{
 					instance = CreateInstance<GameSettings>();
 					instance.name = resourceAssetName;
+					// Two boss difficulties: beaten within its time at the player's damage, or not.
+					instance.bossDifficultyData = CreateInstance<BossDifficultyData>();
+					instance.bossDifficultyData.difficulties = new[]
+					{
+						new BossDifficultyData.BossDifficulty { maxHpToDpsRatio = 1f, difficultyLocId = "ID_BOSS_DIFFICULTY_NORMAL", emphasisColor = Color.white, difficultyIndex = 0 },
+						new BossDifficultyData.BossDifficulty { maxHpToDpsRatio = float.MaxValue, difficultyLocId = "ID_BOSS_DIFFICULTY_HARD", emphasisColor = Color.red, difficultyIndex = 1 },
+					};
 				}
+			}
+			// A blank arrow, out of the scenes as a prefab is; made again after the engine's world
+			// was made anew.
+			if (instance.arrowPointerPrefab == null)
+			{
+				GameObject arrow = new GameObject("ArrowPointer");
+				arrow.SetActive(false);
+				DontDestroyOnLoad(arrow);
+				instance.arrowPointerPrefab = arrow.AddComponent<ArrowUITutorialPointer>();
 			}
 			return instance;
 		}
