@@ -30,6 +30,49 @@ namespace Game.Tests
 			Host.Frame(frame);
 		}
 
+		static void PressBuy(PowerColor color)
+		{
+			Program.Press("HeroPurchaseSlotUI#" + ((int)color + 1), "OnBuyButtonPressed", null);
+			Host.Frame(frame);
+		}
+
+		[Fact]
+		public void TheSlotsBuyTwoHeroesAndLevelOneUntilTheCoinsAreShortAndTheBadgeShowsANewHeroAffordable()
+		{
+			SaveData data = StartBattle();
+			GameObject badge = UnityEngine.Object.FindObjectOfType<FiendsButton>().notificationItem;
+			Assert.False(badge.activeSelf);
+			data.funds.coins.Add(5);
+			Host.Run(1.1f, frame);
+			Assert.True(badge.activeSelf);
+
+			PressBuy(PowerColor.Green);
+			Assert.True(data.heroes.HasHero("TEMPER"));
+			Assert.False(badge.activeSelf);
+			data.funds.coins.Add(50);
+			PressBuy(PowerColor.Purple);
+			Assert.True(data.heroes.HasHero("BRITTLE"));
+			Assert.Equal(0, data.funds.coins.Get());
+
+			Hero temper = data.heroes.GetHeroById("TEMPER");
+			for (int level = 2; level <= 3; level++)
+			{
+				data.funds.coins.Add(temper.levelData.UpgradeCost);
+				PressBuy(PowerColor.Green);
+				Assert.Equal(level, temper.LinearLevel);
+			}
+			// The level-up popup reveals the last one from the level before, as its clip goes on.
+			HeroLevelupPopup popup = UnityEngine.Object.FindObjectOfType<HeroLevelupPopup>();
+			Assert.Equal("2/" + temper.GetNextSkillUpgradeLinearLevel(), popup.multiplierLevelsText.text);
+			Host.SendAnimationEvent("OnSliderVisualChange", null);
+			Assert.Equal("3/" + temper.GetNextSkillUpgradeLinearLevel(), popup.multiplierLevelsText.text);
+
+			data.funds.coins.Add(temper.levelData.UpgradeCost - 1);
+			PressBuy(PowerColor.Green);
+			Assert.Equal(3, temper.LinearLevel);
+			Assert.Equal(temper.levelData.UpgradeCost - 1, data.funds.coins.Get());
+		}
+
 		/// <summary>A touch that begins at one point, moves and ends at another, as the example's drag.</summary>
 		static void Drag(Vector2 from, Vector2 to)
 		{
@@ -71,6 +114,30 @@ namespace Game.Tests
 			while (ability.GetState() == ActiveAbility.ActivationState.Active) { Host.Run(1f, frame); }
 			Drag(greenSlot, greenSlot + new Vector2(0, 300));
 			Assert.Equal(ActiveAbility.ActivationState.Cooldown, ability.GetState());
+		}
+
+		[Fact]
+		public void APunchAndABombDuringABossTakeItsHealthDown()
+		{
+			SaveData data = StartBattle();
+			UnityEngine.Object.FindObjectOfType<PunchButton>().punchTokenProbability = 1f;
+			for (int i = 0; i < 100 && (StageLoader.Instance().GetCurrentEncounter() == null || !StageLoader.Instance().GetCurrentEncounter().IsBoss); i++) { Tap(); }
+			Encounter boss = StageLoader.Instance().GetCurrentEncounter();
+			Assert.True(boss.IsBoss);
+
+			double health = boss.GetHealth();
+			Program.Press("PunchButton", "OnPunchButtonPressed", null);
+			Assert.Equal(health - boss.MaxHealth * 0.2, boss.GetHealth(), 6);
+
+			// Without a bomb the button opens the shop; with one, its explosion takes a quarter.
+			Program.Press("BombButton", "OnButtonPressed", null);
+			Assert.Equal(health - boss.MaxHealth * 0.2, boss.GetHealth(), 6);
+			data.funds.bombs.Add(1, "test");
+			Program.Press("BombButton", "OnButtonPressed", null);
+			Assert.Equal(0, data.funds.bombs.Get());
+			health = boss.GetHealth();
+			Host.SendAnimationEvent("OnBombExploded", null);
+			Assert.Equal(health - boss.MaxHealth * Encounter.bossBombDamageFactor, boss.GetHealth(), 6);
 		}
 
 		[Fact]

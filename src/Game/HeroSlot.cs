@@ -89,15 +89,37 @@ namespace Game
 		}
 
 		/// <summary>
-		/// Buys the slot hero's next level; an empty slot buys the first hero of its color, in the
-		/// hero settings' order, that is not in the team.
+		/// Buys the slot hero's next level and shows it in the level-up popup; an empty slot buys
+		/// the first hero of its color, in the hero settings' order, that is not in the team.
 		/// </summary>
 		public void DoClick()
 		{
 			Heroes heroes = LocalPlayer.data.heroes;
 			if (activeHero != null)
 			{
-				heroes.UpgradeHero(activeHero);
+				HeroLevelupPopup.Content content = new HeroLevelupPopup.Content()
+				{
+					hero = activeHero,
+					oldFiendLevel = activeHero.LinearLevel,
+					multiplierStartLevel = activeHero.GetSkillUpgradeLinearLevel(),
+					multiplierTargetLevel = activeHero.GetNextSkillUpgradeLinearLevel(),
+					multiplierEffect = activeHero.Type.GetSkillUpgradeStats(activeHero.SkillLevel).additiveEffect + 1f,
+					oldDamage = activeHero.levelData.Damage,
+					oldTotalHeroLevel = GetTotalHeroLevel(),
+				};
+				if (heroes.UpgradeHero(activeHero))
+				{
+					content.newFiendLevel = activeHero.LinearLevel;
+					content.futureMultiplierTargetLevel = activeHero.GetNextSkillUpgradeLinearLevel();
+					content.newDamage = activeHero.levelData.Damage;
+					content.newTotalHeroLevel = GetTotalHeroLevel();
+					content.allFiendsMultiplierStartLevel = CombinedTeamSkills.GetPreviousSkillLevel(content.oldTotalHeroLevel);
+					content.allFiendsMultiplierTargetLevel = CombinedTeamSkills.GetNextSkillLevel(content.oldTotalHeroLevel);
+					content.futureAllFiendsMultiplierTargetLevel = CombinedTeamSkills.GetNextSkillLevel(content.newTotalHeroLevel);
+					content.hasAllFiendsMultiplierUpgrade = CombinedTeamSkills.GetSkillLevel(content.newTotalHeroLevel) > CombinedTeamSkills.GetSkillLevel(content.oldTotalHeroLevel);
+					content.allFiendsMultiplierEffect = CombinedTeamSkills.GetNextSkillUpgradeEffect(content.oldTotalHeroLevel);
+					HeroLevelupPopup.Spawn(content);
+				}
 				return;
 			}
 			foreach (HeroType heroType in HeroSettings.Instance().heroTypes)
@@ -109,6 +131,19 @@ namespace Game
 					return;
 				}
 			}
+		}
+
+		/// <summary>
+		/// The levels of the whole team, which the team's combined skill counts.
+		/// </summary>
+		static int GetTotalHeroLevel()
+		{
+			int level = 0;
+			foreach (Hero hero in LocalPlayer.data.heroes.GetHeroList())
+			{
+				level += hero.LinearLevel;
+			}
+			return level;
 		}
 
 		public void UpdateSwipe(Vector3 swipe)
