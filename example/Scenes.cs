@@ -40,7 +40,22 @@ public static class Scenes
 				visual => new SpeechBubble.NamedVisual { id = visual.name, visual = visual })),
 			Content<SpeechBubbleVisual>(null, "SpeechBubble/slug"),
 			Content<SpeechBubbleVisual>(null, "SpeechBubble/meteorb"),
-			Content<SpeechBubbleVisual>(null, "SpeechBubble/purple"));
+			Content<SpeechBubbleVisual>(null, "SpeechBubble/purple"),
+			// What draws and takes the input: the ride's camera, the UI chooser per battle type, the
+			// screenshot's area and what it hides, the animated materials and animator triggers.
+			Content<CameraHorizontalFov>(fov => fov.gameObject.AddComponent<Camera>()),
+			Content<SetCameraTransparencySortModeMode>(),
+			Content<UICamera>(),
+			Content<CustomTouchInputModule>(),
+			Content<BattleSceneUIChooser>(),
+			Content<ScreenShotRectArea>(),
+			Content<ScreenShotContentCustomizer>(),
+			Content<RestrictVisualToRect>(),
+			Content<SetSortingLayer>(),
+			Content<AnimateMultiTextureSharedMaterial>(),
+			Content<SecondaryAnimatorTrigger>(),
+			Content<MultiAttackEffectThrowTarget>(),
+			Content<SmoothEnemyProps>());
 		foreach (PowerColor color in Enum.GetValues(typeof(PowerColor)))
 		{
 			Add("Battle",
