@@ -20,6 +20,30 @@ public static class Scenes
 		{
 			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
 		}
+		ShopScenes();
+	}
+
+	/// <summary>The battle's bomb and social buttons; the shop, languages, social and rune boost popups.</summary>
+	static void ShopScenes()
+	{
+		Add("Battle", Content<BombSpawner>(), Content<BombButton>(), Content<SocialServiceButton>(), Content<GrindSpotCrossPromoButton>(),
+			Content<MultiplierActivationWatcher>());
+		// The shop's gold offer, as the scene's cell holds it.
+		Add("ShopPopup", Content<GoldShopUICell>(c =>
+		{
+			c.amountText = c.gameObject.AddComponent<UnityEngine.UI.Text>();
+			c.SetContent(new ShopSettings.CurrencyOffer { iapId = "gold_pack", amount = 100 }, "ShopPopup");
+		}));
+		Add("SocialServicePopup", Content<LeaderboardFriendsList>());
+		// The language buttons are copies of a button that sits under an inactive object of the scene.
+		Add("LanguagesPopup", Content<CanvasGroup>(g => g.gameObject.SetActive(false), "Prefabs"), Content<LanguageButton>(null, "Prefabs/LanguageButton"),
+			Content<LanguagesPopup>(p =>
+			{
+				p.languageButtonPrefab = p.GetComponentInChildren<LanguageButton>(true).gameObject;
+				p.languages = Array.ConvertAll(new[] { "English", "French", "German", "Spanish" },
+					code => new LanguagesPopup.Language { languageID = "ID_LANGUAGE_" + code.ToUpperInvariant(), languageCode = code });
+			}));
+		SceneManager.sceneClasses["RuneBoostPopupScene"] = typeof(RuneBoostPopup);
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace Game
@@ -23,7 +24,10 @@ namespace Game
 		[Serializable]
 		public class RateUrls
 		{
-			public string url = string.Empty;
+			/// <summary>
+			/// The store's page of this app.
+			/// </summary>
+			public string url = "market://details?id=" + Application.identifier;
 
 			public string GetURL()
 			{
@@ -56,7 +60,37 @@ namespace Game
 					instance.name = resourceAssetName;
 				}
 			}
+			if (instance.purchasePopupPrefab == null)
+			{
+				instance.purchasePopupPrefab = BlankPrefab<PurchasePopupUICanvas>();
+			}
+			if (instance.resourceOfferPopupPrefab == null)
+			{
+				instance.resourceOfferPopupPrefab = BlankPrefab<ResourceOfferPopupUICanvas>();
+			}
 			return instance;
+		}
+
+		/// <summary>
+		/// A blank prefab of the component: an inactive object, kept across scene loads, that holds
+		/// it and a blank engine component on a child of its own for each of its component fields.
+		/// </summary>
+		static T BlankPrefab<T>() where T : Component
+		{
+			GameObject prefab = new GameObject(typeof(T).Name);
+			prefab.SetActive(false);
+			DontDestroyOnLoad(prefab);
+			T component = prefab.AddComponent<T>();
+			foreach (FieldInfo field in typeof(T).GetFields())
+			{
+				if (typeof(Component).IsAssignableFrom(field.FieldType))
+				{
+					GameObject child = new GameObject(field.Name);
+					child.transform.SetParent(prefab.transform, false);
+					field.SetValue(component, child.AddComponent(field.FieldType));
+				}
+			}
+			return component;
 		}
 	}
 }
