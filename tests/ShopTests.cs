@@ -59,6 +59,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ATapSkillUpgradeThatGainsASkillShowsTheMultiplierBanner()
+		{
+			SaveData data = StartBattle();
+			data.funds.coins.Add(1e9);
+			int skillLevel = data.attacks.tapSkill.SkillLevel;
+			for (int i = 0; i < 100 && data.attacks.tapSkill.SkillLevel == skillLevel; i++) { data.attacks.tapSkill.Upgrade(); }
+			Assert.Null(Object.FindObjectOfType<MultiplierBanner>());
+
+			Host.Run(0.2f, frame);
+			Assert.NotNull(Object.FindObjectOfType<MultiplierBanner>());
+		}
+
+		[Fact]
 		public void AnOfferPopupShowsOneOfferAtATimeAndClosesOnBuyOrClose()
 		{
 			StartGame();
