@@ -98,6 +98,7 @@ public static class Program
 	public static void Start()
 	{
 		Scenes.Register();
+		Resources.Register(EventSettings.resourceAssetName, EventSettings.Create());
 		SheetDataIndex index = SheetImport.ImportSheetDataIndex();
 		Resources.Register(SheetDataIndex.resourceAssetName, index);
 		Resources.Register(HeroSettings.resourceAssetName, SheetImport.ImportHeroSettings(index.heroStatsTable));

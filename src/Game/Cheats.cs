@@ -11,7 +11,8 @@ namespace Game
 		public static void ToggleGameModeBetweenMainAndEvents()
 		{
 			GameModeId modeId = LocalPlayer.data.modes.IsInMainMode ? GameModeId.Event : GameModeId.Main;
-			SceneDirector.Instance().ReloadBattleScene(null, () => LocalPlayer.data.modes.ActivateMode(modeId));
+			string contextName = modeId == GameModeId.Event ? LocalPlayer.data.events.CurrentEvent.EventTypeName : null;
+			SceneDirector.Instance().ReloadBattleScene(null, () => LocalPlayer.data.modes.ActivateMode(modeId, contextName));
 		}
 
 		/// <summary>

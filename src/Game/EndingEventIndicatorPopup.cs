@@ -30,6 +30,8 @@ namespace Game
 
 		protected override void InitContent(PopupBase.Content contentToSpawn)
 		{
+			Events.Event ev = LocalPlayer.data.events.CurrentEvent;
+			UnityEngine.Debug.Log("Event " + ev.EventTypeName + " ends in " + ev.GetRemainingActiveTime().TotalSeconds.ToString("0") + " s");
 		}
 
 		private void Update()

@@ -167,6 +167,8 @@ public class EventMap : MonoBehaviour
             this.mode = EventMap.Mode.NormalProgress;
         }
 
+        Debug.Log("Event map: " + this.mode);
+
         // Shows only the elements tagged with the current mode.
         ModeEnabler.RefreshItems<DefaultModeContainer, Mode>(this.modeElements, this.mode);
 

@@ -110,7 +110,13 @@ namespace Game
 		static List<GachaStats.Entry> GetEntries(string gacha, int? tier, bool onlyPossible)
 		{
 			var entries = new List<GachaStats.Entry>();
-			foreach (GachaStats.Entry entry in SheetDataIndex.Instance().gachaStatsTable.GetStats(gacha).prizes)
+			GachaStats stats = SheetDataIndex.Instance().gachaStatsTable.GetStats(gacha);
+			// A gacha that the table does not hold (no sheet fills it) has no prizes.
+			if (stats == null)
+			{
+				return entries;
+			}
+			foreach (GachaStats.Entry entry in stats.prizes)
 			{
 				if ((!tier.HasValue || entry.tier == tier.Value) && (!onlyPossible || IsPossible(PrizeTable.GetStats(entry.prizeId))))
 				{

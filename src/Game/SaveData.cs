@@ -196,6 +196,7 @@ namespace Game
 
 		public void Update(float dt)
 		{
+			events.Update();
 			foreach (SaveBase part in ownParts)
 			{
 				IUpdateable updateable = part as IUpdateable;

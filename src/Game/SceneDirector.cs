@@ -5,14 +5,15 @@ using UnityEngine;
 namespace Game
 {
 	/// <summary>
-	/// Moves the game between its main scenes, the battle on the ride and the map, through
-	/// SceneLoader. A cloud transition first covers the screen (onAnimationShown), then loads
-	/// the scene (onDone).
+	/// Moves the game between its main scenes, the battle on the ride, the map and the event
+	/// map, through SceneLoader. A cloud transition first covers the screen (onAnimationShown),
+	/// then loads the scene (onDone).
 	/// </summary>
 	public class SceneDirector : MonoBehaviour
 	{
 		public static readonly string battleSceneName = "Battle";
 		public static readonly string mapSceneName = "Map";
+		public static readonly string eventMapSceneName = "EventMap";
 
 		/// <summary>
 		/// Seconds that the clouds take to cover the screen.
@@ -61,6 +62,19 @@ namespace Game
 				onLoadMapWithCloudTransition();
 			}
 			StartCoroutine(CloudTransitionRoutine(mapSceneName, onAnimationShown, onDone));
+		}
+
+		/// <summary>
+		/// Enters the current event: once its map has loaded, the event mode plays the event and the
+		/// map's theme scene loads.
+		/// </summary>
+		public void LoadEventMapSceneWithCloudTransition()
+		{
+			StartCoroutine(CloudTransitionRoutine(eventMapSceneName, null, () =>
+			{
+				LocalPlayer.data.modes.ActivateMode(GameModeId.Event, LocalPlayer.data.events.CurrentEvent.EventTypeName);
+				EventMap.LoadThemeScene(null);
+			}));
 		}
 
 		IEnumerator CloudTransitionRoutine(string sceneName, Action onAnimationShown, Action onDone)

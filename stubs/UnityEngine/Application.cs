@@ -130,8 +130,28 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-		/// <summary>Not an engine member: the host registers an asset under the path that the game loads.</summary>
-		public static void Register(string path, Object asset) { assets[path] = asset; }
+		/// <summary>Not an engine member: the host registers an asset under the path that the game loads.
+		/// An asset is outside the scenes, so the game objects that it holds (or the assets in its
+		/// arrays hold) are prefabs, never live themselves.</summary>
+		public static void Register(string path, Object asset) { assets[path] = asset; MakePrefabs(asset); }
+
+		static void MakePrefabs(object asset)
+		{
+			if (!(asset is ScriptableObject)) { return; }
+			foreach (System.Reflection.FieldInfo field in asset.GetType().GetFields())
+			{
+				object value = field.GetValue(asset);
+				GameObject go = value as GameObject ?? (value as Component)?.gameObject;
+				if (go != null && !go.isPrefabAsset && go.transform.parent == null)
+				{
+					bool wasActive = go.activeInHierarchy;
+					go.isPrefabAsset = true;
+					go.scene = SceneManagement.SceneManager.dontDestroyScene;
+					if (wasActive) { go.HierarchyActivationChanged(false); }
+				}
+				if (value is ScriptableObject[] array) { foreach (ScriptableObject element in array) { MakePrefabs(element); } }
+			}
+		}
 
 		public static Object Load(string path) { return assets.TryGetValue(path, out Object asset) ? asset : null; }
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
