@@ -31,7 +31,7 @@ namespace Game
 		protected override void InitContent(PopupBase.Content contentToSpawn)
 		{
 			Events.Event ev = LocalPlayer.data.events.CurrentEvent;
-			UnityEngine.Debug.Log("Event " + ev.EventTypeName + " ends in " + ev.GetRemainingActiveTime().TotalSeconds.ToString("0") + " s");
+			UnityEngine.Debug.Log("Ending event " + ev.EventTypeName + ": " + (ev.HasEnded() ? "ended" : ev.GetRemainingActiveTime().TotalSeconds.ToString("0") + " s left"));
 		}
 
 		private void Update()
