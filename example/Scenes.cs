@@ -20,6 +20,15 @@ public static class Scenes
 		{
 			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
 		}
+		QuestScenes();
+	}
+
+	/// <summary>The battle scene's quest panel and its tutorial; the gems of the beginner bonus, a few
+	/// more than the first quest's.</summary>
+	static void QuestScenes()
+	{
+		Add("Battle", Content<QuestPanel>(null, "QuestPanel"), Content<QuestTutorial>(null, "QuestTutorial"));
+		Add("BeginnerBonusPopup", Content<BeginnerBonusPopup>(popup => popup.gemAmount = 25));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -4,8 +4,8 @@ using UnityEngine;
 namespace Game
 {
 	/// <summary>
-	/// The quests' panel. Its unlock animation calls back through an animation event when the
-	/// panel opens.
+	/// The quests' panel, whose button opens the list of quests. Its unlock animation calls back
+	/// through an animation event when the panel opens.
 	/// </summary>
 	public class QuestPanel : MonoBehaviour
 	{
@@ -19,6 +19,14 @@ namespace Game
 		{
 			this.onUnlocked = onUnlocked;
 			animator.SetTrigger(trigger_unlock);
+		}
+
+		/// <summary>
+		/// The panel's button: opens the list of quests.
+		/// </summary>
+		public void OnQuestPanelPressed()
+		{
+			QuestsPopup.Spawn(new PopupBase.Content());
 		}
 
 		/// <summary>

@@ -38,6 +38,9 @@ namespace Game
 		public Bundles bundles { get; private set; }
 		public PrivateCounters privateCounters { get; private set; }
 		public TimedGift timedGift { get; private set; }
+		public Quests quests { get; private set; }
+		public Achievements achievements { get; private set; }
+		public BFFEvents bffEvents { get; private set; }
 
 		/// <summary>
 		/// Sent when a game mode's journey has been reset.
@@ -80,6 +83,9 @@ namespace Game
 			bundles = AddPart(new Bundles(serializers.privateSave, false));
 			privateCounters = AddPart(new PrivateCounters(serializers.privateSave, false));
 			timedGift = AddPart(new TimedGift(serializers.privateSave, false));
+			quests = AddPart(new Quests(serializers.sharedSave, false));
+			achievements = AddPart(new Achievements(serializers.sharedSave, false));
+			bffEvents = AddPart(new BFFEvents(serializers.sharedSave, false));
 		}
 
 		static SaveData()

@@ -35,15 +35,11 @@ namespace Game
 			index.bundleStatsTable = Filled(ImportBundleStatsTable(Google2u.Bundles.Instance), Google2u.Bundles.Instance.Rows.Count);
 			index.boostShopItemStatsTable = Filled(ImportBoostShopItemStatsTable(BoostShopItems.Instance), BoostShopItems.Instance.Rows.Count);
 			index.eventArtifactStatsTable = Filled(ImportEventArtifactStatsTable(Google2u.EventArtifacts.Instance), Google2u.EventArtifacts.Instance.Rows.Count);
-			// No sheet fills these: the first two nothing reads; the gachas' draws stay empty.
+			// No sheet fills these, and nothing reads them.
 			index.thresholdedValuesTable = Filled(CreateTable<ThresholdedValuesTable>(), 0);
 			index.lootDropStatsTable = Filled(CreateTable<LootDropStatsTable>(), 0);
-			GachaStatsTable gachaStatsTable = CreateTable<GachaStatsTable>();
-			gachaStatsTable.stats = new GachaStats[0];
-			index.gachaStatsTable = Filled(gachaStatsTable, 0);
-			GachaPrizeStatsTable gachaPrizeStatsTable = CreateTable<GachaPrizeStatsTable>();
-			gachaPrizeStatsTable.stats = new GachaPrizeStats[0];
-			index.gachaPrizeStatsTable = Filled(gachaPrizeStatsTable, 0);
+			index.gachaStatsTable = Filled(ImportGachaStatsTable(Google2u.Gachas.Instance), Google2u.Gachas.Instance.Rows.Count);
+			index.gachaPrizeStatsTable = Filled(ImportGachaPrizeStatsTable(GachaPrizes.Instance), GachaPrizes.Instance.Rows.Count);
 			index.colorSlotStatsTable = Filled(ImportColorSlotStatsTable(ColorSlots.Instance), ColorSlots.Instance.Rows.Count);
 			index.encounterStatsTable = Filled(ImportEncounterStatsTable(Encounters.Instance), Encounters.Instance.Rows.Count);
 			index.conversionRatesTable = Filled(ImportConversionRatesTable(ConversionRates.Instance), ConversionRates.Instance.Rows.Count);

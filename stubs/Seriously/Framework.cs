@@ -8,6 +8,7 @@ namespace Seriously.Framework
 	public static class Save
 	{
 		static readonly Dictionary<string, Game.Serializer> serializers = new Dictionary<string, Game.Serializer>();
+		static readonly List<FileSerializationStream> streams = new List<FileSerializationStream>();
 		static string folder;
 
 		/// <summary>The serializer of the named save, kept in the file "name.save".</summary>
@@ -21,14 +22,22 @@ namespace Seriously.Framework
 			Game.Serializer serializer;
 			if (!serializers.TryGetValue(name, out serializer))
 			{
-				serializer = new Game.Serializer(new FileSerializationStream(name + ".save"), name);
+				FileSerializationStream stream = new FileSerializationStream(name + ".save");
+				streams.Add(stream);
+				serializer = new Game.Serializer(stream, name);
 				serializers[name] = serializer;
 			}
 			return serializer;
 		}
 
-		/// <summary>Forgets the open saves, so that the next GetSerializer reads the files again.</summary>
-		public static void Close() { serializers.Clear(); }
+		/// <summary>Closes the open saves, as the end of the program does (what still holds one
+		/// writes nothing more), so that the next GetSerializer reads the files again.</summary>
+		public static void Close()
+		{
+			streams.ForEach(stream => stream.closed = true);
+			streams.Clear();
+			serializers.Clear();
+		}
 	}
 
 	public static class SeriouslyCloudSettings

@@ -41,6 +41,7 @@ namespace Game
 	public class FileSerializationStream : DummySerializationStream
 	{
 		readonly string path;
+		internal bool closed;
 
 		public FileSerializationStream(string fileName)
 		{
@@ -56,6 +57,7 @@ namespace Game
 
 		public override void Flush()
 		{
+			if (closed) { return; }
 			File.WriteAllText(path, JsonSerializer.Serialize(values, new JsonSerializerOptions { WriteIndented = true }));
 		}
 	}
