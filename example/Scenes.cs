@@ -61,11 +61,16 @@ public static class Scenes
 	}
 
 	/// <summary>The battle scene's quest panel and its tutorial; the gems of the beginner bonus, a few
-	/// more than the first quest's.</summary>
+	/// more than the first quest's. Their popups' scenes have their own camera, which the popup turns
+	/// off for the shared UI camera.</summary>
 	static void QuestScenes()
 	{
 		Add("Battle", Content<QuestPanel>(null, "QuestPanel"), Content<QuestTutorial>(null, "QuestTutorial"));
 		Add("BeginnerBonusPopup", Content<BeginnerBonusPopup>(popup => popup.gemAmount = 25));
+		foreach (string popup in new[] { "QuestsPopup", "BeginnerBonusPopup" })
+		{
+			Add(popup, Content<Camera>(camera => camera.GetComponentInParent<Canvas>().worldCamera = camera, "Canvas/Camera"));
+		}
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -87,6 +87,32 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PastStageTenTheQuestTutorialLeadsThroughTheQuestsAndTheBeginnerBonus()
+		{
+			PassStages(StartGame(), 10);
+			Host.Pause(true);
+			SaveData data = StartAgain();
+			Host.Run(8f, frame);
+			Assert.True(Tutorial.HasCertainlyRunningTutorial);
+			Assert.False(PopupBase.IsVisible<BeginnerBonusPopup>());
+
+			Press("QuestPanel", "OnQuestPanelPressed");
+			Assert.True(PopupBase.IsVisible<QuestsPopup>());
+			Press("QuestsPopup", "OnCollectButtonPressed", "0");
+			Press("QuestsPopup", "OnCloseButtonPressed");
+			Host.SendAnimationEvent("OnAnimHideFinished", null);
+			Host.Run(1f, frame);
+			Assert.True(PopupBase.IsVisible<BeginnerBonusPopup>());
+			Assert.False(data.tutorials.HasBeenShown(TutorialId.Quests));
+
+			Press("BeginnerBonusPopup", "OnOkButtonPressed");
+			Host.Run(0.5f, frame);
+			Assert.Equal(20 + 25, data.funds.gems.Get());
+			Assert.True(data.tutorials.HasBeenShown(TutorialId.Quests));
+			Assert.True(data.features.IsFeatureUnlocked(FeatureId.QuestView));
+		}
+
+		[Fact]
 		public void ACounterAchievementUnlocksEachTierReachedAndReportsTheOthers()
 		{
 			SaveData data = StartGame();
