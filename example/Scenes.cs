@@ -15,17 +15,23 @@ public static class Scenes
 		SceneManager.sceneClasses["Intro"] = typeof(NamedAnimationEvent);
 		SceneManager.sceneContents.Clear();
 
-		// Each popup's scene holds its root canvas.
+		// Each popup's scene holds its root canvas with the scene's own camera, which the popup turns
+		// off for the shared UI camera.
 		foreach (Type type in typeof(PopupBase).Assembly.GetTypes())
 		{
-			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
+			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, Content<Camera>(null, "Camera"), CanvasOf("Camera")); }
 		}
 		Battle();
-		// The tutorial overlay's holes: the copies that it makes for more targets are of the second.
-		Add("Vignette", Content<Vignette>(vignette => vignette.holeRectTransforms = new List<RectTransform>
+		// The tutorial overlay's canvas with the scene's own camera, and its holes: the copies that it
+		// makes for more targets are of the second.
+		Add("Vignette", Content<Camera>(null, "Camera"), CanvasOf("Camera"), Content<Vignette>(vignette =>
 		{
-			(RectTransform)new GameObject("Hole0").transform, (RectTransform)new GameObject("Hole1").transform,
-		}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; })));
+			vignette.canvas = vignette.GetComponentInChildren<Canvas>(true);
+			vignette.holeRectTransforms = new List<RectTransform>
+			{
+				(RectTransform)new GameObject("Hole0").transform, (RectTransform)new GameObject("Hole1").transform,
+			}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; });
+		}));
 		ShopScenes();
 		EventScenes();
 		QuestScenes();
@@ -37,6 +43,9 @@ public static class Scenes
 	{
 		Add("Battle",
 			Content<MainUICamera>(camera => camera.gameObject.AddComponent<Camera>()),
+			// The battle's UI canvas, drawn for the UI camera, where the tap effects show.
+			CanvasOf("MainUICamera"),
+			Content<TapEffectSpawner>(spawner => spawner.parentCanvas = spawner.transform.parent.GetComponentInChildren<Canvas>(true)),
 			Content<BattleSceneCameraController>(),
 			Content<TapSkillUpgradeUI>(),
 			Content<SpeechBubble>(bubble => bubble.visuals = Array.ConvertAll(bubble.GetComponentsInChildren<SpeechBubbleVisual>(true),
@@ -136,16 +145,11 @@ public static class Scenes
 	}
 
 	/// <summary>The battle scene's quest panel and its tutorial; the gems of the beginner bonus, a few
-	/// more than the first quest's. Their popups' scenes have their own camera, which the popup turns
-	/// off for the shared UI camera.</summary>
+	/// more than the first quest's.</summary>
 	static void QuestScenes()
 	{
 		Add("Battle", Content<QuestPanel>(null, "QuestPanel"), Content<QuestTutorial>(null, "QuestTutorial"));
 		Add("BeginnerBonusPopup", Content<BeginnerBonusPopup>(popup => popup.gemAmount = 25));
-		foreach (string popup in new[] { "QuestsPopup", "BeginnerBonusPopup" })
-		{
-			Add(popup, Content<Camera>(camera => camera.GetComponentInParent<Canvas>().worldCamera = camera, "Canvas/Camera"));
-		}
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)
@@ -155,6 +159,12 @@ public static class Scenes
 			SceneManager.sceneContents[sceneName] = list = new List<SceneContent>();
 		}
 		list.AddRange(contents);
+	}
+
+	/// <summary>A canvas drawn for the camera on the scene's object of that name.</summary>
+	static SceneContent CanvasOf(string cameraObjectName)
+	{
+		return Content<Canvas>(canvas => canvas.worldCamera = canvas.transform.parent.Find(cameraObjectName).GetComponent<Camera>());
 	}
 
 	/// <summary>A component of the game's type T, with the values that the scene gives it.</summary>

@@ -450,6 +450,10 @@ namespace Game
 			{
 				isWon = true;
 				Deactivate();
+				if (isBoss)
+				{
+					LocalPlayer.data.counters.IncrementWithoutApplyingSave(CounterType.DefeatedBosses);
+				}
 				ApplyLootModifiers();
 				Loot.Drop(loot);
 

@@ -74,10 +74,13 @@ namespace Game
 			return list;
 		}
 
+		/// <summary>
+		/// The tap skill (TAPSKILL), which the upgrade quests name as their hero, is always had.
+		/// </summary>
 		public bool HasHero(string heroId)
 		{
 			Hero hero = GetHeroById(heroId);
-			return hero != null && hero.IsInActiveTeam;
+			return heroId == HeroId.TAPSKILL.ToString() || hero != null && hero.IsInActiveTeam;
 		}
 
 		public bool HasHero(HeroType heroType)

@@ -420,8 +420,8 @@ namespace UnityEngine
 	{
 		public RenderMode renderMode { get; set; }
 		Camera camera;
-		/// <summary>The camera that the canvas is drawn for; the main camera unless one is set.</summary>
-		public Camera worldCamera { get { return camera != null ? camera : Camera.main; } set { camera = value; } }
+		/// <summary>The camera that the canvas is drawn for: the one that is set, or none.</summary>
+		public Camera worldCamera { get { return camera; } set { camera = value; } }
 		public int sortingOrder { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 		public bool overrideSorting { get; set; }
