@@ -61,6 +61,7 @@ namespace Game
 		public void Upgrade()
 		{
 			level++;
+			UnityEngine.Debug.Log("Color power " + PowerId + ": level " + level);
 		}
 
 		public ActiveAbility GetActiveAbility()

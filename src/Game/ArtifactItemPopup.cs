@@ -3,7 +3,7 @@ using System;
 namespace Game
 {
 	/// <summary>
-	/// One relic: its upgrade button upgrades it. onPopupOpened tells when it shows.
+	/// One relic: its upgrade button upgrades it, its sell button sells it. onPopupOpened tells when it shows.
 	/// </summary>
 	public class ArtifactItemPopup : PopupBase
 	{
@@ -46,7 +46,20 @@ namespace Game
 		{
 			if (artifactItem != null)
 			{
-				LocalPlayer.data.artifacts.Upgrade(artifactItem);
+				bool isUpgraded = LocalPlayer.data.artifacts.Upgrade(artifactItem);
+				UnityEngine.Debug.Log("Relic " + artifactItem.id + (isUpgraded ? ": level " + artifactItem.UpgradeLevel : ": upgrade for " + artifactItem.GetUpgradePrice() + " crystals refused"));
+			}
+		}
+
+		/// <summary>
+		/// Sells the relic for the crystals of its upgrades and closes; a relic that cannot be sold
+		/// stays.
+		/// </summary>
+		public void OnSellButtonPressed()
+		{
+			if (artifactItem != null && LocalPlayer.data.artifacts.Sell(artifactItem))
+			{
+				Close(true);
 			}
 		}
 	}

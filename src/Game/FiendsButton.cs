@@ -74,5 +74,13 @@ namespace Game{
 			bool notify = LocalPlayer.data.funds.coins.CanAfford (newHeroCostLimit);
 			notificationItem.SetActive(notify);
 		}
+
+		/// <summary>
+		/// Opens the hero menu.
+		/// </summary>
+		public void OnFiendsButtonPressed()
+		{
+			HeroMenuPopup.Spawn(new PopupBase.Content());
+		}
 	}
 }

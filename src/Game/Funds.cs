@@ -139,6 +139,7 @@ namespace Game
 			if (success)
 			{
 				SaveAndApply();
+				LogCrystals(price, "-", category);
 			}
 			if (onDone != null)
 			{
@@ -151,6 +152,18 @@ namespace Game
 		{
 			GetCurrencyByType(price.type).Add(price.amount, category);
 			SaveAndApply();
+			LogCrystals(price, "+", category);
+		}
+
+		/// <summary>
+		/// Logs what crystals are paid or spent on, as the loot logs the coins.
+		/// </summary>
+		void LogCrystals(Price price, string sign, string category)
+		{
+			if (price.type == CurrencyType.Crystal)
+			{
+				UnityEngine.Debug.Log("Crystals: " + sign + Big.FormatShort(price.amount, "0.##") + " (" + category + "), " + Big.FormatShort(resetCurrency.Get(), "0.##") + " in all");
+			}
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ namespace Game
 {
 	/// <summary>
 	/// Walks through opening the hero menu, scrolling to the relic page, buying a slot, equipping
-	/// the first relic and upgrading it. Nothing in this class subscribes to a trigger.
+	/// the first relic and upgrading it. It starts with the battle after the first world reset.
 	/// </summary>
 	public class FirstWorldResetTutorial : Tutorial
 	{
@@ -27,8 +27,21 @@ namespace Game
 			return id;
 		}
 
+		void Start ()
+		{
+			Show();
+		}
+
+		protected override bool Initialize ()
+		{
+			return !LocalPlayer.data.IsOnFTUERun();
+		}
+
 		protected override IEnumerator TutorialRoutine ()
 		{
+			// The relics open with the first reset
+			LocalPlayer.data.features.UnlockFeature( FeatureId.Artifacts );
+
 			// Wait until all popups are hidden
 			while( PopupBase.IsAnyPopupVisible() ) {
 				yield return null;

@@ -31,7 +31,8 @@ namespace Game
 		{
 			if (mode == Mode.UnlockSelect)
 			{
-				LocalPlayer.data.artifacts.Equip(artifactItem);
+				bool isEquipped = LocalPlayer.data.artifacts.Equip(artifactItem);
+				Debug.Log("Relic " + artifactItem.id + (isEquipped ? " equipped" : ": no free slot to equip it"));
 			}
 			else
 			{

@@ -237,5 +237,20 @@ namespace Game
                 SetEquipMode(false);
             }
         }
+
+        /// <summary>
+        /// The slot purchase button offers the next slot for its price, which can be bought only
+        /// while more relics are discovered than free slots wait for them.
+        /// </summary>
+        public void OnSlotPurchaseButtonPressed()
+        {
+            Artifacts artifacts = LocalPlayer.data.artifacts;
+            NoEmptyArtifactSlotsPopup.Spawn(new NoEmptyArtifactSlotsPopup.Offer
+            {
+                buyPrice = (int)artifacts.GetCostOfNextSlotPurchase(),
+                canPurchase = artifacts.CanPurchaseNewSlot(),
+                onBuy = () => Debug.Log(artifacts.PurchaseSlot() ? "Relic slots: " + artifacts.SlotCount : "Relic slot for " + artifacts.GetCostOfNextSlotPurchase() + " crystals refused")
+            });
+        }
     }
 }

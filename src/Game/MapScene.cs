@@ -12,6 +12,7 @@ namespace Game
 
         public MapUI mapUI;
         public CanvasGroupToggler fadeToggler;
+        public MapSceneAnimator sceneAnimator;
 
         public static System.Action onEnterView;
         public static System.Action onResetStarted;
@@ -130,6 +131,22 @@ namespace Game
                 {
                     SceneDirector.Instance().LoadBattleSceneWithCloudTransition();
                 }
+            }
+        }
+
+        /// <summary>
+        /// The world reset, once the journey has reached the portal stage: the map plays its reset,
+        /// the journey resets through the portal at the animation's midpoint, and its end leaves
+        /// for the battle.
+        /// </summary>
+        public void OnResetButtonPressed()
+        {
+            if (LocalPlayer.data.portal.CanActivate())
+            {
+                if (onResetStarted != null)
+                    onResetStarted();
+
+                sceneAnimator.ShowResetAnimation(Exit, () => LocalPlayer.data.portal.Activate());
             }
         }
 

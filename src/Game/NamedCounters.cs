@@ -1,3 +1,5 @@
+using System;
+
 namespace Game
 {
 	/// <summary>
@@ -27,12 +29,18 @@ namespace Game
 		}
 
 		/// <summary>
-		/// A name never counted (or null) gives 0.
+		/// A name never counted here reads the mode's shared counter of that name (a CounterType);
+		/// any other name (or null) gives 0.
 		/// </summary>
 		public int Get(string name)
 		{
 			int count;
-			return name != null && counts.TryGetValue(name, out count) ? count : 0;
+			CounterType type;
+			if (name != null && counts.TryGetValue(name, out count))
+			{
+				return count;
+			}
+			return Enum.TryParse(name, out type) && gameModeParent != null ? gameModeParent.GetCounters().Get(type) : 0;
 		}
 
 		public override void Save()

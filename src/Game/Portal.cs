@@ -40,6 +40,25 @@ namespace Game
 			return mode != null && mode.GetProgress().maxStageNumber >= GetPortalOpenStage();
 		}
 
+		/// <summary>
+		/// Ends the journey through the portal: pays the crystals that the balancing gives for the
+		/// stage reached, counts the reset and resets the mode's journey. Refused while the
+		/// portal is closed.
+		/// </summary>
+		public bool Activate()
+		{
+			if (!CanActivate())
+			{
+				return false;
+			}
+			GameMode mode = gameModeParent;
+			double crystals = Balancing.Current.CalculateResetCrystals(parent, mode.GetProgress().stageNumber);
+			mode.GetFunds().Add(new Funds.Price(CurrencyType.Crystal, crystals), "PortalReset");
+			mode.GetCounters().Increment(CounterType.Resets);
+			mode.JourneyReset();
+			return true;
+		}
+
 		void IGameModeSavePart.JourneyReset()
 		{
 			++resetCount;

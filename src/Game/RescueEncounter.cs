@@ -103,6 +103,12 @@ namespace Game
 			{
 				return base.DoAttack(damage, attackType);
 			}
+			// A gacha rescue takes no damage: the first tap opens a box, which wins it.
+			if (attackType == Attack.Type.Tap && rescue.IsGacha() && chosenReward == RewardChoice.None)
+			{
+				ChooseReward(RewardChoice.Middle);
+				Kill();
+			}
 			return 0;
 		}
 

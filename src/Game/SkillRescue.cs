@@ -31,10 +31,14 @@ namespace Game
 
 		public override void GiveRescue(bool wasBlitzed, RescueEncounter.RewardChoice rewardChoice)
 		{
-			// With no power, nothing is bought and no event fires.
+			// With no power, nothing is bought and no event fires. A power bought here is told by
+			// its color's unlock popup.
 			if (arkPower != null)
 			{
-				LocalPlayer.data.arkPowers.Buy(arkPower);
+				if (LocalPlayer.data.arkPowers.Buy(arkPower))
+				{
+					ColorPowerUnlockPopup.Spawn(new ColorPowerUnlockPopup.Content() { powerColor = arkPower.powerColor });
+				}
 
 				if (onSkillRescued != null)
 				{
@@ -54,7 +58,8 @@ namespace Game
 		}
 
 		/// <summary>
-		/// Taps never damage this rescue, so only Kill, such as blitzing through, can finish it.
+		/// Taps never damage this rescue, so only Kill, such as blitzing through or opening its box,
+		/// can finish it.
 		/// </summary>
 		public override bool ShouldAllowDamage()
 		{

@@ -45,6 +45,14 @@ namespace UnityEngine.SceneManagement
 		/// scene's file would give, listed by the host per scene name.</summary>
 		public static readonly Dictionary<string, List<SceneContent>> sceneContents = new Dictionary<string, List<SceneContent>>();
 
+		/// <summary>Not an engine member: a prefab asset, outside the scenes, holding a game component
+		/// of the type with its placeholders, as the scenes' files reference one by a GameObject
+		/// field that the code instantiates as that component's cell.</summary>
+		public static GameObject Prefab(Type type)
+		{
+			return ((Component)MakePlaceholder(type, type.Name + "Prefab", null, placeholderDepth)).gameObject;
+		}
+
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static event Action<Scene> sceneUnloaded;
 
