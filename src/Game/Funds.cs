@@ -139,7 +139,6 @@ namespace Game
 			if (success)
 			{
 				SaveAndApply();
-				LogCrystals(price, "-", category);
 			}
 			if (onDone != null)
 			{
@@ -152,17 +151,10 @@ namespace Game
 		{
 			GetCurrencyByType(price.type).Add(price.amount, category);
 			SaveAndApply();
-			LogCrystals(price, "+", category);
-		}
-
-		/// <summary>
-		/// Logs what crystals are paid or spent on, as the loot logs the coins.
-		/// </summary>
-		void LogCrystals(Price price, string sign, string category)
-		{
+			// What the crystals are got for is logged, as the loot logs the coins.
 			if (price.type == CurrencyType.Crystal)
 			{
-				UnityEngine.Debug.Log("Crystals: " + sign + Big.FormatShort(price.amount, "0.##") + " (" + category + "), " + Big.FormatShort(resetCurrency.Get(), "0.##") + " in all");
+				UnityEngine.Debug.Log("Crystals: " + price.amount + " for " + category + ", " + resetCurrency.Get() + " in all");
 			}
 		}
 

@@ -1,0 +1,195 @@
+using UnityEngine;
+using UnityEngine.UI.Extensions;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The hero menu as the battle's button opens it, the relics bought with the crystals of a world
+	/// reset, the color powers and the stats, played with the presses of the scenes' buttons.
+	/// </summary>
+	public class HeroMenuTests : EngineTest
+	{
+		const float frame = 1f / 30f;
+
+		/// <summary>A start whose journey is at the given stage, past the first run's intro.</summary>
+		static SaveData StartAtStage(int stageNumber)
+		{
+			SaveData data = StartGame();
+			data.tutorials.SetShown(TutorialId.Intro);
+			while (data.progress.stageNumber < stageNumber)
+			{
+				data.progress.AdvanceStage();
+			}
+			SceneDirector.Instance().LoadBattleScene();
+			Host.Run(2f, frame);
+			return data;
+		}
+
+		static void Press(string target, string method)
+		{
+			Program.Press(target, method, null);
+			Host.Run(1f, frame);
+		}
+
+		static T Find<T>() where T : Object
+		{
+			return Object.FindObjectOfType<T>();
+		}
+
+		[Fact]
+		public void TheHeroButtonOpensTheMenuWhoseColorPowersCanBeBought()
+		{
+			SaveData data = StartAtStage(1);
+			Press("FiendsButton", "OnFiendsButtonPressed");
+
+			Assert.True(HeroMenuPopup.IsVisible());
+			Assert.NotNull(NamedObject.GetNamedComponent<HorizontalScrollSnap>("HeroMenuScrollArea"));
+			Assert.NotNull(NamedObject.GetNamedComponent<HeroMenuPageArtifactsMain>("HeroMenuPageArtifacts"));
+			Assert.Equal(PowerColor.Green, Find<ArkPowerUICell>().powerColor);
+
+			Program.Press("ArkPowersPanel", "ChooseColorTab", "Purple");
+			Host.Run(1f, frame);
+			Assert.Equal(PowerColor.Purple, Find<ArkPowerUICell>().powerColor);
+			Press("ArkPowerUICell", "OnBuyButtonPressed");
+			Assert.Equal(1, data.arkPowers.GetPowerForColor(PowerColor.Purple).Level);
+			Assert.Equal(1, StartAgain().arkPowers.GetPowerForColor(PowerColor.Purple).Level);
+		}
+
+		[Fact]
+		public void AWorldResetOnTheMapPaysTheStagesCrystalsOnlyPastThePortalStage()
+		{
+			SaveData data = StartAtStage(79);
+			SceneDirector.Instance().LoadMapSceneWithCloudTransition();
+			Host.Run(3f, frame);
+			Press("MapScene", "OnResetButtonPressed");
+			Host.SendAnimationEvent("AnimResetMidpoint", null);
+			Assert.Equal(79, data.progress.stageNumber);
+
+			data.progress.AdvanceStage();
+			data.progress.AdvanceStage();
+			Press("MapScene", "OnResetButtonPressed");
+			Host.SendAnimationEvent("AnimResetMidpoint", null);
+			Assert.Equal(1, data.progress.stageNumber);
+			Assert.Equal(81, data.progress.maxStageNumber);
+			Assert.Equal(6, data.funds.resetCurrency.Get());
+			Assert.Equal(1, data.counters.Get(CounterType.Resets));
+			Assert.Equal(1, data.portal.GetResetCount());
+
+			Host.SendAnimationEvent("AnimResetFinished", null);
+			Host.Run(3f, frame);
+			Assert.True(Find<FirstWorldResetTutorial>().isRunning);
+			Assert.True(data.features.IsFeatureUnlocked(FeatureId.Artifacts));
+		}
+
+		[Fact]
+		public void ARelicIsEquippedInABoughtSlotUpgradedKeptOnASecondStartAndSold()
+		{
+			SaveData data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
+			Press("NoEmptyArtifactSlotsPopup", "Buy");
+			Assert.Equal(1, data.artifacts.SlotCount);
+			Assert.Equal(90, data.funds.resetCurrency.Get());
+
+			Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed");
+			HeroMenuPageArtifactItemCell relicCell = Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact;
+			ArtifactItem relic = relicCell.artifactItem;
+			relicCell.OnPressed();
+			Host.Run(1f, frame);
+			Assert.Equal(1, relic.UpgradeLevel);
+			Assert.False(Find<HeroMenuPageArtifactsMain>().inEquipMode);
+
+			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
+			Host.Run(1f, frame);
+			double upgradePrice = relic.GetUpgradePrice();
+			Press("ArtifactItemPopup", "OnUpgradeButtonPressed");
+			Assert.Equal(2, relic.UpgradeLevel);
+			Assert.Equal(90 - upgradePrice, data.funds.resetCurrency.Get());
+
+			data = StartAgain();
+			relic = data.artifacts.GetArtifactById(relic.id);
+			Assert.Equal(2, relic.UpgradeLevel);
+			Assert.Equal(1, data.artifacts.SlotCount);
+
+			Host.Run(2f, frame);
+			double sellPrice = relic.GetSellPrice();
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
+			Host.Run(1f, frame);
+			Press("ArtifactItemPopup", "OnSellButtonPressed");
+			Assert.Equal(0, relic.UpgradeLevel);
+			Assert.Equal(90 - upgradePrice + sellPrice, data.funds.resetCurrency.Get());
+			Assert.False(PopupBase.IsVisible<ArtifactItemPopup>());
+		}
+
+		[Fact]
+		public void ASlotOrUpgradeWithoutEnoughCrystalsIsRefusedAndNoSlotIsOfferedForNoRelic()
+		{
+			SaveData data = StartAtStage(1);
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
+			Assert.True(Find<NoEmptyArtifactSlotsPopup>().okButton.gameObject.activeSelf);
+			Assert.False(Find<NoEmptyArtifactSlotsPopup>().buyButton.gameObject.activeSelf);
+			Press("NoEmptyArtifactSlotsPopup", "ClosePopup");
+
+			data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 9));
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
+			Press("NoEmptyArtifactSlotsPopup", "Buy");
+			Assert.Equal(0, data.artifacts.SlotCount);
+			Assert.Equal(9, data.funds.resetCurrency.Get());
+
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 1));
+			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
+			Press("NoEmptyArtifactSlotsPopup", "Buy");
+			Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed");
+			ArtifactItem relic = Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact.artifactItem;
+			Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact.OnPressed();
+			Host.Run(1f, frame);
+			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
+			Host.Run(1f, frame);
+			Press("ArtifactItemPopup", "OnUpgradeButtonPressed");
+			Assert.Equal(1, relic.UpgradeLevel);
+			Assert.Equal(0, data.funds.resetCurrency.Get());
+		}
+
+		[Fact]
+		public void TheColorRescueOfStage5GivesThePowerWhoseUnlockPopupStartsItsActivationTutorial()
+		{
+			SaveData data = StartAtStage(5);
+			ArkPower green = data.arkPowers.GetPowerForColor(PowerColor.Green);
+			for (int i = 0; i < 3000 && !green.IsOwned; i++)
+			{
+				Input.Tap(new Vector2(540, 900));
+				Host.Frame(frame);
+				Host.Frame(frame);
+			}
+			Assert.True(green.IsOwned);
+			Host.Run(1f, frame);
+			Assert.True(PopupBase.IsVisible<ColorPowerUnlockPopup>());
+
+			Press("ColorPowerUnlockPopup", "OnOkButtonPressed");
+			Host.SendAnimationEvent("OnAnimHideFinished", null);
+			Host.Run(1f, frame);
+			ColorPowerActivationTutorial tutorial = System.Array.Find(Object.FindObjectsOfType<ColorPowerActivationTutorial>(), t => t.powerColor == PowerColor.Green);
+			Assert.True(tutorial.isRunning);
+		}
+
+		[Fact]
+		public void TheStatsShowTheMaxStageAndTheResetsCounted()
+		{
+			SaveData data = StartAtStage(85);
+			Assert.True(data.portal.Activate());
+			Host.Run(1f, frame);
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Press("ArtifactStatsPanel", "OnExpandButtonClicked");
+
+			Assert.Equal("85", Find<StatsMaxStageCell>().counterText.text);
+			StatsCounterCell resets = System.Array.Find(Object.FindObjectsOfType<StatsCounterCell>(), cell => cell.counterId == "Resets");
+			Assert.Equal("1", resets.counterText.text);
+		}
+	}
+}
