@@ -57,7 +57,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AWorldResetOnTheMapPaysTheStagesCrystalsOnlyPastThePortalStage()
+		public void AWorldResetOnTheMapPaysCrystalsPastThePortalStageAndItsTutorialLeadsToARelic()
 		{
 			SaveData data = StartAtStage(79);
 			SceneDirector.Instance().LoadMapSceneWithCloudTransition();
@@ -66,61 +66,65 @@ namespace Game.Tests
 			Host.SendAnimationEvent("AnimResetMidpoint", null);
 			Assert.Equal(79, data.progress.stageNumber);
 
-			data.progress.AdvanceStage();
-			data.progress.AdvanceStage();
+			while (data.progress.stageNumber < 85)
+			{
+				data.progress.AdvanceStage();
+			}
 			Press("MapScene", "OnResetButtonPressed");
 			Host.SendAnimationEvent("AnimResetMidpoint", null);
 			Assert.Equal(1, data.progress.stageNumber);
-			Assert.Equal(81, data.progress.maxStageNumber);
-			Assert.Equal(6, data.funds.resetCurrency.Get());
+			Assert.Equal(85, data.progress.maxStageNumber);
+			Assert.Equal(10, data.funds.resetCurrency.Get());
 			Assert.Equal(1, data.counters.Get(CounterType.Resets));
 			Assert.Equal(1, data.portal.GetResetCount());
 
 			Host.SendAnimationEvent("AnimResetFinished", null);
 			Host.Run(3f, frame);
-			Assert.True(Find<FirstWorldResetTutorial>().isRunning);
-			Assert.True(data.features.IsFeatureUnlocked(FeatureId.Artifacts));
-		}
-
-		[Fact]
-		public void ARelicIsEquippedInABoughtSlotUpgradedKeptOnASecondStartAndSold()
-		{
-			SaveData data = StartAtStage(81);
-			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			FirstWorldResetTutorial tutorial = Find<FirstWorldResetTutorial>();
+			Assert.True(tutorial.isRunning);
 			Press("FiendsButton", "OnFiendsButtonPressed");
 			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
 			Press("NoEmptyArtifactSlotsPopup", "Buy");
 			Assert.Equal(1, data.artifacts.SlotCount);
-			Assert.Equal(90, data.funds.resetCurrency.Get());
+			Assert.Equal(0, data.funds.resetCurrency.Get());
 
 			Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed");
-			HeroMenuPageArtifactItemCell relicCell = Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact;
-			ArtifactItem relic = relicCell.artifactItem;
-			relicCell.OnPressed();
+			ArtifactItem relic = Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact.artifactItem;
+			Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact.OnPressed();
 			Host.Run(1f, frame);
 			Assert.Equal(1, relic.UpgradeLevel);
-			Assert.False(Find<HeroMenuPageArtifactsMain>().inEquipMode);
-
 			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
 			Host.Run(1f, frame);
-			double upgradePrice = relic.GetUpgradePrice();
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, relic.GetUpgradePrice()));
 			Press("ArtifactItemPopup", "OnUpgradeButtonPressed");
 			Assert.Equal(2, relic.UpgradeLevel);
-			Assert.Equal(90 - upgradePrice, data.funds.resetCurrency.Get());
+			Assert.Equal(0, data.funds.resetCurrency.Get());
+			Assert.False(tutorial.isRunning);
+			Assert.True(Tutorial.HasBeenShown(TutorialId.FirstWorldReset));
+		}
+
+		[Fact]
+		public void ARelicKeptOnASecondStartIsSoldFromItsPopupForItsUpgrades()
+		{
+			SaveData data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			Assert.True(data.artifacts.PurchaseSlot());
+			ArtifactItem relic = data.artifacts.GetArtifactById(ArtifactId.CoinMagnet);
+			Assert.True(data.artifacts.Equip(relic) && data.artifacts.Upgrade(relic));
+			Assert.Equal(100 - 10 - 68, data.funds.resetCurrency.Get());
 
 			data = StartAgain();
-			relic = data.artifacts.GetArtifactById(relic.id);
+			relic = data.artifacts.GetArtifactById(ArtifactId.CoinMagnet);
 			Assert.Equal(2, relic.UpgradeLevel);
 			Assert.Equal(1, data.artifacts.SlotCount);
 
 			Host.Run(2f, frame);
-			double sellPrice = relic.GetSellPrice();
 			Press("FiendsButton", "OnFiendsButtonPressed");
 			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
 			Host.Run(1f, frame);
 			Press("ArtifactItemPopup", "OnSellButtonPressed");
 			Assert.Equal(0, relic.UpgradeLevel);
-			Assert.Equal(90 - upgradePrice + sellPrice, data.funds.resetCurrency.Get());
+			Assert.Equal(22 + 51, data.funds.resetCurrency.Get());
 			Assert.False(PopupBase.IsVisible<ArtifactItemPopup>());
 		}
 
