@@ -28,6 +28,8 @@ public static class Scenes
 		{
 			(RectTransform)new GameObject("Hole0").transform, (RectTransform)new GameObject("Hole1").transform,
 		}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; })));
+		ShopScenes();
+		EventScenes();
 		HeroMenuScenes();
 	}
 
@@ -133,6 +135,64 @@ public static class Scenes
 	static void Named(Component component, string id)
 	{
 		component.gameObject.AddComponent<NamedObject>().id = id;
+	}
+
+	/// <summary>The battle's bomb and social buttons; the shop, languages, social and rune boost popups.</summary>
+	static void ShopScenes()
+	{
+		Add("Battle", Content<BombSpawner>(), Content<BombButton>(), Content<SocialServiceButton>(), Content<GrindSpotCrossPromoButton>(),
+			Content<MultiplierActivationWatcher>());
+		// The shop's gold offer, as the scene's cell holds it.
+		Add("ShopPopup", Content<GoldShopUICell>(c =>
+		{
+			c.amountText = c.gameObject.AddComponent<UnityEngine.UI.Text>();
+			c.SetContent(new ShopSettings.CurrencyOffer { iapId = "gold_pack", amount = 100 }, "ShopPopup");
+		}));
+		Add("SocialServicePopup", Content<LeaderboardFriendsList>());
+		// The language buttons are copies of a button that sits under an inactive object of the scene.
+		Add("LanguagesPopup", Content<CanvasGroup>(g => g.gameObject.SetActive(false), "Prefabs"), Content<LanguageButton>(null, "Prefabs/LanguageButton"),
+			Content<LanguagesPopup>(p =>
+			{
+				p.languageButtonPrefab = p.GetComponentInChildren<LanguageButton>(true).gameObject;
+				p.languages = Array.ConvertAll(new[] { "English", "French", "German", "Spanish" },
+					code => new LanguagesPopup.Language { languageID = "ID_LANGUAGE_" + code.ToUpperInvariant(), languageCode = code });
+			}));
+		SceneManager.sceneClasses["RuneBoostPopupScene"] = typeof(RuneBoostPopup);
+	}
+
+	/// <summary>The live event's parts of the scenes: its button on the ride and the map, the warning
+	/// near its end, the hero menu's background, and the event map with its theme: a camera and
+	/// canvas, the path of the event's stages, the player's current and best stage avatars, the
+	/// friends' avatars.</summary>
+	static void EventScenes()
+	{
+		// The battle's enemy places, as many as the event's encounters have enemies (five).
+		Add("Battle", Content<BattleScene>(b => b.enemyPositionOffsets = Array.ConvertAll(new int[5], i => new GameObject("EnemyPosition").transform)),
+			Content<EventButtonSpawner>(s => s.mode = EventButtonSpawner.Mode.Ride),
+			Content<EndingEventIndicatorTriggerer>(t => t.placement = EndingEventIndicatorTriggerer.Placement.Battle),
+			Content<HeroMenuEventBgSpawner>());
+		Add("Map", Content<EventButtonSpawner>(s => s.mode = EventButtonSpawner.Mode.Map),
+			Content<EndingEventIndicatorTriggerer>(t => t.placement = EndingEventIndicatorTriggerer.Placement.Map));
+		Add(SceneDirector.eventMapSceneName, Content<EventMap>(m => m.gameObject.AddComponent<NamedObject>().id = "MainEventMap"),
+			Content<EndingEventIndicatorTriggerer>(t => t.placement = EndingEventIndicatorTriggerer.Placement.EventMap));
+		Add(EventSettings.mapThemeSceneName, Content<Camera>(null, "UICamera"),
+			Content<Canvas>(c => c.worldCamera = c.transform.root.GetComponentInChildren<Camera>(true), "Canvas"),
+			Content<MapPathPart>(p =>
+			{
+				p.stageCount = 200;
+				p.pathCurve = p.gameObject.AddComponent<BezierCurve>();
+				p.pathCurve.points = new[] { Vector3.zero, new Vector3(0, 1000, 0), new Vector3(0, 2000, 0), new Vector3(0, 3000, 0) };
+			}),
+			Content<MapPath>(), Content<EventMapPlayerAvatar>(null, "CurrentStageAvatar"),
+			Content<EventMapPlayerAvatar>(a => a.mode = EventMapPlayerAvatar.Mode.MaxStage, "MaxStageAvatar"),
+			Content<EventMapFriendAvatarManager>(),
+			Content<EventMapTheme>(t =>
+			{
+				t.uiCanvases = t.GetComponentsInChildren<Canvas>(true);
+				EventMapPlayerAvatar[] avatars = t.GetComponentsInChildren<EventMapPlayerAvatar>(true);
+				t.localPlayerAvatar = avatars[0];
+				t.localPlayerMaxStageAvatar = avatars[1];
+			}));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -30,6 +30,8 @@ namespace Game
 
 		protected override void InitContent(PopupBase.Content contentToSpawn)
 		{
+			Events.Event ev = LocalPlayer.data.events.CurrentEvent;
+			UnityEngine.Debug.Log("Ending event " + ev.EventTypeName + ": " + (ev.HasEnded() ? "ended" : ev.GetRemainingActiveTime().TotalSeconds.ToString("0") + " s left"));
 		}
 
 		private void Update()
