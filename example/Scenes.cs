@@ -83,7 +83,8 @@ public static class Scenes
 	/// button and the stats panel, the heroes over the event's background, the color powers with a
 	/// tab for each color); the relic popup's upgrade button; in the battle, the button that opens
 	/// the menu, the ark's button, and the tutorials of the first world reset, of each color power's
-	/// activation (on its color's hero slot) and of the gems; the ark's info panel.</summary>
+	/// activation (on its color's hero slot), of the color power upgrade and of the gems; the ark's
+	/// info panel.</summary>
 	static void HeroMenuScenes()
 	{
 		const string relics = "HeroMenuScrollArea/Relics";
@@ -117,6 +118,7 @@ public static class Scenes
 				t.heroMenuButtonRoot = t.transform.root.Find("FiendsButton").gameObject;
 				t.heroMenuButton = t.heroMenuButtonRoot.GetComponent<Button>();
 			}),
+			Content<ColorPowerUpgradeTutorial>(t => t.fiendMenuButton = t.transform.root.Find("FiendsButton").GetComponent<Button>()),
 			Content<GemUsageTutorial>(),
 			Content<ArkButton>());
 		foreach (PowerColor color in Enum.GetValues(typeof(PowerColor)))
