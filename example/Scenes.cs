@@ -30,6 +30,7 @@ public static class Scenes
 		}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; })));
 		ShopScenes();
 		EventScenes();
+		QuestScenes();
 		HeroMenuScenes();
 	}
 
@@ -195,6 +196,19 @@ public static class Scenes
 				t.localPlayerAvatar = avatars[0];
 				t.localPlayerMaxStageAvatar = avatars[1];
 			}));
+	}
+
+	/// <summary>The battle scene's quest panel and its tutorial; the gems of the beginner bonus, a few
+	/// more than the first quest's. Their popups' scenes have their own camera, which the popup turns
+	/// off for the shared UI camera.</summary>
+	static void QuestScenes()
+	{
+		Add("Battle", Content<QuestPanel>(null, "QuestPanel"), Content<QuestTutorial>(null, "QuestTutorial"));
+		Add("BeginnerBonusPopup", Content<BeginnerBonusPopup>(popup => popup.gemAmount = 25));
+		foreach (string popup in new[] { "QuestsPopup", "BeginnerBonusPopup" })
+		{
+			Add(popup, Content<Camera>(camera => camera.GetComponentInParent<Canvas>().worldCamera = camera, "Canvas/Camera"));
+		}
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)
