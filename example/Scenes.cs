@@ -20,6 +20,48 @@ public static class Scenes
 		{
 			if (typeof(PopupBase).IsAssignableFrom(type) && !type.IsAbstract) { Add(type.Name, new SceneContent(typeof(Canvas))); }
 		}
+		MapScenes();
+	}
+
+	/// <summary>The world map: the path, along it the locations of the map location sheet, each
+	/// with its node, and the king, all moved by the scroller; the player's avatar, the touch drag,
+	/// a location's friends list, the theme, the scroll followers, the path's particles, the reset
+	/// animator and the sounds.</summary>
+	static void MapScenes()
+	{
+		// Stage s of the path lies at x = 2 (s - 1): the sheet's three locations of 25 stages.
+		Add("Map",
+			Content<MapUI>(),
+			Content<MapPath>(null, "World"),
+			Content<MapPathPart>(p =>
+			{
+				p.stageCount = 75;
+				p.pathCurve = p.gameObject.AddComponent<BezierCurve>();
+				p.pathCurve.points = new[] { Vector3.zero, new Vector3(148f / 3, 0, 0), new Vector3(296f / 3, 0, 0), new Vector3(148, 0, 0) };
+			}, "World/PathPart"));
+		foreach (MapLocationId id in Enum.GetValues(typeof(MapLocationId)))
+		{
+			Add("Map",
+				Content<MapLocation>(l => { l.mapLocationId = id; l.transform.localPosition = new Vector3(50 * (int)id, 0, 0); }, "World/" + id),
+				Content<MapLocationNode>(n => n.mapLocation = n.GetComponentInParent<MapLocation>(), "World/" + id + "/Node"));
+		}
+		Add("Map",
+			Content<MapKingLocator>(k => k.locations = new[] { new MapKingLocator.KingLocation { transform = k.transform } }, "World/KingLocator"),
+			Content<MapKing>(null, "World/King"),
+			Content<MapLocationPathNode>(null, "World/KingPathNode"),
+			Content<MapPlayerAvatarController>(null, "World/Avatar"),
+			Content<MapScroller>(s => { s.mapTransform = s.transform.root.Find("World"); s.mapScrollAnimationCurve = AnimationCurve.Linear(0, 0, 1, 1); }),
+			Content<MapLocationManager>(),
+			Content<MapTouchDragController>(),
+			Content<MapLocationFriendsList>(),
+			Content<MapThemeManager>(),
+			Content<MapScrollFollower>(),
+			// The magnet holds the map while an animation enables it.
+			Content<MapScrollMagnet>(m => m.enabled = false),
+			Content<MapPathParticleHandler>(),
+			Content<MapSceneAnimator>(),
+			Content<MapSoundEmitter>(e => e.possibleSounds = new[] { ScriptableObject.CreateInstance<AudioClipWithProperties>() }),
+			Content<MapSoundAnimationEmitter>());
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -41,6 +41,8 @@ namespace Game
 					{
 						instance = CreateInstance<CoinData>();
 						instance.coinTypes = new[] { CreateInstance<CoinType>() };
+						// Missing art: the plain look's coin is a blank sprite.
+						instance.coinTypes[0].sprite = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 					}
 				}
 				return instance;

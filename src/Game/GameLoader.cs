@@ -51,6 +51,8 @@ namespace Game
 			LocalPlayer.Load();
 			sessionStartTime = Time.realtimeSinceStartup;
 			Debug.Log("GameLoader: save loaded, " + FormatTimeSinceClosing());
+			// The time since closing pays the active mode's offline treasure, as a resume does.
+			LocalPlayer.data.modes.GenerateActiveModeTreasureAfterAllSystemsReloaded(false, GetTimeSinceClosing().TotalSeconds);
 			Open(false);
 		}
 

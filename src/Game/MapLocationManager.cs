@@ -1,10 +1,12 @@
 using UnityEngine;
 using System;
+using System.Collections;
 
 namespace Game
 {
     /// <summary>
-    /// Holds scene references and avatar movement tuning for the map.
+    /// Holds scene references and avatar movement tuning for the map, and shows the main journey
+    /// on it.
     /// </summary>
     public class MapLocationManager : MonoBehaviour
     {
@@ -25,5 +27,39 @@ namespace Game
         /// </summary>
         public float avatarMovementSpeed = 2;
         public float avatarMovementMinDuration = 1;
+
+        /// <summary>
+        /// Shows the main journey once the map has started: the locations reached unlocked, the
+        /// next one highlighted, the king ahead of the current stage, and the map scrolled to the
+        /// current location.
+        /// </summary>
+        IEnumerator Start()
+        {
+            // The king locator's own Start first puts the king at its first location.
+            yield return null;
+
+            Progress progress = LocalPlayer.data.modes.main.progress;
+            MapLocationStats currentStats = progress.CurrentStageDefinition.LocationStats;
+            MapLocationStats nextStats = SheetDataIndex.Instance().mapLocationStatsTable.GetNextLocation(currentStats);
+            MapLocation current = null;
+            foreach (MapLocation location in mapLocations)
+            {
+                location.InitUnlockedState(location.Stats.startStage <= progress.maxStageNumber, location.Stats == nextStats);
+                if (location.Stats == currentStats)
+                {
+                    current = location;
+                }
+            }
+            mapKingLocator.InitKingPositionAheadStage(progress.stageNumber);
+            Debug.Log("Map: stage " + progress.stageNumber + " in " + (current != null ? current.mapLocationId.ToString() : "no location")
+                + ", unlocked " + Array.FindAll(mapLocations, l => l.isUnlocked).Length + " of " + mapLocations.Length
+                + " locations, the king at stage " + mapKingLocator.locations[mapKingLocator.locationIndex].stageNumber);
+
+            if (current != null)
+            {
+                yield return mapScroller.StartMoveToPosition(mapScroller.GetRelativeChildPosition(current.transform));
+                Debug.Log("Map: scrolled to " + current.mapLocationId);
+            }
+        }
     }
 }

@@ -121,6 +121,7 @@ namespace Game
 
                 if (startingNewLocation)
                 {
+                    progress.StartLocationRun();
                     TryShowLocationCutscene(progress.stageNumber, (bool unused) =>
                     {
                         SceneDirector.Instance().LoadBattleSceneWithCloudTransition();

@@ -76,6 +76,12 @@ namespace Game
 		public void AdvanceStage()
 		{
 			state.stageNumber++;
+			// Reaching the first stage of a location means that the last one's run is passed.
+			MapLocationStats location = CurrentStageDefinition.LocationStats;
+			if (location != null && location.startStage == state.stageNumber)
+			{
+				state.hasLocationRunning = false;
+			}
 			if (state.stageNumber > state.maxStageNumber)
 			{
 				state.maxStageNumber = state.stageNumber;
@@ -91,6 +97,20 @@ namespace Game
 		{
 			state.track = ProgressionTrack.Main;
 			Save();
+		}
+
+		/// <summary>
+		/// The player leaves the map for the current location's battle: its run starts, and lasts
+		/// until its last stage is passed.
+		/// </summary>
+		public void StartLocationRun()
+		{
+			state.hasLocationRunning = true;
+			SaveAndApply();
+			if (onLocationRunStarted != null)
+			{
+				onLocationRunStarted();
+			}
 		}
 
 		public bool HasWonMaxMainProgressionStage()

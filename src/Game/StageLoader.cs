@@ -7,7 +7,7 @@ namespace Game
 	/// Runs the battle on the ride: the current stage part with its encounters, the damage of
 	/// attacks to the current encounter, and the way from part to part and from stage to stage.
 	/// A passed stage advances the progress; a lost boss goes back to the stage's encounters as a
-	/// grind part, and after it to the boss again.
+	/// grind part, and after it to the boss again. A passed location goes back to the map.
 	/// </summary>
 	public class StageLoader : MonoBehaviour
 	{
@@ -187,6 +187,12 @@ namespace Game
 				if (!stageDefinition.IsLastStageOfTrack())
 				{
 					LocalPlayer.data.progress.AdvanceStage();
+				}
+				// A location's run is passed: the next location is entered from the map.
+				if (LocalPlayer.data.modes.IsInMainMode && LocalPlayer.ShouldLaunchGameFromMapScene(LocalPlayer.data))
+				{
+					SceneDirector.Instance().LoadMapSceneWithCloudTransition();
+					return;
 				}
 				LoadStagePart(StageDefinition.Current, StagePart.PartType.Normal);
 			}
