@@ -114,6 +114,8 @@ public static class Scenes
 			Content<MapSceneAnimator>(),
 			Content<MapSoundEmitter>(e => e.possibleSounds = new[] { ScriptableObject.CreateInstance<AudioClipWithProperties>() }),
 			Content<MapSoundAnimationEmitter>());
+		// The battle of a location's last stage: its teams stand at the encounters' own offsets.
+		Add("Battle", Content<BattleScene>(scene => scene.enemyPositionOffsets = new Transform[0]));
 	}
 
 	static void Add(string sceneName, params SceneContent[] contents)

@@ -87,6 +87,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PassingTheLastStageOfALocationGoesBackToTheMap()
+		{
+			SaveAtStage(25);
+			SaveData data = StartAgain();
+			Host.Run(1f, frame);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<BattleScene>());
+
+			for (int i = 0; i < 300 && data.progress.stageNumber == 25; i++)
+			{
+				Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+				if (encounter != null) { encounter.Kill(); }
+				Host.Frame(frame);
+			}
+			Host.Run(2f, frame);
+			Assert.Equal(26, data.progress.stageNumber);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapScene>());
+		}
+
+		[Fact]
 		public void ARunLastsUntilTheFirstStageOfTheNextLocation()
 		{
 			SaveData data = StartGame();
