@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 namespace Game
 {
@@ -101,6 +102,7 @@ namespace Game
 			coins += Balancing.Current.CalculateLootCoinsForHealth(damage) * abilityAccumulator.GetPassiveMultiplier(EffectedParameter.OfflineMites);
 			offlineTimeSpan += offlineTime;
 			SaveAndApply();
+			Debug.Log("Offline treasure: " + Big.FormatShort(GetGeneratedCoins(), "0.##") + " coins for " + offlineTimeSpan.TotalSeconds.ToString("0") + " s away");
 
 			if (!skipEventBroadcast && onTreasureGenerated != null)
 			{
@@ -114,6 +116,7 @@ namespace Game
 		public void ClaimTreasure(out double claimedCoins)
 		{
 			claimedCoins = GetGeneratedCoins();
+			Debug.Log("Offline treasure claimed: " + Big.FormatShort(claimedCoins, "0.##") + " coins");
 			var claimEvent = new ClaimEvent() {
 				isMainMode = gameModeParent != null && gameModeParent.id == GameModeId.Main,
 				offlineTimeSpan = offlineTimeSpan,
