@@ -122,6 +122,7 @@ namespace Game
 
                 if (startingNewLocation)
                 {
+                    progress.StartLocationRun();
                     TryShowLocationCutscene(progress.stageNumber, (bool unused) =>
                     {
                         SceneDirector.Instance().LoadBattleSceneWithCloudTransition();
