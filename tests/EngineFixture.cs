@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,8 +18,31 @@ namespace Game.Tests
 
 		protected EngineTest()
 		{
-			Host.Reset();
+			ForgetPreviousRun();
 			Host.DataFolder = dataFolder;
+		}
+
+		/// <summary>
+		/// A fresh engine, and the game's static events forget the objects of the run before (its
+		/// save parts, components and their closures), as a new process of the program would have
+		/// none; what the classes themselves subscribed stays.
+		/// </summary>
+		static void ForgetPreviousRun()
+		{
+			Host.Reset();
+			foreach (Type type in typeof(GameLoader).Assembly.GetTypes())
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				{
+					if (!typeof(Delegate).IsAssignableFrom(field.FieldType) || field.IsLiteral || type.ContainsGenericParameters) { continue; }
+					Delegate kept = null;
+					foreach (Delegate handler in ((Delegate)field.GetValue(null))?.GetInvocationList() ?? new Delegate[0])
+					{
+						if (handler.Target == null || handler.Target.GetType().Name == "<>c") { kept = Delegate.Combine(kept, handler); }
+					}
+					field.SetValue(null, kept);
+				}
+			}
 		}
 
 		/// <summary>
@@ -39,7 +63,7 @@ namespace Game.Tests
 		/// </summary>
 		protected static SaveData StartAgain()
 		{
-			Host.Reset();
+			ForgetPreviousRun();
 			return StartGame();
 		}
 
