@@ -69,6 +69,16 @@ namespace Game
             }
         }
 
+        public override void Unload()
+        {
+            // A chest left unopened, as the part is unloaded, releases the pause of Start too.
+            if (isActive)
+            {
+                LocalPlayer.data.battleState.Resume();
+            }
+            base.Unload();
+        }
+
         public override void Flee()
         {
             // Nope

@@ -151,6 +151,11 @@ namespace Game
 		{
 			GetCurrencyByType(price.type).Add(price.amount, category);
 			SaveAndApply();
+			// What the crystals are got for is logged, as the loot logs the coins.
+			if (price.type == CurrencyType.Crystal)
+			{
+				UnityEngine.Debug.Log("Crystals: " + price.amount + " for " + category + ", " + resetCurrency.Get() + " in all");
+			}
 		}
 
 		/// <summary>
