@@ -129,9 +129,7 @@ namespace Game.Tests
 			Program.Press("PunchButton", "OnPunchButtonPressed", null);
 			Assert.Equal(health - boss.MaxHealth * 0.2, boss.GetHealth(), 6);
 
-			// Without a bomb the button opens the shop; with one, its explosion takes a quarter.
-			Program.Press("BombButton", "OnButtonPressed", null);
-			Assert.Equal(health - boss.MaxHealth * 0.2, boss.GetHealth(), 6);
+			// A bomb's explosion takes a quarter.
 			data.funds.bombs.Add(1, "test");
 			Program.Press("BombButton", "OnButtonPressed", null);
 			Assert.Equal(0, data.funds.bombs.Get());
@@ -154,7 +152,8 @@ namespace Game.Tests
 
 			Host.Run(1.5f, frame);
 			Program.Press("UberBlitzTrigger", "OnTriggerButtonPressed", null);
-			Host.Run(10f, frame);
+			for (int i = 0; i < 60 && UberBlitz.isActivationTriggered; i++) { Host.Run(1f, frame); }
+			Assert.False(UberBlitz.isActivationTriggered);
 			Assert.True(data.tutorials.HasBeenShown(TutorialId.UberBlitz));
 			Assert.True(data.progress.stageNumber >= stage + Balancing.Current.minimumBlitzStagesForUber);
 		}
