@@ -11,11 +11,13 @@ namespace Game.Tests
 	{
 		const float frame = 1f / 30f;
 
-		/// <summary>The battle of a player past the first run's tutorial, at the given stage.</summary>
+		/// <summary>The battle of a player past the first run's and the quests' tutorials, at the given
+		/// stage.</summary>
 		static SaveData StartBattle(int stageNumber = 1)
 		{
 			SaveData data = StartGame();
 			data.tutorials.SetShown(TutorialId.Intro);
+			data.tutorials.SetShown(TutorialId.Quests);
 			for (int i = 1; i < stageNumber; i++) { data.progress.AdvanceStage(); }
 			Host.Run(0.5f, frame);
 			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
@@ -136,6 +138,66 @@ namespace Game.Tests
 			health = boss.GetHealth();
 			Host.SendAnimationEvent("OnBombExploded", null);
 			Assert.Equal(health - boss.MaxHealth * Encounter.bossBombDamageFactor, boss.GetHealth(), 6);
+		}
+
+		/// <summary>Beats each encounter at once, as a strong team would, until the condition holds.</summary>
+		static bool BeatEncountersUntil(Func<bool> condition, Func<Encounter, bool> beats)
+		{
+			for (int i = 0; i < 100 && !condition(); i++)
+			{
+				Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+				if (encounter != null && beats(encounter)) { encounter.Kill(); }
+				Host.Run(0.5f, frame);
+			}
+			return condition();
+		}
+
+		[Fact]
+		public void PastStage35AHardBossBeatenStartsTheBombsTutorialWhichHoldsTheNextBossForTheBombButton()
+		{
+			SaveData data = StartBattle(36);
+			BombsTutorial tutorial = UnityEngine.Object.FindObjectOfType<BombsTutorial>();
+			// Past stage 13 the tired-of-tapping popup shows first; the tutorial waits for no popup.
+			Program.Press("TiredOfTappingPopup", "OnOkButtonPressed", null);
+			Host.SendAnimationEvent("OnAnimHideFinished", null);
+			Assert.True(BeatEncountersUntil(() => tutorial.isRunning, e => true));
+			Assert.Equal(37, data.progress.stageNumber);
+
+			Program.Press("BombsIntroPopup", "OnOkButtonPressed", null);
+			Host.SendAnimationEvent("OnAnimHideFinished", null);
+			Host.Run(1f, frame);
+			Assert.Equal(3, data.funds.bombs.Get());
+			Assert.True(BeatEncountersUntil(() => data.battleState.IsPaused, e => !e.IsBoss));
+			Encounter boss = StageLoader.Instance().GetCurrentEncounter();
+			Assert.True(boss.IsBoss);
+			Assert.True(tutorial.isRunning);
+
+			Program.Press("BombButton", "OnButtonPressed", null);
+			Host.Run(0.5f, frame);
+			Assert.False(tutorial.isRunning);
+			Assert.Equal(2, data.funds.bombs.Get());
+		}
+
+		[Fact]
+		public void TheGrindExitTutorialStartsWhenTheBossGetsBeatableNotForTheFirstDifficulty()
+		{
+			SaveData data = StartBattle();
+			GrindEncounterExitTutorial tutorial = UnityEngine.Object.FindObjectOfType<GrindEncounterExitTutorial>();
+			Assert.Equal(0, BossDifficultyIndicator.CalculateCurrentStageBossDifficultyLevel().difficultyIndex);
+			Assert.False(tutorial.isRunning);
+			for (int i = 1; i < 20; i++) { data.progress.AdvanceStage(); }
+			Assert.Equal(1, BossDifficultyIndicator.CalculateCurrentStageBossDifficultyLevel().difficultyIndex);
+			Host.Run(1f, frame);
+			Assert.False(tutorial.isRunning);
+
+			data.funds.coins.Add(1e10);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("EDWARD"), false));
+			Assert.Equal(0, BossDifficultyIndicator.CalculateCurrentStageBossDifficultyLevel().difficultyIndex);
+			Host.Run(0.1f, frame);
+			Assert.True(tutorial.isRunning);
+			Program.Press("SpeechBubble", "OnSpeechBubblePressed", null);
+			Host.Run(0.5f, frame);
+			Assert.True(data.tutorials.HasBeenShown(TutorialId.GrindEncounterExit));
 		}
 
 		[Fact]

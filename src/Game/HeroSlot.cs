@@ -162,7 +162,8 @@ namespace Game
 			ArkPower arkPower = LocalPlayer.data.arkPowers.GetPowerForColor(powerColor);
 			if (dragUpPhase >= 1f && activeHero != null && arkPower != null && arkPower.IsOwned && arkPower.GetActiveAbility() != null)
 			{
-				arkPower.GetActiveAbility().Activate();
+				ActiveAbility ability = arkPower.GetActiveAbility();
+				Debug.Log(powerColor + " slot dragged up: " + ability.Id + (ability.Activate() ? " used" : " not used, " + ability.GetState()));
 			}
 			CancelSwipe();
 		}
