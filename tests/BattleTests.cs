@@ -12,17 +12,6 @@ namespace Game.Tests
 	{
 		const float frame = 1f / 30f;
 
-		static SaveData StartBattle()
-		{
-			SaveData data = StartGame();
-			Host.Run(0.5f, frame);
-			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
-			Host.Run(1.5f, frame);
-			Program.Press("SpeechBubble", "OnSpeechBubblePressed", null);
-			Host.Run(0.5f, frame);
-			return data;
-		}
-
 		/// <summary>Taps until the condition holds, at most the given number of taps.</summary>
 		static bool TapUntil(Func<bool> condition, int maxTaps)
 		{

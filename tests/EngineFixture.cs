@@ -58,6 +58,21 @@ namespace Game.Tests
 		}
 
 		/// <summary>
+		/// The battle as the start reaches it: the intro's clip is not here, so its end is sent as
+		/// the clip would send it; the player dismisses the first speech bubble.
+		/// </summary>
+		protected static SaveData StartBattle()
+		{
+			SaveData data = StartGame();
+			Host.Run(0.5f, 1f / 30f);
+			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
+			Host.Run(1.5f, 1f / 30f);
+			Program.Press("SpeechBubble", "OnSpeechBubblePressed", null);
+			Host.Run(0.5f, 1f / 30f);
+			return data;
+		}
+
+		/// <summary>
 		/// A second start of the program on the same data folder: a fresh engine, the saves read
 		/// again from their files, then the same start.
 		/// </summary>

@@ -13,15 +13,6 @@ namespace Game.Tests
 	{
 		const float frame = 1f / 30f;
 
-		static SaveData StartBattle()
-		{
-			SaveData data = StartGame();
-			Host.Run(0.5f, frame);
-			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
-			Host.Run(1.5f, frame);
-			return data;
-		}
-
 		static void PassStages(SaveData data, int count)
 		{
 			for (int i = 0; i < count; i++)

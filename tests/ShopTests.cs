@@ -11,15 +11,6 @@ namespace Game.Tests
 	{
 		const float frame = 1f / 30f;
 
-		static SaveData StartBattle()
-		{
-			SaveData data = StartGame();
-			Host.Run(0.5f, frame);
-			Host.SendAnimationEvent("OnNamedAnimationEvent", "IntroEnd");
-			Host.Run(1.5f, frame);
-			return data;
-		}
-
 		static void Press(string target, string method)
 		{
 			Program.Press(target, method, null);
