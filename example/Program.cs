@@ -25,6 +25,7 @@ using System.IO;
 using System.Reflection;
 using Game;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Program
 {
@@ -110,6 +111,11 @@ public static class Program
 	public static void Start()
 	{
 		Scenes.Register();
+		// The prefabs that the settings asset's file would reference: blank ones.
+		GameSettings settings = GameSettings.Instance();
+		settings.purchasePopupPrefab = SceneManager.Prefab(typeof(PurchasePopupUICanvas)).GetComponent<PurchasePopupUICanvas>();
+		settings.resourceOfferPopupPrefab = SceneManager.Prefab(typeof(ResourceOfferPopupUICanvas)).GetComponent<ResourceOfferPopupUICanvas>();
+		settings.arrowPointerPrefab = SceneManager.Prefab(typeof(ArrowUITutorialPointer)).GetComponent<ArrowUITutorialPointer>();
 		Resources.Register(EventSettings.resourceAssetName, EventSettings.Create());
 		SheetDataIndex index = SheetImport.ImportSheetDataIndex();
 		Resources.Register(SheetDataIndex.resourceAssetName, index);

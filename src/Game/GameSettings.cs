@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 
 namespace Game
@@ -7,7 +6,7 @@ namespace Game
 	/// <summary>
 	/// The game's settings asset: prefabs, data assets and the tuning of stages. It is loaded
 	/// from Resources as "GameSettings"; without that asset the settings are made with their
-	/// defaults, blank prefabs and two boss difficulties.
+	/// defaults and two boss difficulties, and the prefabs are the ones that the host gives.
 	/// </summary>
 	public class GameSettings : ScriptableObject
 	{
@@ -67,41 +66,7 @@ namespace Game
 					};
 				}
 			}
-			if (instance.purchasePopupPrefab == null)
-			{
-				instance.purchasePopupPrefab = BlankPrefab<PurchasePopupUICanvas>();
-			}
-			if (instance.resourceOfferPopupPrefab == null)
-			{
-				instance.resourceOfferPopupPrefab = BlankPrefab<ResourceOfferPopupUICanvas>();
-			}
-			if (instance.arrowPointerPrefab == null)
-			{
-				instance.arrowPointerPrefab = BlankPrefab<ArrowUITutorialPointer>();
-			}
 			return instance;
-		}
-
-		/// <summary>
-		/// A blank prefab of the component: an inactive object, kept across scene loads, that holds
-		/// it and a blank engine component on a child of its own for each of its component fields.
-		/// </summary>
-		static T BlankPrefab<T>() where T : Component
-		{
-			GameObject prefab = new GameObject(typeof(T).Name);
-			prefab.SetActive(false);
-			DontDestroyOnLoad(prefab);
-			T component = prefab.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields())
-			{
-				if (typeof(Component).IsAssignableFrom(field.FieldType))
-				{
-					GameObject child = new GameObject(field.Name);
-					child.transform.SetParent(prefab.transform, false);
-					field.SetValue(component, child.AddComponent(field.FieldType));
-				}
-			}
-			return component;
 		}
 	}
 }
