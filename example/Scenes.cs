@@ -188,7 +188,7 @@ public static class Scenes
 		Add(SceneDirector.eventMapSceneName, Content<EventMap>(m => m.gameObject.AddComponent<NamedObject>().id = "MainEventMap"),
 			Content<EndingEventIndicatorTriggerer>(t => t.placement = EndingEventIndicatorTriggerer.Placement.EventMap));
 		Add(EventSettings.mapThemeSceneName, Content<Camera>(null, "UICamera"),
-			Content<Canvas>(c => c.worldCamera = c.transform.root.GetComponentInChildren<Camera>(true), "Canvas"),
+			CanvasOf("UICamera"),
 			Content<MapPathPart>(p =>
 			{
 				p.stageCount = 200;
