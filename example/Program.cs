@@ -11,9 +11,11 @@
 //                    times over, a tap each 0.1 s
 //   drag X1 Y1 X2 Y2 puts a touch in that begins at (X1, Y1), moves over five frames and ends at
 //                    (X2, Y2), then runs 0.1 s
-//   pause | resume   sends the application pause or resume
-//   animation-event FUNCTION [ARGUMENT]
-//                    fires an animation event of the scenes' clips, which are not here
+//   pause | resume   sends the application pause or resume; while paused, run runs no frames
+//   animation-event [TYPE[#N]] FUNCTION [ARGUMENT]
+//                    fires an animation event of the scenes' clips, which are not here, at the
+//                    object of the Nth (from 1) live, active component of the game's type TYPE
+//                    (without TYPE, at every live object that has FUNCTION)
 //   press TYPE[#N] METHOD [ARGUMENT]
 //                    plays a button of the scene: calls that public method of the Nth (from 1)
 //                    live, active component of the game's type TYPE, then runs a frame
@@ -80,14 +82,17 @@ public static class Program
 					break;
 				case "pause":
 					Host.Pause(true);
-					Host.Frame(frameTime);
 					break;
 				case "resume":
 					Host.Pause(false);
 					Host.Frame(frameTime);
 					break;
 				case "animation-event":
-					Host.SendAnimationEvent(words[1], words.Length > 2 ? words[2] : null);
+					bool named = words.Length > 2 && GameType(words[1].Split('#')[0]) != null;
+					Component target = named ? Live(words[1]) : null;
+					int word = named ? 2 : 1;
+					if (named && target == null) { Console.WriteLine("animation-event: no live " + words[1]); }
+					else { Host.SendAnimationEvent(target == null ? null : target.gameObject, words[word], words.Length > word + 1 ? words[word + 1] : null); }
 					Host.Frame(frameTime);
 					break;
 				case "press":
@@ -127,17 +132,11 @@ public static class Program
 	/// of the game's type, with the argument read as the method's parameter.</summary>
 	public static void Press(string target, string methodName, string argument)
 	{
-		string[] parts = target.Split('#');
-		int number = parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 1;
-		Type type = Array.Find(typeof(GameLoader).Assembly.GetTypes(), t => t.Name == parts[0] && typeof(Component).IsAssignableFrom(t));
-		List<Component> live = new List<Component>();
-		foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
-		{
-			if (type != null && type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.isActiveAndEnabled)) { live.Add(c); }
-		}
+		Type type = GameType(target.Split('#')[0]);
+		Component component = Live(target);
 		MethodInfo method = type == null ? null : Array.Find(type.GetMethods(BindingFlags.Public | BindingFlags.Instance),
 			m => m.Name == methodName && m.GetParameters().Length >= (argument == null ? 0 : 1) && Array.TrueForAll(m.GetParameters(), p => p.Position == 0 && argument != null || p.HasDefaultValue));
-		if (live.Count < number || method == null)
+		if (component == null || method == null)
 		{
 			Console.WriteLine("press: no live " + target + (type == null ? "" : " with " + methodName) + " to press");
 			return;
@@ -146,8 +145,28 @@ public static class Program
 			? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, argument, true) : Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture))
 			: p.DefaultValue);
 		Console.WriteLine("press: " + target + " " + methodName + (argument == null ? "" : " " + argument));
-		try { method.Invoke(live[number - 1], values); }
+		try { method.Invoke(component, values); }
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+	}
+
+	/// <summary>The game's component type of that name, or null.</summary>
+	static Type GameType(string name)
+	{
+		return Array.Find(typeof(GameLoader).Assembly.GetTypes(), t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+	}
+
+	/// <summary>The Nth (from 1) live, active component of the game's type, named TYPE[#N], or null.</summary>
+	static Component Live(string target)
+	{
+		string[] parts = target.Split('#');
+		int number = parts.Length > 1 ? int.Parse(parts[1], CultureInfo.InvariantCulture) : 1;
+		Type type = GameType(parts[0]);
+		List<Component> live = new List<Component>();
+		foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
+		{
+			if (type != null && type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.isActiveAndEnabled)) { live.Add(c); }
+		}
+		return live.Count < number ? null : live[number - 1];
 	}
 
 	static readonly string[] commandWords = { "run", "tap", "drag", "pause", "resume", "animation-event", "press", "quit" };

@@ -131,7 +131,7 @@ public static class Scenes
 				t.heroMenuButton = t.heroMenuButtonRoot.GetComponent<Button>();
 			}),
 			Content<ColorPowerUpgradeTutorial>(t => t.fiendMenuButton = t.transform.root.Find("FiendsButton").GetComponent<Button>()),
-			Content<GemUsageTutorial>(),
+			Content<GemUsageTutorial>(t => t.shopButton = t.transform.root.Find("ShopButton").gameObject),
 			Content<ArkButton>());
 		foreach (PowerColor color in Enum.GetValues(typeof(PowerColor)))
 		{
@@ -156,12 +156,25 @@ public static class Scenes
 	{
 		Add("Battle", Content<BombSpawner>(), Content<BombButton>(), Content<SocialServiceButton>(), Content<GrindSpotCrossPromoButton>(),
 			Content<MultiplierActivationWatcher>());
+		// The level-up popup's damage change effect, a prefab that shows the change in its text.
+		Add("HeroLevelupPopup", Content<HeroLevelupPopup>(p => p.dpsChangeEffectPrefab = SceneManager.Prefab(typeof(Text))));
 		// The shop's gold offer, as the scene's cell holds it.
 		Add("ShopPopup", Content<GoldShopUICell>(c =>
 		{
 			c.amountText = c.gameObject.AddComponent<UnityEngine.UI.Text>();
 			c.SetContent(new ShopSettings.CurrencyOffer { iapId = "gold_pack", amount = 100 }, "ShopPopup");
 		}));
+		// The shop's boosts page with the coin offers, its first cell named for the gem usage
+		// tutorial, and the shop's back button; the time warp popup's purchase button; the battle's
+		// shop button.
+		const string boosts = "BoostsPage/YellowMites";
+		Add("ShopPopup", Content<ShopPopup>(p => { Named(p, "ShopPopup"); p.gameObject.AddComponent<AlwaysAllowedInputTarget>(); }),
+			Content<TwoWayScrollRect>(r => Named(r, "BoostsPageTwoWayScrollRect"), "BoostsPage"),
+			Content<ShopYellowMiteSection>(null, boosts),
+			Content<YellowMiteShopUICell>(c => Named(c, ShopYellowMiteSection.FirstCoinPurchaseCellId), boosts + "/" + ShopYellowMiteSection.FirstCoinPurchaseCellId),
+			Content<Button>(b => Named(b, "ShopBackButton"), "ShopBackButton"));
+		Add("YellowMiteTimeWarpPopup", Content<Button>(b => Named(b, "PurchaseCoinBoostButton"), "PurchaseCoinBoostButton"));
+		Add("Battle", Content<ShopButton>(null, "ShopButton"));
 		Add("SocialServicePopup", Content<LeaderboardFriendsList>());
 		// The language buttons are copies of a button that sits under an inactive object of the scene.
 		Add("LanguagesPopup", Content<CanvasGroup>(g => g.gameObject.SetActive(false), "Prefabs"), Content<LanguageButton>(null, "Prefabs/LanguageButton"),

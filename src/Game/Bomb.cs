@@ -22,6 +22,11 @@ namespace Game
 
         public void OnBombExploded()
         {
+            // A bomb goes off once.
+            if (done)
+            {
+                return;
+            }
             Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
             if (encounter != null)
             {

@@ -30,6 +30,18 @@ namespace Game
 			PopupBase.Spawn(POPUP_SCENE_NAME, content);
 		}
 
+		/// <summary>
+		/// A lost boss shows the popup in its gem tutorial version while the gem usage tutorial has
+		/// not been shown and the small time warp can be bought.
+		/// </summary>
+		public static void SpawnOnBossLost()
+		{
+			if (!GemUsageTutorial.HasBeenShown() && GemUsageTutorial.CanShow())
+			{
+				Spawn(new Content { popupVersion = PopupVersion.GemTutorial });
+			}
+		}
+
 		protected override string GetSceneName()
 		{
 			return POPUP_SCENE_NAME;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace Game
 {
@@ -19,9 +20,17 @@ namespace Game
 				this.id = id;
 			}
 
+			public ShopSettings.YellowMiteOffer offer
+			{
+				get { return ShopSettings.Instance().GetYellowMiteOffer(id); }
+			}
+
+			/// <summary>
+			/// Not yet bought in this journey, and the gems of its price are there.
+			/// </summary>
 			public bool CanPurchase()
 			{
-				return !isPurchased;
+				return !isPurchased && LocalPlayer.data.funds.gems.CanAfford(offer.gemPrice);
 			}
 		}
 
@@ -42,6 +51,32 @@ namespace Game
 				timeWarps.Add(id, timeWarp);
 			}
 			return timeWarp;
+		}
+
+		/// <summary>
+		/// Buys the time warp with gems, once a journey: the coins that the team earns in its days
+		/// are paid at once. Refused, with nothing paid, when it can't be bought.
+		/// </summary>
+		public bool PurchaseTimeWarp(TimeWarpId id)
+		{
+			TimeWarp timeWarp = GetTimeWarp(id);
+			ShopSettings.YellowMiteOffer offer = timeWarp.offer;
+			if (timeWarp.isPurchased)
+			{
+				Debug.Log("Time warp " + id + ": already bought in this journey");
+				return false;
+			}
+			if (!LocalPlayer.data.funds.Consume(new Funds.Price(CurrencyType.Gems, offer.gemPrice), null, "TimeWarp", id.ToString()))
+			{
+				return false;
+			}
+			timeWarp.isPurchased = true;
+			SaveAndApply();
+			double coins = LocalPlayer.data.heroes.CalculateTimeWarpMites(Balancing.Current, offer.days);
+			LocalPlayer.data.funds.coins.Add(coins);
+			LocalPlayer.data.funds.SaveAndApply();
+			Debug.Log("Time warp " + id + ": " + coins + " coins for " + offer.days + " days");
+			return true;
 		}
 
 		void IGameModeSavePart.JourneyReset()

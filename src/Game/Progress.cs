@@ -113,6 +113,23 @@ namespace Game
 			}
 		}
 
+		/// <summary>
+		/// The track's last stage, which is played again, is won: the highest stage reached passes
+		/// it.
+		/// </summary>
+		public void WinLastStageOfTrack()
+		{
+			if (state.maxStageNumber <= state.stageNumber)
+			{
+				state.maxStageNumber = state.stageNumber + 1;
+				if (onMaxStageProgressIncreased != null)
+				{
+					onMaxStageProgressIncreased();
+				}
+				Save();
+			}
+		}
+
 		public bool HasWonMaxMainProgressionStage()
 		{
 			return state.maxStageNumber > Stages.Main.MaxStageNumber;

@@ -20,13 +20,24 @@ namespace Game
 		}
 
 		/// <summary>
-		/// An offer of yellow mites (coins).
+		/// An offer of yellow mites (coins): a time warp that pays the coins of its days, bought
+		/// with gems.
 		/// </summary>
 		[Serializable]
 		public class YellowMiteOffer
 		{
 			public static Action<YellowMiteOffer> onPurchased;
+
+			public TimeWarpId timeWarpId;
+			public int days;
+			public double gemPrice;
 		}
+
+		/// <summary>
+		/// The coin offers of the shop's boosts page: the small time warp, a day's coins for the gems
+		/// of the first quest.
+		/// </summary>
+		public YellowMiteOffer[] yellowMiteOffers = { new YellowMiteOffer { timeWarpId = TimeWarpId.TimeWarpSmall, days = 1, gemPrice = 20 } };
 
 		public static readonly string resourceAssetName = "ShopSettings";
 
@@ -49,6 +60,11 @@ namespace Game
 				}
 			}
 			return instance;
+		}
+
+		public YellowMiteOffer GetYellowMiteOffer(TimeWarpId id)
+		{
+			return Array.Find(yellowMiteOffers, offer => offer.timeWarpId == id);
 		}
 
 		public void SetCoinPurchaseTutorialMode(bool isOn)

@@ -170,6 +170,7 @@ namespace Game
 			if (endResult == StagePart.EndResult.Failed)
 			{
 				Debug.Log("Stage " + stageDefinition.StageNumber + ": the boss was not beaten in time");
+				BossLosePopup.SpawnOnBossLost();
 				isBlitzForced = false;
 				LoadStagePart(stageDefinition, StagePart.PartType.Grind);
 			}
@@ -187,6 +188,10 @@ namespace Game
 				if (!stageDefinition.IsLastStageOfTrack())
 				{
 					LocalPlayer.data.progress.AdvanceStage();
+				}
+				else
+				{
+					LocalPlayer.data.progress.WinLastStageOfTrack();
 				}
 				// A location's run is passed: the next location is entered from the map.
 				if (LocalPlayer.data.modes.IsInMainMode && LocalPlayer.ShouldLaunchGameFromMapScene(LocalPlayer.data))

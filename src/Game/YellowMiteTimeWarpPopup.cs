@@ -1,11 +1,18 @@
 namespace Game
 {
 	/// <summary>
-	/// Offers a time warp that is paid for with coins (yellow mites).
+	/// Offers a time warp, bought with gems, that pays the coins (yellow mites) of its days.
 	/// </summary>
 	public class YellowMiteTimeWarpPopup : PopupBase
 	{
 		private static readonly string POPUP_SCENE_NAME = "YellowMiteTimeWarpPopup";
+
+		public new class Content : PopupBase.Content
+		{
+			public ShopSettings.YellowMiteOffer offer;
+		}
+
+		private ShopSettings.YellowMiteOffer offer;
 
 		public static void Spawn(Content content)
 		{
@@ -17,8 +24,26 @@ namespace Game
 			return POPUP_SCENE_NAME;
 		}
 
-		protected override void InitContent(Content contentToSpawn)
+		protected override void InitContent(PopupBase.Content contentToSpawn)
 		{
+			Content content = contentToSpawn as Content;
+			offer = content != null ? content.offer : ShopSettings.Instance().GetYellowMiteOffer(TimeWarpId.TimeWarpSmall);
+		}
+
+		/// <summary>
+		/// The purchase button (PurchaseCoinBoostButton): buys the time warp and closes; a refused
+		/// purchase leaves the popup open.
+		/// </summary>
+		public void OnPurchaseButtonPressed()
+		{
+			if (LocalPlayer.data.journeyBoosts.PurchaseTimeWarp(offer.timeWarpId))
+			{
+				if (ShopSettings.YellowMiteOffer.onPurchased != null)
+				{
+					ShopSettings.YellowMiteOffer.onPurchased(offer);
+				}
+				AnimatedClose(true);
+			}
 		}
 	}
 }

@@ -60,9 +60,11 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs frames of the given length for the given time.</summary>
+		/// <summary>Runs frames of the given length for the given time; none while the app is paused.</summary>
 		public static void Run(float seconds, float deltaTime = 1f / 30f)
 		{
+			// An app in the background runs no frames.
+			if (paused) { return; }
 			for (float t = 0f; t < seconds; t += deltaTime) { Frame(deltaTime); }
 		}
 
@@ -84,16 +86,26 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); }
+		static bool paused;
+
+		public static void Pause(bool paused) { Host.paused = paused; SendAll("OnApplicationPause", paused); }
 
 		/// <summary>Fires an animation event, as a playing clip does at its time: the named function
 		/// of every live component that has it is called with the event's argument. The scenes'
 		/// clips are not here, so the host fires what they would.</summary>
 		public static void SendAnimationEvent(string functionName, object argument)
 		{
+			SendAnimationEvent(null, functionName, argument);
+		}
+
+		/// <summary>Fires an animation event at the one object whose animator plays the clip, as the
+		/// engine does: the named function of each of its live components that has it (of every
+		/// object's, when the target is null).</summary>
+		public static void SendAnimationEvent(GameObject target, string functionName, object argument)
+		{
 			foreach (MonoBehaviour m in Snapshot())
 			{
-				if (m.isActiveAndEnabled && m.HasMessage(functionName)) { m.CallMessage(functionName, argument); }
+				if (((object)target == null || m.gameObject == target) && m.isActiveAndEnabled && m.HasMessage(functionName)) { m.CallMessage(functionName, argument); }
 			}
 		}
 		public static void Focus(bool focused) { SendAll("OnApplicationFocus", focused); }
@@ -114,6 +126,7 @@ namespace UnityEngine
 			live.Clear();
 			pendingDestroys.Clear();
 			endOfFrame.Clear();
+			paused = false;
 			Time.Reset();
 			Input.Reset();
 			SceneManagement.SceneManager.Reset();
