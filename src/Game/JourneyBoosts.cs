@@ -66,16 +66,18 @@ namespace Game
 				Debug.Log("Time warp " + id + ": already bought in this journey");
 				return false;
 			}
-			if (!LocalPlayer.data.funds.Consume(new Funds.Price(CurrencyType.Gems, offer.gemPrice), null, "TimeWarp", id.ToString()))
+			Funds funds = LocalPlayer.data.funds;
+			if (!funds.Consume(new Funds.Price(CurrencyType.Gems, offer.gemPrice), null, "TimeWarp", id.ToString()))
 			{
+				Debug.Log("Time warp " + id + ": can't pay " + offer.gemPrice + " gems, " + funds.gems.Get() + " held");
 				return false;
 			}
 			timeWarp.isPurchased = true;
 			SaveAndApply();
 			double coins = LocalPlayer.data.heroes.CalculateTimeWarpMites(Balancing.Current, offer.days);
-			LocalPlayer.data.funds.coins.Add(coins);
-			LocalPlayer.data.funds.SaveAndApply();
-			Debug.Log("Time warp " + id + ": " + coins + " coins for " + offer.days + " days");
+			funds.coins.Add(coins);
+			funds.SaveAndApply();
+			Debug.Log("Time warp " + id + ": paid " + offer.gemPrice + " gems, " + funds.gems.Get() + " left; " + coins + " coins for " + offer.days + " days, " + funds.coins.Get() + " in all");
 			return true;
 		}
 

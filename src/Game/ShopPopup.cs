@@ -40,6 +40,7 @@ namespace Game
 		public void SetScrollToTarget(string target, bool isAnimated)
 		{
 			scrollTarget = target;
+			UnityEngine.Debug.Log("Shop: at " + (string.IsNullOrEmpty(target) ? "its start" : target));
 		}
 	}
 }
