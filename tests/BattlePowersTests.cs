@@ -68,6 +68,11 @@ namespace Game.Tests
 			Assert.Equal("2/" + temper.GetNextSkillUpgradeLinearLevel(), popup.multiplierLevelsText.text);
 			Host.SendAnimationEvent("OnSliderVisualChange", null);
 			Assert.Equal("3/" + temper.GetNextSkillUpgradeLinearLevel(), popup.multiplierLevelsText.text);
+			// The damage change shows in a copy of the scene's effect prefab.
+			Host.SendAnimationEvent(popup.gameObject, "OnDamageVisualChange", null);
+			Host.SendAnimationEvent(popup.gameObject, "UpdateTotalDamage", null);
+			Assert.StartsWith("+", popup.dpsUpgradeSpawnPoint.GetComponentInChildren<UnityEngine.UI.Text>().text);
+			Assert.StartsWith("+", popup.totalDPSUpgradeSpawnPoint.GetComponentInChildren<UnityEngine.UI.Text>().text);
 
 			data.funds.coins.Add(temper.levelData.UpgradeCost - 1);
 			PressBuy(PowerColor.Green);
@@ -138,6 +143,71 @@ namespace Game.Tests
 			health = boss.GetHealth();
 			Host.SendAnimationEvent("OnBombExploded", null);
 			Assert.Equal(health - boss.MaxHealth * Encounter.bossBombDamageFactor, boss.GetHealth(), 6);
+		}
+
+		[Fact]
+		public void TwoBombsInOneBossFightEachDealTheirDamageOnce()
+		{
+			SaveData data = StartBattle();
+			for (int i = 0; i < 100 && (StageLoader.Instance().GetCurrentEncounter() == null || !StageLoader.Instance().GetCurrentEncounter().IsBoss); i++) { Tap(); }
+			Encounter boss = StageLoader.Instance().GetCurrentEncounter();
+			data.funds.bombs.Add(2, "test");
+			for (int bomb = 1; bomb <= 2; bomb++)
+			{
+				Program.Press("BombButton", "OnButtonPressed", null);
+				double health = boss.GetHealth();
+				// The clip's event reaches every bomb that has it: the spent one does not go off again.
+				Host.SendAnimationEvent("OnBombExploded", null);
+				Assert.Equal(health - boss.MaxHealth * Encounter.bossBombDamageFactor, boss.GetHealth(), 6);
+			}
+			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<Bomb>().Length);
+		}
+
+		[Fact]
+		public void ALostBossOpensTheBossLosePopupWhoseTutorialLeadsToTheSmallTimeWarpBoughtWithGemsOnceAJourney()
+		{
+			SaveData data = StartBattle();
+			// Without the gems, the time warp is refused.
+			Program.Press("ShopButton", "OnShopButtonPressed", null);
+			Host.Run(0.2f, frame);
+			Program.Press("YellowMiteShopUICell", "OnPurchaseButtonPressed", null);
+			Host.Run(0.2f, frame);
+			Program.Press("YellowMiteTimeWarpPopup", "OnPurchaseButtonPressed", null);
+			Assert.True(data.journeyBoosts.GetTimeWarp(TimeWarpId.TimeWarpSmall).offer.gemPrice > data.funds.gems.Get());
+			Assert.True(PopupBase.IsVisible<YellowMiteTimeWarpPopup>());
+			Program.Press("YellowMiteTimeWarpPopup", "OnCloseButtonPressed", null);
+			Host.SendAnimationEvent(UnityEngine.Object.FindObjectOfType<YellowMiteTimeWarpPopup>().gameObject, "OnAnimHideFinished", null);
+			Program.Press("ShopPopup", "OnCloseButtonPressed", null);
+			Host.SendAnimationEvent(UnityEngine.Object.FindObjectOfType<ShopPopup>().gameObject, "OnAnimHideFinished", null);
+
+			// The first quest's gems pay it; a boss not beaten in time opens the popup.
+			data.funds.gems.Add(20, "test");
+			for (int i = 0; i < 100 && (StageLoader.Instance().GetCurrentEncounter() == null || !StageLoader.Instance().GetCurrentEncounter().IsBoss); i++) { Tap(); }
+			Host.Run(40f, frame);
+			BossLosePopup losePopup = UnityEngine.Object.FindObjectOfType<BossLosePopup>();
+			Assert.True(PopupBase.IsVisible<BossLosePopup>());
+			Program.Press("BossLosePopup", "OnCloseButtonPressed", null);
+			Host.SendAnimationEvent(losePopup.gameObject, "OnAnimHideFinished", null);
+			Host.Run(0.5f, frame);
+			Assert.True(UnityEngine.Object.FindObjectOfType<GemUsageTutorial>().isRunning);
+
+			Program.Press("ShopButton", "OnShopButtonPressed", null);
+			Host.Run(1f, frame);
+			Assert.Equal("boosts", UnityEngine.Object.FindObjectOfType<ShopPopup>().scrollTarget);
+			data.funds.coins.Add(5);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("TEMPER"), false));
+			double coins = data.funds.coins.Get() + data.heroes.CalculateTimeWarpMites(Balancing.Current, 1);
+			for (int purchase = 1; purchase <= 2; purchase++)
+			{
+				Program.Press("YellowMiteShopUICell", "OnPurchaseButtonPressed", null);
+				Host.Run(0.2f, frame);
+				Program.Press("YellowMiteTimeWarpPopup", "OnPurchaseButtonPressed", null);
+				Host.SendAnimationEvent(UnityEngine.Object.FindObjectOfType<YellowMiteTimeWarpPopup>().gameObject, "OnAnimHideFinished", null);
+				Host.Run(0.2f, frame);
+				Assert.Equal(0, data.funds.gems.Get());
+				Assert.Equal(coins, data.funds.coins.Get());
+			}
+			Assert.True(data.tutorials.HasBeenShown(TutorialId.GemUsage));
 		}
 
 		/// <summary>Beats each encounter at once, as a strong team would, until the condition holds.</summary>
@@ -218,6 +288,17 @@ namespace Game.Tests
 			Assert.False(UberBlitz.isActivationTriggered);
 			Assert.True(data.tutorials.HasBeenShown(TutorialId.UberBlitz));
 			Assert.True(data.progress.stageNumber >= stage + Balancing.Current.minimumBlitzStagesForUber);
+		}
+
+		[Fact]
+		public void TheWinOfTheTracksLastStageShowsTheLongestJourneyPopupOnceAndTheStageIsPlayedAgain()
+		{
+			SaveData data = StartBattle(Stages.Main.MaxStageNumber);
+			Assert.False(data.progress.HasWonMaxMainProgressionStage());
+			Assert.True(BeatEncountersUntil(() => PopupBase.IsVisible<LongestJourneyPopup>(), e => true));
+			Assert.True(data.progress.HasWonMaxMainProgressionStage());
+			Assert.Equal(Stages.Main.MaxStageNumber, data.progress.stageNumber);
+			Assert.False(data.progress.ShouldGiveMaxProgressReward());
 		}
 
 		[Fact]

@@ -57,6 +57,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void WhilePausedNoFramesRunAndTheBattleWaitsUntilResumed()
+		{
+			SaveData data = StartBattle();
+			data.funds.coins.Add(5);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("TEMPER"), false));
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+			double health = encounter.GetHealth();
+			int frames = Time.frameCount;
+
+			Host.Pause(true);
+			Host.Run(60f, frame);
+			Assert.Equal(frames, Time.frameCount);
+			Assert.Equal(health, encounter.GetHealth());
+			Host.Pause(false);
+			Host.Run(2f, frame);
+			Assert.True(encounter.GetHealth() < health);
+		}
+
+		[Fact]
 		public void BeatingTheLastEncounterOfAStageAdvancesToTheNext()
 		{
 			SaveData data = StartBattle();

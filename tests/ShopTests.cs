@@ -39,6 +39,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void OfTwoClosingPopupsTheOneThatAnAnimationEventNamesCloses()
+		{
+			StartBattle();
+			Press("ShopButton", "OnShopButtonPressed");
+			Press("YellowMiteShopUICell", "OnPurchaseButtonPressed");
+			Press("YellowMiteTimeWarpPopup", "OnCloseButtonPressed");
+			Press("ShopPopup", "OnCloseButtonPressed");
+
+			Host.SendAnimationEvent(Object.FindObjectOfType<YellowMiteTimeWarpPopup>().gameObject, "OnAnimHideFinished", null);
+			Host.Run(0.2f, frame);
+			Assert.False(PopupBase.IsVisible<YellowMiteTimeWarpPopup>());
+			Assert.True(PopupBase.IsVisible<ShopPopup>());
+		}
+
+		[Fact]
 		public void TheSocialButtonOpensTheFriendsListAskingToSignIn()
 		{
 			StartBattle();

@@ -118,9 +118,13 @@ namespace UnityEngine
 		/// <summary>Destroys every object and starts the clock again, as a fresh start of the engine.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in GameObject.all.ToArray())
+			// What the objects make as they go (a helper's runner for a later call) goes too.
+			for (int pass = 0; pass < 3 && GameObject.all.Count > 0; pass++)
 			{
-				if (go.transform.parent == null) { go.DestroyTree(); }
+				foreach (GameObject go in GameObject.all.ToArray())
+				{
+					if (go.transform.parent == null) { go.DestroyTree(); }
+				}
 			}
 			GameObject.all.Clear();
 			live.Clear();
