@@ -27,7 +27,7 @@ namespace Game
 		protected override void InitContent(PopupBase.Content contentToSpawn)
 		{
 			Content content = contentToSpawn as Content;
-			offer = content != null ? content.offer : ShopSettings.Instance().GetYellowMiteOffer(TimeWarpId.TimeWarpSmall);
+			offer = content != null ? content.offer : null;
 		}
 
 		/// <summary>
