@@ -221,21 +221,28 @@ public static class Scenes
 	/// animator and the sounds.</summary>
 	static void MapScenes()
 	{
-		// Stage s of the path lies at x = 2 (s - 1): the sheet's three locations of 25 stages.
+		// Stage s of the path lies at x = 2 (s - 1), and each location of the sheet at its first stage.
 		Add("Map",
+			// The map's camera shows the focus (the world's origin) at the middle of the screen.
+			Content<Camera>(c => { c.tag = "MainCamera"; c.transform.position = new Vector3(-540, -960, 0); }, "MapCamera"),
 			Content<MapUI>(),
 			Content<MapPath>(null, "World"),
 			Content<MapPathPart>(p =>
 			{
-				p.stageCount = 75;
+				p.stageCount = 90;
 				p.pathCurve = p.gameObject.AddComponent<BezierCurve>();
-				p.pathCurve.points = new[] { Vector3.zero, new Vector3(148f / 3, 0, 0), new Vector3(296f / 3, 0, 0), new Vector3(148, 0, 0) };
+				p.pathCurve.points = new[] { Vector3.zero, new Vector3(178f / 3, 0, 0), new Vector3(356f / 3, 0, 0), new Vector3(178, 0, 0) };
 			}, "World/PathPart"));
 		foreach (MapLocationId id in Enum.GetValues(typeof(MapLocationId)))
 		{
 			Add("Map",
-				Content<MapLocation>(l => { l.mapLocationId = id; l.transform.localPosition = new Vector3(50 * (int)id, 0, 0); }, "World/" + id),
-				Content<MapLocationNode>(n => n.mapLocation = n.GetComponentInParent<MapLocation>(), "World/" + id + "/Node"));
+				Content<MapLocation>(l =>
+				{
+					l.mapLocationId = id;
+					l.transform.localPosition = new Vector3(2 * (l.Stats.startStage - 1), 0, 0);
+					l.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(16, 16);
+				}, "World/" + id),
+				Content<MapLocationNode>(n => { n.mapLocation = n.GetComponentInParent<MapLocation>(); n.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(16, 16); }, "World/" + id + "/Node"));
 		}
 		Add("Map",
 			Content<MapKingLocator>(k => k.locations = new[] { new MapKingLocator.KingLocation { transform = k.transform } }, "World/KingLocator"),

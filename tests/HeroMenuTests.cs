@@ -74,7 +74,8 @@ namespace Game.Tests
 			Host.SendAnimationEvent("AnimResetMidpoint", null);
 			Assert.Equal(1, data.progress.stageNumber);
 			Assert.Equal(85, data.progress.maxStageNumber);
-			Assert.Equal(10, data.funds.resetCurrency.Get());
+			// 90 crystals at the portal's stage, and more for each stage past it.
+			Assert.Equal(210, data.funds.resetCurrency.Get());
 			Assert.Equal(1, data.counters.Get(CounterType.Resets));
 			Assert.Equal(1, data.portal.GetResetCount());
 
@@ -86,7 +87,7 @@ namespace Game.Tests
 			Press("HeroMenuPageArtifactsMain", "OnSlotPurchaseButtonPressed");
 			Press("NoEmptyArtifactSlotsPopup", "Buy");
 			Assert.Equal(1, data.artifacts.SlotCount);
-			Assert.Equal(0, data.funds.resetCurrency.Get());
+			Assert.Equal(200, data.funds.resetCurrency.Get());
 
 			Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed");
 			ArtifactItem relic = Find<HeroMenuPageArtifactsMain>().FirstEquippableArtifact.artifactItem;
@@ -95,10 +96,10 @@ namespace Game.Tests
 			Assert.Equal(1, relic.UpgradeLevel);
 			Find<HeroMenuPageArtifactsMain>().ownedArtifacts.GetChild(0).GetComponent<HeroMenuPageArtifactItemCell>().OnPressed();
 			Host.Run(1f, frame);
-			data.funds.Add(new Funds.Price(CurrencyType.Crystal, relic.GetUpgradePrice()));
+			double upgradePrice = relic.GetUpgradePrice();
 			Press("ArtifactItemPopup", "OnUpgradeButtonPressed");
 			Assert.Equal(2, relic.UpgradeLevel);
-			Assert.Equal(0, data.funds.resetCurrency.Get());
+			Assert.Equal(200 - upgradePrice, data.funds.resetCurrency.Get());
 			Assert.False(tutorial.isRunning);
 			Assert.True(Tutorial.HasBeenShown(TutorialId.FirstWorldReset));
 		}

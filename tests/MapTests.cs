@@ -42,7 +42,7 @@ namespace Game.Tests
 
 			MapLocationManager manager = UnityEngine.Object.FindObjectOfType<MapLocationManager>();
 			Assert.NotNull(manager);
-			Assert.Equal(new[] { true, true, false }, Array.ConvertAll(manager.mapLocations, l => l.isUnlocked));
+			Assert.Equal(new[] { true, true, false, false, false }, Array.ConvertAll(manager.mapLocations, l => l.isUnlocked));
 			Assert.True(manager.mapLocations[2].isHighlighted);
 			Assert.Equal(30, manager.mapKingLocator.locations[manager.mapKingLocator.locationIndex].stageNumber);
 			// The current location stands at the focus.

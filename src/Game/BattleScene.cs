@@ -768,7 +768,7 @@ namespace Game
 			}
 		}
 
-		void TryUnlockMapView(int stageNumber)
+		public void TryUnlockMapView(int stageNumber)
 		{
 			// The first map is guaranteed to have the map tower icon visible at all times
 			if(!LocalPlayer.data.features.IsFeatureUnlocked(FeatureId.MapView)

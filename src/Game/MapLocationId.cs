@@ -9,5 +9,7 @@ namespace Game
 		Location1,
 		Location2,
 		Location3,
+		Location4,
+		Location5,
 	}
 }

@@ -5,9 +5,9 @@ namespace Game
 {
     /// <summary>
     /// A map node; the map scrolls to the node that is selected or activated. The node of a map
-    /// location is selected by its button while the location is unlocked.
+    /// location is selected by its button, or a tap on it, while the location is unlocked.
     /// </summary>
-    public class MapLocationNode : MonoBehaviour, IMapLocationNode
+    public class MapLocationNode : MapInteractionTargetBase, IMapLocationNode
     {
         public static Action<IMapLocationNode> onSelected;
         public static Action<IMapLocationNode, bool> onActivated;
@@ -20,9 +20,20 @@ namespace Game
             return cameraTargetTransform;
         }
 
+        public override bool Interact(Vector2 screenPosition, bool isManualInteraction = true)
+        {
+            OnNodeButtonPressed();
+            return CanInteract();
+        }
+
+        public override bool CanInteract()
+        {
+            return mapLocation.CanInteract();
+        }
+
         public void OnNodeButtonPressed()
         {
-            if (!mapLocation.CanInteract())
+            if (!CanInteract())
             {
                 Debug.Log("Map: " + mapLocation.mapLocationId + " is locked");
                 return;

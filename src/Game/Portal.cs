@@ -56,6 +56,11 @@ namespace Game
 			mode.GetFunds().Add(new Funds.Price(CurrencyType.Crystal, crystals), "PortalReset");
 			mode.GetCounters().Increment(CounterType.Resets);
 			mode.JourneyReset();
+			// The resets counted are what the VIP subscription is held by.
+			if (Subscriptions.onSubscriptionsRefreshed != null)
+			{
+				Subscriptions.onSubscriptionsRefreshed();
+			}
 			return true;
 		}
 

@@ -189,7 +189,7 @@ namespace Game
 					LocalPlayer.data.progress.AdvanceStage();
 				}
 				// A location's run is passed: the next location is entered from the map.
-				if (LocalPlayer.data.modes.IsInMainMode && LocalPlayer.ShouldLaunchGameFromMapScene(LocalPlayer.data))
+				if (IsLocationRunPassed())
 				{
 					SceneDirector.Instance().LoadMapSceneWithCloudTransition();
 					return;
@@ -278,9 +278,27 @@ namespace Game
 				uberBlitz.Run(stages, () =>
 				{
 					isBlitzForced = false;
+					if (IsLocationRunPassed())
+					{
+						SceneDirector.Instance().LoadMapSceneWithCloudTransition();
+						return;
+					}
 					LoadStagePart(StageDefinition.Current, StagePart.PartType.Normal);
 				});
 			}
+		}
+
+		/// <summary>
+		/// Whether the stage reached ends a location's run on the main journey, so that the next
+		/// location is entered from the map; the map view unlocks here, past the first location.
+		/// </summary>
+		public static bool IsLocationRunPassed()
+		{
+			if (BattleScene.Instance() != null)
+			{
+				BattleScene.Instance().TryUnlockMapView(StageDefinition.Current.StageNumber);
+			}
+			return LocalPlayer.data.modes.IsInMainMode && LocalPlayer.ShouldLaunchGameFromMapScene(LocalPlayer.data);
 		}
 
 		public void EnableStoryStop(string id)

@@ -5,7 +5,8 @@ namespace Game
 	/// <summary>
 	/// The jump through many stages at once that the player triggers when the heroes could blitz
 	/// far ahead: the stages go by at the balancing's pace, each one passed, and then the battle
-	/// goes on in normal blitz.
+	/// goes on in normal blitz. The jump ends early at the track's last stage and at a location's
+	/// end, whose next location is entered from the map.
 	/// </summary>
 	public class UberBlitz : MonoBehaviour
 	{
@@ -72,7 +73,7 @@ namespace Game
 				LocalPlayer.data.progress.AdvanceStage();
 
 				stagesLeft--;
-				if (stagesLeft <= 0 || StageDefinition.Current.IsLastStageOfTrack())
+				if (stagesLeft <= 0 || StageDefinition.Current.IsLastStageOfTrack() || StageLoader.IsLocationRunPassed())
 				{
 					stagesLeft = 0;
 					isActivationTriggered = false;

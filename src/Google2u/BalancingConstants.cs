@@ -83,9 +83,9 @@ namespace Google2u
 			Rows.Add(new BalancingConstantsRow("OfflineMitesMinTime","300","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("PortalOpenStage","80","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("QuestRewardGold","5","10","20","40","","","","","","","","","","","","","","","","","","","","","","","","","",""));
-			Rows.Add(new BalancingConstantsRow("ResetCrystalsBase","5","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
-			Rows.Add(new BalancingConstantsRow("ResetCrystalsExponential","1","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
-			Rows.Add(new BalancingConstantsRow("ResetCrystalsLinearIncrease","1","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
+			Rows.Add(new BalancingConstantsRow("ResetCrystalsBase","90","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
+			Rows.Add(new BalancingConstantsRow("ResetCrystalsExponential","1.005","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
+			Rows.Add(new BalancingConstantsRow("ResetCrystalsLinearIncrease","20","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("ResetCrystalsRoundToNearest","1","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("RiggedStage1BossDuration","30","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));
 			Rows.Add(new BalancingConstantsRow("RiggedStage1BossHealth","50","","","","","","","","","","","","","","","","","","","","","","","","","","","","",""));

@@ -3,7 +3,8 @@
 // </auto-generated>
 // ------------------------------------------------------------------------------------------------
 // No sheet of map locations came with the project: these rows are the fewest that the build needs
-// (three locations along the main track, from stages 1, 26 and 51), with plain names and values.
+// (five locations along the main track, from stages 1, 26, 51, 76 and 86, the fourth holding the
+// portal's stage 80 and the last the track's end), with plain names and values.
 namespace Google2u {
   using System;
   using System.Collections.Generic;
@@ -11,13 +12,15 @@ namespace Google2u {
 
 
   public sealed class MapLocations : IGoogle2uDB {
-    public string[] rowNames = new string[] { "Location1","Location2","Location3" };
+    public string[] rowNames = new string[] { "Location1","Location2","Location3","Location4","Location5" };
     public List<MapLocationsRow> Rows = new List<MapLocationsRow>();
     // ------------------------- Singleton Pattern implementation
     private MapLocations() {
       Rows.Add(new MapLocationsRow("Location1","ID_MAP_LOCATION_NAME_1","ID_MAP_LOCATION_DESC_1","1","25","None"));
       Rows.Add(new MapLocationsRow("Location2","ID_MAP_LOCATION_NAME_2","ID_MAP_LOCATION_DESC_2","26","25","None"));
       Rows.Add(new MapLocationsRow("Location3","ID_MAP_LOCATION_NAME_3","ID_MAP_LOCATION_DESC_3","51","25","None"));
+      Rows.Add(new MapLocationsRow("Location4","ID_MAP_LOCATION_NAME_4","ID_MAP_LOCATION_DESC_4","76","10","None"));
+      Rows.Add(new MapLocationsRow("Location5","ID_MAP_LOCATION_NAME_5","ID_MAP_LOCATION_DESC_5","86","5","None"));
     }
 
     public static MapLocations Instance {
@@ -38,7 +41,7 @@ namespace Google2u {
     }
 
     public enum rowIds{
-      Location1, Location2, Location3 
+      Location1, Location2, Location3, Location4, Location5 
     }
 
     public IGoogle2uRow GetGenRow( rowIds in_RowID) {
