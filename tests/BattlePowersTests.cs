@@ -221,6 +221,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnUberBlitzOverALocationsLastStageEndsItsRunThereAndGoesToTheMap()
+		{
+			SaveData data = StartBattle(41);
+			data.funds.coins.Add(1e20);
+			Assert.True(data.heroes.BuyHero(HeroType.GetById("NOG"), false));
+			Program.Press("UberBlitzTrigger", "OnTriggerButtonPressed", null);
+			for (int i = 0; i < 60 && UberBlitz.isActivationTriggered; i++) { Host.Run(1f, frame); }
+			Host.Run(2f, frame);
+
+			// The jump would have gone past stage 60; it stops on the next location's first stage.
+			Assert.Equal(51, data.progress.stageNumber);
+			Assert.False(data.progress.hasLocationRunning);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapScene>());
+		}
+
+		[Fact]
 		public void TheChestOfLocksOfAStageOpensWithATapForEachLockAndTheStageGoesOn()
 		{
 			SaveData data = StartBattle(19);

@@ -89,8 +89,15 @@ namespace Game.Tests
 		[Fact]
 		public void PassingTheLastStageOfALocationGoesBackToTheMap()
 		{
-			SaveAtStage(25);
-			SaveData data = StartAgain();
+			// The first location's end: the map view is not unlocked yet.
+			SaveData data = StartGame();
+			data.tutorials.SetShown(TutorialId.Intro);
+			while (data.progress.stageNumber < 25)
+			{
+				data.progress.AdvanceStage();
+			}
+			Host.Quit();
+			data = StartAgain();
 			Host.Run(1f, frame);
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<BattleScene>());
 
@@ -102,6 +109,7 @@ namespace Game.Tests
 			}
 			Host.Run(2f, frame);
 			Assert.Equal(26, data.progress.stageNumber);
+			Assert.True(data.features.IsFeatureUnlocked(FeatureId.MapView));
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapScene>());
 		}
 

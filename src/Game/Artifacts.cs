@@ -118,7 +118,12 @@ namespace Game
 			{
 				if (artItem.IsSubscriptionItem)
 				{
+					int level = artItem.UpgradeLevel;
 					artItem.UpdateUpgradeLevelForSubscriptionItem(parent);
+					if (artItem.UpgradeLevel != level)
+					{
+						Debug.Log("Relic " + artItem.id + ": level " + artItem.UpgradeLevel);
+					}
 				}
 			}
 

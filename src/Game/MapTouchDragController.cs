@@ -63,6 +63,10 @@ namespace Game
                 {
                     Tap(lastPosition);
                 }
+                else
+                {
+                    Debug.Log("Map: dragged to the offset " + mapScroller.MapOffset.x);
+                }
                 fingerId = noFingerId;
             }
         }
