@@ -184,6 +184,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheFirstResetGivesTheVipRelicItsLevelInTheSameSession()
+		{
+			SaveData data = StartAtStage(85);
+			ArtifactItem vipRelic = data.artifacts.GetArtifactById(ArtifactId.VipBackpack);
+			Assert.Equal(0, vipRelic.UpgradeLevel);
+			Assert.True(data.portal.Activate());
+			Assert.Equal(1, vipRelic.UpgradeLevel);
+		}
+
+		[Fact]
 		public void TheStatsShowTheMaxStageAndTheResetsCounted()
 		{
 			SaveData data = StartAtStage(85);

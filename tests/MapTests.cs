@@ -114,6 +114,58 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PlayPastTheLocationOfThePortalsStageReachesTheMapWhoseResetPaysTheCrystals()
+		{
+			SaveAtStage(85);
+			SaveData data = StartAgain();
+			Host.Run(1f, frame);
+			for (int i = 0; i < 300 && data.progress.stageNumber == 85; i++)
+			{
+				Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+				if (encounter != null) { encounter.Kill(); }
+				Host.Frame(frame);
+			}
+			Host.Run(2f, frame);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapScene>());
+			Assert.Equal(MapLocationId.Location5, data.progress.CurrentStageDefinition.LocationStats.id);
+
+			Program.Press("MapScene", "OnResetButtonPressed", null);
+			Host.Run(1f, frame);
+			Host.SendAnimationEvent("AnimResetMidpoint", null);
+			Assert.Equal(1, data.progress.stageNumber);
+			Assert.Equal(236, data.funds.resetCurrency.Get());
+		}
+
+		static void Drag(Vector2 from, Vector2 to)
+		{
+			for (int i = 0; i <= 6; i++)
+			{
+				Vector2 at = Vector2.Lerp(from, to, Mathf.Clamp01((i - 1) / 4f));
+				Input.SetTouches(new Touch { position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
+				Host.Frame(frame);
+			}
+		}
+
+		[Fact]
+		public void ADragScrollsTheMapAndATapSelectsAnUnlockedLocationButNotALockedOne()
+		{
+			SaveAtStage(26);
+			StartAgain();
+			Host.Run(3f, frame);
+			Drag(new Vector2(540, 960), new Vector2(440, 960));
+			Assert.Equal(new Vector3(-100, 0, 0), LocationPosition(MapLocationId.Location2));
+
+			// The map's camera shows the world's origin at the middle of the screen.
+			Input.Tap(new Vector2(540 - 50, 960));
+			Host.Run(2f, frame);
+			Assert.Equal(new Vector3(-100, 0, 0), LocationPosition(MapLocationId.Location2));
+
+			Input.Tap(new Vector2(540 - 150, 960));
+			Host.Run(2f, frame);
+			Assert.Equal(Vector3.zero, LocationPosition(MapLocationId.Location1));
+		}
+
+		[Fact]
 		public void ARunLastsUntilTheFirstStageOfTheNextLocation()
 		{
 			SaveData data = StartGame();
