@@ -215,8 +215,8 @@ public static class Scenes
 		Add("BeginnerBonusPopup", Content<BeginnerBonusPopup>(popup => popup.gemAmount = 25));
 	}
 
-	/// <summary>The world map: the path, along it the locations of the map location sheet, each
-	/// with its node, and the king, all moved by the scroller; the player's avatar, the touch drag,
+	/// <summary>The world map: its camera, the path, along it the locations of the map location
+	/// sheet, each with its node (each a box that a tap hits), and the king, all moved by the scroller; the player's avatar, the touch drag,
 	/// a location's friends list, the theme, the scroll followers, the path's particles, the reset
 	/// animator and the sounds.</summary>
 	static void MapScenes()
