@@ -120,7 +120,8 @@ public static class Scenes
 			Content<StatsColorDamageAttributeCell>(null, relics + "/Stats/Content/GreenDamage"),
 			Content<HeroMenuEventBgSpawner>(null, "HeroMenuScrollArea/Heroes"),
 			Content<ArkPowersPanel>(null, "HeroMenuScrollArea/ColorPowers"),
-			Content<ArkPowerUICellContainer>(c => c.cellPrefab = SceneManager.Prefab(typeof(ArkPowerUICell)), "HeroMenuScrollArea/ColorPowers/Cells"));
+			Content<ArkPowerUICellContainer>(c => c.cellPrefab = SceneManager.Prefab(typeof(ArkPowerUICell)), "HeroMenuScrollArea/ColorPowers/Cells"),
+			Content<ColorPowerCell>(c => Named(c, "FireballColorPowerCell"), "HeroMenuScrollArea/ColorPowers/FireballColorPowerCell"));
 		Add("ArtifactItemPopup", Content<NamedObject>(n => n.id = "ArtifactItemUpgradeButton", "ArtifactItemUpgradeButton"));
 
 		Add("Battle",

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Google2u;
 
@@ -6,9 +7,9 @@ namespace Game
 	public static partial class SheetImport
 	{
 		/// <summary>
-		/// The stats of every ability in AbilityId order: the passive abilities sheet's rows, then
-		/// the main active abilities; the event active abilities are the context overrides, named
-		/// by their event.
+		/// The stats of every ability in AbilityId order: the passive abilities sheet's rows and
+		/// the main active abilities (which stand between the sheet's own rows and its relic
+		/// abilities); the event active abilities are the context overrides, named by their event.
 		/// </summary>
 		public static AbilityStatsTable ImportAbilityStatsTable(PassiveAbilities passiveSheet, ActiveAbilities activeSheet, EventActiveAbilities eventSheet)
 		{
@@ -38,6 +39,7 @@ namespace Game
 			{
 				stats.Add(ImportActiveAbilityStats<AbilityStats>(activeSheet.Rows[i]));
 			}
+			stats.Sort((a, b) => a.id.CompareTo(b.id));
 
 			AbilityStatsTable table = CreateTable<AbilityStatsTable>();
 			table.stats = stats.ToArray();
@@ -83,13 +85,13 @@ namespace Game
 		}
 
 		/// <summary>
-		/// One stats entry for each row of the passive abilities sheet, in AbilityId order, which
-		/// is the sheet's order.
+		/// One stats entry for each row of the passive abilities sheet, at its AbilityId; the
+		/// active abilities' places stay empty.
 		/// </summary>
 		public static PassiveAbilityStatsTable ImportPassiveAbilityStatsTable(PassiveAbilities sheet)
 		{
 			PassiveAbilityStatsTable table = CreateTable<PassiveAbilityStatsTable>();
-			table.stats = new PassiveAbilityStats[sheet.Rows.Count];
+			table.stats = new PassiveAbilityStats[Enum.GetValues(typeof(AbilityId)).Length];
 
 			for (int i = 0; i < sheet.Rows.Count; i++)
 			{
@@ -108,7 +110,7 @@ namespace Game
 				stats.duration = Import.Float(row, "Duration");
 				stats.cooldown = Import.Float(row, "Cooldown");
 				stats.priceModifier = Import.Double(row, "PriceModifier");
-				table.stats[i] = stats;
+				table.stats[(int)stats.id] = stats;
 			}
 
 			return table;

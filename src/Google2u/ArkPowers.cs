@@ -20,11 +20,11 @@ namespace Google2u
 		public List<EventArkPowersRow> Rows = new List<EventArkPowersRow>();
 
 		private ArkPowers() {
-			Rows.Add(new EventArkPowersRow("Green_AutoTapBoost","Green_AutoTapBoost","","Green","AutoTapBoost","Icon_Power_Tapster","ID_COLOR_POWER_NAME_GREEN","ID_COLOR_POWER_SUBTITLE_GREEN","0","6.00E+05","50000","1"));
-			Rows.Add(new EventArkPowersRow("Purple_Fireball","Purple_Fireball","","Purple","Fireball","Icon_Power_Fireball","ID_COLOR_POWER_NAME_PURPLE","ID_COLOR_POWER_SUBTITLE_PURPLE","0","2.20E+06","50000","1"));
-			Rows.Add(new EventArkPowersRow("Yellow_Tap2Mite","Yellow_Tap2Mite","","Yellow","Tap2Mite","Icon_Power_Mites","ID_COLOR_POWER_NAME_YELLOW","ID_COLOR_POWER_SUBTITLE_YELLOW","0","4.00E+07","50000","1"));
-			Rows.Add(new EventArkPowersRow("Red_Slugmageddon","Red_Slugmageddon","","Red","Slugmageddon","Icon_Power_Blast","ID_COLOR_POWER_NAME_RED","ID_COLOR_POWER_SUBTITLE_RED","0","5.00E+08","50000","1"));
-			Rows.Add(new EventArkPowersRow("Blue_Thunder","Blue_Thunder","","Blue","Thunder","Icon_Power_Damage_Boost","ID_COLOR_POWER_NAME_BLUE","ID_COLOR_POWER_SUBTITLE_BLUE","0","7.00E+09","50000","1"));
+			Rows.Add(new EventArkPowersRow("Green_AutoTapBoost","Green_AutoTapBoost","","Green","AutoTapBoost","Icon_Power_Tapster","ID_COLOR_POWER_NAME_GREEN","ID_COLOR_POWER_SUBTITLE_GREEN","0","100","10","10"));
+			Rows.Add(new EventArkPowersRow("Purple_Fireball","Purple_Fireball","","Purple","Fireball","Icon_Power_Fireball","ID_COLOR_POWER_NAME_PURPLE","ID_COLOR_POWER_SUBTITLE_PURPLE","0","500","10","10"));
+			Rows.Add(new EventArkPowersRow("Yellow_Tap2Mite","Yellow_Tap2Mite","","Yellow","Tap2Mite","Icon_Power_Mites","ID_COLOR_POWER_NAME_YELLOW","ID_COLOR_POWER_SUBTITLE_YELLOW","0","5000","10","10"));
+			Rows.Add(new EventArkPowersRow("Red_Slugmageddon","Red_Slugmageddon","","Red","Slugmageddon","Icon_Power_Blast","ID_COLOR_POWER_NAME_RED","ID_COLOR_POWER_SUBTITLE_RED","0","50000","10","10"));
+			Rows.Add(new EventArkPowersRow("Blue_Thunder","Blue_Thunder","","Blue","Thunder","Icon_Power_Damage_Boost","ID_COLOR_POWER_NAME_BLUE","ID_COLOR_POWER_SUBTITLE_BLUE","0","500000","10","10"));
 		}
 
 		class NestedArkPowers{

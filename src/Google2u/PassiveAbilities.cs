@@ -13,8 +13,8 @@ namespace Google2u
 	{	
 		/// <summary>
 		/// Each member's underlying value is the index of its row in Rows, counted from 0 in
-		/// declaration order. Empty is 67 and PermanentCrystalBoost is 79, so Rows must hold 80
-		/// entries with Empty as the 68th Add. Inserting a member anywhere but the end shifts every
+		/// declaration order. Empty is 67 and VipBackpackCoinAttribute is 100, so Rows must hold
+		/// 101 entries with Empty as the 68th Add. Inserting a member anywhere but the end shifts every
 		/// later value. The matching Rows.Add call and rowNames entry must move with it, or lookups
 		/// return the wrong row.
 		/// </summary>
@@ -99,7 +99,28 @@ namespace Google2u
 			TemporaryCoinBoost,
 			PermanentDamageBoost,
 			PermanentCoinBoost,
-			PermanentCrystalBoost
+			PermanentCrystalBoost,
+			SlugHammerAttribute,
+			CoinMagnetAttribute,
+			FingerOfSteelAttribute,
+			CoinBagAttribute,
+			RoyalScepterAttribute,
+			HowiesWandAttribute,
+			TempersMaskAttribute,
+			SlugSprayAttribute,
+			MightySpringAttribute,
+			SpellbookAttribute,
+			WusStaffAttribute,
+			OomphBerryAttributeDamage,
+			OomphBerryAttributeCooldown,
+			GoldCompassAttribute,
+			GenesHatAttribute,
+			CursedCoilAttribute,
+			KwincysWebAttribute,
+			DiamondMagnetAttribute,
+			CrystalFinderAttribute,
+			VipBackpackDamageAttribute,
+			VipBackpackCoinAttribute
 		}
 		/// <summary>
 		/// Holds the same names as rowIds in the same order. The lookups in this class never read
@@ -186,6 +207,27 @@ namespace Google2u
 			,"PermanentDamageBoost"
 			,"PermanentCoinBoost"
 			,"PermanentCrystalBoost"
+			,"SlugHammerAttribute"
+			,"CoinMagnetAttribute"
+			,"FingerOfSteelAttribute"
+			,"CoinBagAttribute"
+			,"RoyalScepterAttribute"
+			,"HowiesWandAttribute"
+			,"TempersMaskAttribute"
+			,"SlugSprayAttribute"
+			,"MightySpringAttribute"
+			,"SpellbookAttribute"
+			,"WusStaffAttribute"
+			,"OomphBerryAttributeDamage"
+			,"OomphBerryAttributeCooldown"
+			,"GoldCompassAttribute"
+			,"GenesHatAttribute"
+			,"CursedCoilAttribute"
+			,"KwincysWebAttribute"
+			,"DiamondMagnetAttribute"
+			,"CrystalFinderAttribute"
+			,"VipBackpackDamageAttribute"
+			,"VipBackpackCoinAttribute"
 		};
 		
 		/// <summary>
@@ -1619,6 +1661,363 @@ namespace Google2u
 							,"0"
 							,"0"
 							,"0"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"SlugHammerAttribute"
+							,"AllDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"All Fiends DPS {0}"
+							,"All Fiends DPS {0}"
+							,"ID_ABILITY_DESC_ALLDPS"
+							,"ID_ABILITY_SHORT_DESC_ALLDPS"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"CoinMagnetAttribute"
+							,"MitesDrop"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Yellow mites {0}"
+							,"Yellow mites {0}"
+							,"ID_ABILITY_DESC_YELLOWMITES"
+							,"ID_ABILITY_SHORT_DESC_YELLOWMITES"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"FingerOfSteelAttribute"
+							,"TapDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Frenzy dmg {0}"
+							,"Frenzy dmg {0}"
+							,"ID_ABILITY_DESC_FRENZYDMG"
+							,"ID_ABILITY_SHORT_DESC_FRENZYDMG"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"CoinBagAttribute"
+							,"OfflineMites"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Offline mites {0}"
+							,"Offline mites {0}"
+							,"ID_ABILITY_DESC_OFFLINEMITES"
+							,"ID_ABILITY_SHORT_DESC_OFFLINEMITES"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"RoyalScepterAttribute"
+							,"BossDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"DPS vs Boss {0}"
+							,"Boss DPS {0}"
+							,"ID_ABILITY_DESC_BOSSDPS"
+							,"ID_ABILITY_SHORT_DESC_BOSSDPS"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"HowiesWandAttribute"
+							,"ColorDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"{5} team damage {0}"
+							,"{5} damage {0}"
+							,"ID_ABILITY_DESC_COLORDAMAGE"
+							,"ID_ABILITY_SHORT_DESC_COLORDAMAGE"
+							,"Blue"
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"TempersMaskAttribute"
+							,"ColorDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"{5} team damage {0}"
+							,"{5} damage {0}"
+							,"ID_ABILITY_DESC_COLORDAMAGE"
+							,"ID_ABILITY_SHORT_DESC_COLORDAMAGE"
+							,"Green"
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"SlugSprayAttribute"
+							,"NormalEnemyHealthMultiplier"
+							,"1"
+							,"-0.01"
+							,"-0.01"
+							,"Slug health {0}"
+							,"Slug health {0}"
+							,"ID_ABILITY_DESC_SLUGHEALTH"
+							,"ID_ABILITY_SHORT_DESC_SLUGHEALTH"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"MightySpringAttribute"
+							,"ColorAttackSpeed"
+							,"1"
+							,"0.01"
+							,"0.01"
+							,"{5} attack speed {0}"
+							,"{5} attack speed {0}"
+							,"ID_ABILITY_DESC_COLORATTACKSPEED"
+							,"ID_ABILITY_SHORT_DESC_COLORATTACKSPEED"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"SpellbookAttribute"
+							,"ColorPowerDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Color power damage {0}"
+							,"Color power damage {0}"
+							,"ID_ABILITY_DESC_COLORPOWERDAMAGE"
+							,"ID_ABILITY_SHORT_DESC_COLORPOWERDAMAGE"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"WusStaffAttribute"
+							,"CriticalTapChance"
+							,"1"
+							,"0.01"
+							,"0.01"
+							,"Critical tap chance {0}"
+							,"Critical tap chance {0}"
+							,"ID_ABILITY_DESC_CRITICALTAP"
+							,"ID_ABILITY_SHORT_DESC_CRITICALTAP"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"OomphBerryAttributeDamage"
+							,"AllDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"All Fiends DPS {0}"
+							,"All Fiends DPS {0}"
+							,"ID_ABILITY_DESC_ALLDPS"
+							,"ID_ABILITY_SHORT_DESC_ALLDPS"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"OomphBerryAttributeCooldown"
+							,"CooldownSpeed"
+							,"1"
+							,"0.01"
+							,"0.01"
+							,"Recharge speed {0}"
+							,"Recharge speed {0}"
+							,"ID_ABILITY_DESC_RECHARGESPEED"
+							,"ID_ABILITY_SHORT_DESC_RECHARGESPEED"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"GoldCompassAttribute"
+							,"TreasureChance"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Treasure chance {0}"
+							,"Treasure chance {0}"
+							,"ID_ABILITY_DESC_TREASURECHANCE"
+							,"ID_ABILITY_SHORT_DESC_TREASURECHANCE"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"GenesHatAttribute"
+							,"ColorDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"{5} team damage {0}"
+							,"{5} damage {0}"
+							,"ID_ABILITY_DESC_COLORDAMAGE"
+							,"ID_ABILITY_SHORT_DESC_COLORDAMAGE"
+							,"Green"
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"CursedCoilAttribute"
+							,"BossEnemyHealthMultiplier"
+							,"1"
+							,"-0.01"
+							,"-0.01"
+							,"Boss health {0}"
+							,"Boss health {0}"
+							,"ID_ABILITY_DESC_BOSSHEALTH"
+							,"ID_ABILITY_SHORT_DESC_BOSSHEALTH"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"KwincysWebAttribute"
+							,"ColorDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"{5} team damage {0}"
+							,"{5} damage {0}"
+							,"ID_ABILITY_DESC_COLORDAMAGE"
+							,"ID_ABILITY_SHORT_DESC_COLORDAMAGE"
+							,"Yellow"
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"DiamondMagnetAttribute"
+							,"ItemDrop"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Item chance{0}"
+							,"Item chance {0}"
+							,"ID_ABILITY_DESC_ITEMCHANCE"
+							,"ID_ABILITY_SHORT_DESC_ITEMCHANCE"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"CrystalFinderAttribute"
+							,"CrystalDrop"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Crystals {0}"
+							,"Crystals {0}"
+							,"ID_ABILITY_DESC_ALLCRYSTALS"
+							,"ID_ABILITY_SHORT_DESC_ALLCRYSTALS"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"VipBackpackDamageAttribute"
+							,"AllDamage"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"All Fiends DPS {0}"
+							,"All Fiends DPS {0}"
+							,"ID_ABILITY_DESC_ALLDPS"
+							,"ID_ABILITY_SHORT_DESC_ALLDPS"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
+							));
+			Rows.Add(new PassiveAbilitiesRow(
+							"VipBackpackCoinAttribute"
+							,"MitesDrop"
+							,"1"
+							,"0.1"
+							,"0.1"
+							,"Yellow mites {0}"
+							,"Yellow mites {0}"
+							,"ID_ABILITY_DESC_YELLOWMITES"
+							,"ID_ABILITY_SHORT_DESC_YELLOWMITES"
+							,string.Empty
+							,"0"
+							,"0"
+							,"0"
+							,"0.15"
+							,"1"
 							));
 		}
 		

@@ -6,7 +6,9 @@ namespace Google2u
 	/// <summary>
 	/// The main track's stages, in stage order: every stage ends with a boss, the king at every
 	/// tenth stage; Temper is rescued from the boss of stage 3 and the green color power before the
-	/// boss of stage 5. The portal opens at stage 80, past which the first relics are found.
+	/// boss of stage 5, then the quest chain's heroes in its order (Kwincy at stage 7 to Newt at
+	/// 85) and the other colors' powers (purple 8, yellow 15, red 24, blue 33). The portal opens at
+	/// stage 80, past which the first relics are found.
 	/// </summary>
 	public sealed class Stages :IGoogle2uDB {
 		public enum rowIds{
@@ -112,77 +114,77 @@ namespace Google2u
 			Rows.Add(new StagesRow("Stage4","Main","Devourer","","TreeCity","","","Pawn","Rook","Pikku","",""));
 			Rows.Add(new StagesRow("Stage5","Main","Devourer","","TreeCity","TripleRescue","Green","Pawn","Rook","Pikku","",""));
 			Rows.Add(new StagesRow("Stage6","Main","Devourer","","TreeCity","","","Pawn","Rook","Pikku","",""));
-			Rows.Add(new StagesRow("Stage7","Main","Devourer","","TreeCity","","","Pawn","Rook","Pikku","",""));
-			Rows.Add(new StagesRow("Stage8","Main","Devourer","","TreeCity","","","Pawn","Rook","Pikku","",""));
+			Rows.Add(new StagesRow("Stage7","Main","Devourer","","TreeCity","TemperRescue","KWINCY","Pawn","Rook","Pikku","",""));
+			Rows.Add(new StagesRow("Stage8","Main","Devourer","","TreeCity","TripleRescue","Purple","Pawn","Rook","Pikku","",""));
 			Rows.Add(new StagesRow("Stage9","Main","Devourer","","TreeCity","","","Pawn","Rook","Pikku","",""));
 			Rows.Add(new StagesRow("Stage10","Main","King","","TreeCity","","","Pawn","Rook","Pikku","",""));
 			Rows.Add(new StagesRow("Stage11","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
-			Rows.Add(new StagesRow("Stage12","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
+			Rows.Add(new StagesRow("Stage12","Main","Devourer","","TreeCity","TemperRescue","BOB","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage13","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage14","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
-			Rows.Add(new StagesRow("Stage15","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
+			Rows.Add(new StagesRow("Stage15","Main","Devourer","","TreeCity","TripleRescue","Yellow","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage16","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
-			Rows.Add(new StagesRow("Stage17","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
+			Rows.Add(new StagesRow("Stage17","Main","Devourer","","TreeCity","TemperRescue","HOWIE","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage18","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage19","Main","Devourer","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage20","Main","King","","TreeCity","","","Pepe","Dumbie","PawnCouple","",""));
 			Rows.Add(new StagesRow("Stage21","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage22","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage22","Main","Devourer","","TreeCity","TemperRescue","GENE","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage23","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage24","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage24","Main","Devourer","","TreeCity","TripleRescue","Red","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage25","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage26","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage27","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage27","Main","Devourer","","TreeCity","TemperRescue","WHISPER","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage28","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage29","Main","Devourer","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage30","Main","King","","TreeCity","","","Facie","Lola","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage31","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage32","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage33","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage33","Main","Devourer","","TreeCity","TripleRescue","Blue","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage34","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage35","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage36","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage37","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage38","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage38","Main","Devourer","","TreeCity","TemperRescue","TANTRUM","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage39","Main","Devourer","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage40","Main","King","","TreeCity","","","Frankie","PawnCouple","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage41","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage42","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage43","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage44","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
-			Rows.Add(new StagesRow("Stage45","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage45","Main","Devourer","","TreeCity","TemperRescue","EDWARD","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage46","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage47","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage48","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage49","Main","Devourer","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage50","Main","King","","TreeCity","","","Dumbie","Facie","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage51","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
-			Rows.Add(new StagesRow("Stage52","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage52","Main","Devourer","","TreeCity","TemperRescue","DENNIS","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage53","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage54","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage55","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage56","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage57","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
-			Rows.Add(new StagesRow("Stage58","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage58","Main","Devourer","","TreeCity","TemperRescue","GORDON","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage59","Main","Devourer","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage60","Main","King","","TreeCity","","","Pepe","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage61","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage62","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage63","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage64","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
+			Rows.Add(new StagesRow("Stage64","Main","Devourer","","TreeCity","TemperRescue","BUGGLES","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage65","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage66","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage67","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage68","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage69","Main","Devourer","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
 			Rows.Add(new StagesRow("Stage70","Main","King","","TreeCity","","","Frankie","Facie","PikkuTeam","",""));
-			Rows.Add(new StagesRow("Stage71","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage71","Main","Devourer","","TreeCity","TemperRescue","KARMA","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage72","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage73","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage74","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage75","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage76","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
-			Rows.Add(new StagesRow("Stage77","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage77","Main","Devourer","","TreeCity","TemperRescue","BO","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage78","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage79","Main","Devourer","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage80","Main","King","","TreeCity","","","Dumbie","Lola","PikkuFullTeam","",""));
@@ -190,7 +192,7 @@ namespace Google2u
 			Rows.Add(new StagesRow("Stage82","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage83","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage84","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
-			Rows.Add(new StagesRow("Stage85","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
+			Rows.Add(new StagesRow("Stage85","Main","Devourer","","TreeCity","TemperRescue","NEWT","Frankie","Pepe","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage86","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage87","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
 			Rows.Add(new StagesRow("Stage88","Main","Devourer","","TreeCity","","","Frankie","Pepe","PikkuFullTeam","",""));
