@@ -75,6 +75,26 @@ namespace Game.Tests
 			Assert.Equal(temper.levelData.UpgradeCost - 1, data.funds.coins.Get());
 		}
 
+		[Fact]
+		public void TheRescueOfStage22BringsGeneIntoTheGreenSlotWhereHisTeamDealsHisDamage()
+		{
+			SaveData data = StartBattle(22);
+			data.funds.coins.Add(5);
+			PressBuy(PowerColor.Green);
+			HeroSlot greenSlot = Array.Find(UnityEngine.Object.FindObjectsOfType<HeroSlot>(), slot => slot.powerColor == PowerColor.Green);
+			Assert.Equal("TEMPER", greenSlot.GetActiveHero().Type.id);
+
+			Assert.True(BeatEncountersUntil(() => StageLoader.Instance().GetCurrentEncounter() is RescueEncounter, e => true));
+			for (int i = 0; i < 10 && !data.heroes.HasHero("GENE"); i++) { Tap(); }
+			Hero gene = data.heroes.GetHeroById("GENE");
+			Assert.Same(gene, greenSlot.GetActiveHero());
+			Host.Run(1f, frame);
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+			double health = encounter.GetHealth();
+			Host.Run(1f, frame);
+			Assert.True(health - encounter.GetHealth() >= gene.levelData.Damage);
+		}
+
 		/// <summary>A touch that begins at one point, moves and ends at another, as the example's drag.</summary>
 		static void Drag(Vector2 from, Vector2 to)
 		{

@@ -57,6 +57,55 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheOwnedPurplePowersUpgradeIsRefusedForTooFewCoinsThenRaisesItsLevelAndItsFireballs()
+		{
+			SaveData data = StartAtStage(1);
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Program.Press("ArkPowersPanel", "ChooseColorTab", "Purple");
+			Press("ArkPowerUICell", "OnBuyButtonPressed");
+			ArkPower purple = data.arkPowers.GetPowerForColor(PowerColor.Purple);
+			Assert.True(Find<ArkPowerUICell>().upgradeButton.gameObject.activeSelf);
+			Assert.Equal(6, purple.GetAdditiveEffect());
+
+			data.funds.coins.Add(purple.GetUpgradeCost() - 1);
+			Press("ArkPowerUICell", "OnUpgradeButtonPressed");
+			Assert.Equal(1, purple.Level);
+			data.funds.coins.Add(1);
+			Press("ArkPowerUICell", "OnUpgradeButtonPressed");
+			Assert.Equal(2, purple.Level);
+			Assert.Equal(0, data.funds.coins.Get());
+			Assert.Equal(7, purple.GetAdditiveEffect());
+		}
+
+		[Fact]
+		public void AnEquippedRelicRaisesItsParameterInTheStatsAndTheTapsItsUpgradeMoreAndItsSaleTakesItAway()
+		{
+			SaveData data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			Assert.True(data.artifacts.PurchaseSlot());
+			ArtifactItem relic = data.artifacts.GetArtifactById(ArtifactId.SlugHammer);
+			double tapDamage = data.attacks.GetFullTapDamage();
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			System.Func<string> allDamageShown = () =>
+			{
+				Press("ArtifactStatsPanel", "OnExpandButtonClicked");
+				string shown = System.Array.Find(Object.FindObjectsOfType<StatsAttributeCell>(), c => c.effectedParameter == EffectedParameter.AllDamage).powerText.text;
+				Press("ArtifactStatsPanel", "OnExpandButtonClicked");
+				return shown;
+			};
+			Assert.Equal("x1", allDamageShown());
+
+			Assert.True(data.artifacts.Equip(relic));
+			Assert.Equal("x1.1", allDamageShown());
+			Assert.Equal(tapDamage * 1.1, data.attacks.GetFullTapDamage(), 3);
+			Assert.True(data.artifacts.Upgrade(relic));
+			Assert.Equal("x1.2", allDamageShown());
+			Assert.True(data.artifacts.Sell(relic));
+			Assert.Equal("x1", allDamageShown());
+			Assert.Equal(tapDamage, data.attacks.GetFullTapDamage(), 3);
+		}
+
+		[Fact]
 		public void AWorldResetOnTheMapPaysCrystalsPastThePortalStageAndItsTutorialLeadsToARelic()
 		{
 			SaveData data = StartAtStage(79);
