@@ -62,6 +62,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void LeavingTheEventRideStartsTheMainJourneysStageAfresh()
+		{
+			Schedule(Line("SlugsInSpace", -1, 5));
+			SaveData data = StartInEventMap();
+			Press("EventMap", "GoToEventRide");
+			StagePart started = null;
+			Action<StagePart> onStart = part => started = part;
+			StagePart.onStart += onStart;
+			Press("BackToMainRideButton", "OnButtonPressed");
+			Host.Run(1f, frame);
+			StagePart.onStart -= onStart;
+			Assert.True(data.modes.IsInMainMode);
+			Assert.Equal(ProgressionTrack.Main, started.stageDefinition.progressionTrack);
+			Assert.Equal(1, data.modes.main.progress.stageNumber);
+		}
+
+		[Fact]
 		public void TheScheduleTakesTheLastStartedEventAndLeavesOutWhatDoesNotRead()
 		{
 			Schedule(Line("SlugsInSpace", -60, -30), "TheHillsHaveIce tomorrow", Line("Unknown", -1, 5),

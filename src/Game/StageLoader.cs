@@ -60,6 +60,7 @@ namespace Game
 			UberBlitzTrigger.onActivationTriggered += OnUberBlitzActivationTriggered;
 			BattleState.onPauseStateChanged += OnPauseStateChanged;
 			StagePart.onEnd += OnStagePartEnd;
+			GameModes.onModeActivated += OnModeActivated;
 		}
 
 		void OnDestroy()
@@ -73,6 +74,19 @@ namespace Game
 			UberBlitzTrigger.onActivationTriggered -= OnUberBlitzActivationTriggered;
 			BattleState.onPauseStateChanged -= OnPauseStateChanged;
 			StagePart.onEnd -= OnStagePartEnd;
+			GameModes.onModeActivated -= OnModeActivated;
+		}
+
+		/// <summary>
+		/// A mode switch during a battle starts the new mode's current stage afresh, so no part of
+		/// the other mode's stage is won for it.
+		/// </summary>
+		void OnModeActivated(GameMode gameMode)
+		{
+			if (currentPart != null)
+			{
+				LoadCurrentStageOnResume();
+			}
 		}
 
 		public Transform CurrentEncounterTransform
