@@ -197,7 +197,8 @@ public static class Scenes
 			}),
 			Content<MapPath>(), Content<EventMapPlayerAvatar>(null, "CurrentStageAvatar"),
 			Content<EventMapPlayerAvatar>(a => a.mode = EventMapPlayerAvatar.Mode.MaxStage, "MaxStageAvatar"),
-			Content<EventMapFriendAvatarManager>(),
+			// A friend's avatar marks the friend's best stage of the event.
+			Content<EventMapFriendAvatarManager>(m => (m.friendAvatarPrefab = SceneManager.Prefab(typeof(EventMapPlayerAvatar)).GetComponent<EventMapPlayerAvatar>()).mode = EventMapPlayerAvatar.Mode.MaxStage),
 			Content<EventMapTheme>(t =>
 			{
 				t.uiCanvases = t.GetComponentsInChildren<Canvas>(true);

@@ -30,6 +30,9 @@ namespace Game.Tests
 		static void ForgetPreviousRun()
 		{
 			Host.Reset();
+			// A new process has no friends list yet.
+			LocalPlayer.friends.friendsList.Clear();
+			typeof(PlayerFriendsList).GetField("hasFriendProfiles", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(LocalPlayer.friends, false);
 			foreach (Type type in typeof(GameLoader).Assembly.GetTypes())
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

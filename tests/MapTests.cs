@@ -106,6 +106,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheFriendsWhoReachedTheCurrentLocationOrPlayedTheEventShowOnTheMapAndTheEventMap()
+		{
+			DateTime now = DateTime.UtcNow;
+			System.IO.File.WriteAllLines(System.IO.Path.Combine(Host.DataFolder, "friends.txt"), new[] { "Anna 58", "Ben 62 SlugsInSpace 12", "Dora 40" });
+			System.IO.File.WriteAllText(System.IO.Path.Combine(Host.DataFolder, "events.txt"),
+				"SlugsInSpace " + now.AddMinutes(-1).ToString("yyyy-MM-ddTHH:mm:ssZ") + " " + now.AddMinutes(5).ToString("yyyy-MM-ddTHH:mm:ssZ"));
+			SaveAtStage(51);
+			StartAgain();
+			Host.Run(3f, frame);
+			Transform cells = UnityEngine.Object.FindObjectOfType<MapLocationFriendsList>().avatarCellContainer;
+			Assert.Equal(new[] { "Ben", "Anna", "Player" }, Array.ConvertAll(cells.GetComponentsInChildren<FriendListAvatarCell>(), c => c.nameText.text));
+
+			Program.Press("EventButton", "OnEventButtonPressed", null);
+			Host.Run(2f, frame);
+			EventMapPlayerAvatar[] avatars = UnityEngine.Object.FindObjectOfType<EventMapFriendAvatarManager>().GetComponentsInChildren<EventMapPlayerAvatar>();
+			Assert.Equal("12", Assert.Single(avatars).stageText.text);
+		}
+
+		[Fact]
 		public void ARunLastsUntilTheFirstStageOfTheNextLocation()
 		{
 			SaveData data = StartGame();

@@ -117,6 +117,40 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AFriendFiveToTenStagesAheadStartsABFFEventWhoseCompletionUnlocksItsAchievement()
+		{
+			System.IO.File.WriteAllLines(System.IO.Path.Combine(Host.DataFolder, "friends.txt"), new[] { "Anna 70", "Ben sixty", "Carl 58" });
+			SaveData data = StartGame();
+			PassStages(data, 50);
+			data.features.UnlockFeature(FeatureId.MapView);
+			data.tutorials.SetShown(TutorialId.Intro);
+			Host.Quit();
+			data = StartAgain();
+			Host.Run(1f, frame);
+			Program.Press("MapUI", "OnBattleButtonPressed", null);
+			Host.Run(2f, frame);
+			Assert.Equal(new[] { "Anna", "Carl" }, LocalPlayer.friends.friendsList.ConvertAll(friend => friend.user.name));
+
+			// The battle passes stage 51; at the start of stage 52 Carl, not Anna, is 5 to 10 stages ahead.
+			while (data.progress.stageNumber == 51)
+			{
+				StageLoader.Instance().GetCurrentEncounter()?.Kill();
+				Host.Run(0.5f, frame);
+			}
+			Assert.Equal("Carl", data.bffEvents.bffEvent.targetFriend.user.name);
+			Assert.Equal(58, data.bffEvents.bffEvent.GetGoal());
+
+			// Past the friend's stage, the next part that starts completes the event.
+			PassStages(data, 6);
+			while (data.progress.stageNumber == 58)
+			{
+				StageLoader.Instance().GetCurrentEncounter()?.Kill();
+				Host.Run(0.5f, frame);
+			}
+			Assert.Equal(100, SocialServices.achievements["BeatFiendshipChallenge"]);
+		}
+
+		[Fact]
 		public void EveryGachaAndPrizeThatTheCodeAndTheSheetsNameHasItsRows()
 		{
 			StartGame();

@@ -56,6 +56,7 @@ public class EventMapFriendAvatarManager : MonoBehaviour
                 avatar.SetMapPath(mapPath);
                 avatar.SetPerson(friend);
                 playerAvatars.Add(friend, avatar);
+                Debug.Log("Event map: " + friend.GetShortName() + " at stage " + friend.GetEventMaxStageProgress(eventName).StageNumber);
             }
         }
     }

@@ -1,10 +1,11 @@
 using System;
+using Seriously.Framework;
 
 namespace Game
 {
 	/// <summary>
-	/// A fetch of the friends' progress in an event. No progress service is reachable from this
-	/// build, so a fetch ends as soon as it starts, with no progress.
+	/// A fetch of the friends' progress in an event: each friend who played it gets the furthest
+	/// stage that the framework keeps for it. A fetch ends as soon as it starts.
 	/// </summary>
 	public class EventProgressDataFetch
 	{
@@ -19,6 +20,14 @@ namespace Game
 
 		public void Start()
 		{
+			foreach (Friend friend in LocalPlayer.friends.friendsList)
+			{
+				int stageNumber;
+				if (Player.TryGetFriendStage(friend.user, eventName, out stageNumber))
+				{
+					friend.eventMaxStages[eventName] = stageNumber;
+				}
+			}
 			if (onFetchEnd != null)
 			{
 				onFetchEnd(this);

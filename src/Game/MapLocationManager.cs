@@ -19,6 +19,7 @@ namespace Game
         public MapPath mapPath;
 
         public MapKingLocator mapKingLocator;
+        public MapLocationFriendsList friendsList;
         public GameFTUEAction[] kingEscapeActions;
 
         public AnimationCurve avatarMovementTween;
@@ -30,8 +31,8 @@ namespace Game
 
         /// <summary>
         /// Shows the main journey once the map has started: the locations reached unlocked, the
-        /// next one highlighted, the king ahead of the current stage, and the map scrolled to the
-        /// current location.
+        /// next one highlighted, the king ahead of the current stage, the current location's friends
+        /// list, and the map scrolled to the current location.
         /// </summary>
         IEnumerator Start()
         {
@@ -57,6 +58,9 @@ namespace Game
 
             if (current != null)
             {
+                friendsList.SetMapLocation(current.mapLocationId);
+                FriendListAvatarCell[] shown = friendsList.avatarCellContainer.GetComponentsInChildren<FriendListAvatarCell>();
+                Debug.Log("Map: " + current.mapLocationId + "'s friends list: " + shown.Length + " " + string.Join(", ", Array.ConvertAll(shown, c => c.nameText.text + " " + c.stageText.text)));
                 yield return mapScroller.StartMoveToPosition(mapScroller.GetRelativeChildPosition(current.transform));
                 Debug.Log("Map: scrolled to " + current.mapLocationId);
             }

@@ -50,8 +50,8 @@ namespace Game
 		}
 
 		/// <summary>
-		/// No progress service is reachable from this build, so the fetch ends as soon as it
-		/// starts and the friends keep the progress that they had.
+		/// Gives each friend the furthest main stage that the framework keeps for it; the fetch
+		/// ends as soon as it starts.
 		/// </summary>
 		void FetchFriendProgress()
 		{
@@ -60,6 +60,11 @@ namespace Game
 			{
 				onFetchFriendProgressStarted();
 			}
+			foreach (Friend friend in friendsList)
+			{
+				Player.TryGetFriendStage(friend.user, null, out friend.maxStageMainProgress);
+			}
+			UnityEngine.Debug.Log("Friends: " + friendsList.Count + " " + string.Join(", ", friendsList.ConvertAll(friend => friend.user.name + " at stage " + friend.maxStageMainProgress)));
 			isFetchingFriendProgress = false;
 			if (onFetchFriendProgressDone != null)
 			{
