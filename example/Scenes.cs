@@ -25,7 +25,7 @@ public static class Scenes
 		}
 		Battle();
 		// The tutorial overlay's canvas with the scene's own camera, and its holes: the copies that it
-		// makes for more targets are of the second.
+		// makes for more targets are of the second; its filler's pool holds one fill rect, which it copies.
 		Add("Vignette", Content<Camera>(null, "Camera"), CanvasOf("Camera"), Content<Vignette>(vignette =>
 		{
 			vignette.canvas = vignette.GetComponentInChildren<Canvas>(true);
@@ -33,7 +33,7 @@ public static class Scenes
 			{
 				(RectTransform)new GameObject("Hole0").transform, (RectTransform)new GameObject("Hole1").transform,
 			}.ConvertAll(hole => { hole.SetParent(vignette.transform, false); return hole; });
-		}));
+		}), Content<RectInverseFiller>(filler => new GameObject("FillRect").transform.SetParent(filler.fillRectPoolParent = (RectTransform)filler.transform, false), "Filler"));
 		ShopScenes();
 		EventScenes();
 		QuestScenes();
