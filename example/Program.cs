@@ -72,12 +72,7 @@ public static class Program
 					break;
 				case "drag":
 					float[] p = Array.ConvertAll(words, w => w == "drag" ? 0f : float.Parse(w, CultureInfo.InvariantCulture));
-					for (int i = 0; i <= 6; i++)
-					{
-						Vector2 at = Vector2.Lerp(new Vector2(p[1], p[2]), new Vector2(p[3], p[4]), Mathf.Clamp01((i - 1) / 4f));
-						Input.SetTouches(new Touch { fingerId = 0, position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
-						Host.Frame(frameTime);
-					}
+					Drag(new Vector2(p[1], p[2]), new Vector2(p[3], p[4]));
 					Host.Run(0.1f, frameTime);
 					break;
 				case "pause":
@@ -147,6 +142,18 @@ public static class Program
 		Console.WriteLine("press: " + target + " " + methodName + (argument == null ? "" : " " + argument));
 		try { method.Invoke(component, values); }
 		catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+	}
+
+	/// <summary>Puts a touch in that begins at one point, moves over five frames and ends at the
+	/// other, a frame each.</summary>
+	public static void Drag(Vector2 from, Vector2 to)
+	{
+		for (int i = 0; i <= 6; i++)
+		{
+			Vector2 at = Vector2.Lerp(from, to, Mathf.Clamp01((i - 1) / 4f));
+			Input.SetTouches(new Touch { fingerId = 0, position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
+			Host.Frame(frameTime);
+		}
 	}
 
 	/// <summary>The game's component type of that name, or null.</summary>

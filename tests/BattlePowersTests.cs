@@ -100,17 +100,6 @@ namespace Game.Tests
 			Assert.True(health - encounter.GetHealth() >= gene.levelData.Damage);
 		}
 
-		/// <summary>A touch that begins at one point, moves and ends at another, as the example's drag.</summary>
-		static void Drag(Vector2 from, Vector2 to)
-		{
-			for (int i = 0; i <= 6; i++)
-			{
-				Vector2 at = Vector2.Lerp(from, to, Mathf.Clamp01((i - 1) / 4f));
-				Input.SetTouches(new Touch { fingerId = 0, position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
-				Host.Frame(frame);
-			}
-		}
-
 		[Fact]
 		public void ADragUpOnAHeroSlotUsesItsColorsPowerAndNotAgainDuringTheCooldown()
 		{
@@ -123,8 +112,8 @@ namespace Game.Tests
 			Vector2 greenSlot = new Vector2(108, 150);
 
 			// Half a drag up, or a drag up on another color's empty slot, uses nothing.
-			Drag(greenSlot, greenSlot + new Vector2(0, 50));
-			Drag(new Vector2(324, 150), new Vector2(324, 450));
+			Program.Drag(greenSlot, greenSlot + new Vector2(0, 50));
+			Program.Drag(new Vector2(324, 150), new Vector2(324, 450));
 			Assert.Equal(ActiveAbility.ActivationState.Usable, ability.GetState());
 
 			// The heroes' damage of a second, then with the auto taps of the green power.
@@ -132,14 +121,14 @@ namespace Game.Tests
 			double health = encounter.GetHealth();
 			Host.Run(1f, frame);
 			double heroDamage = health - encounter.GetHealth();
-			Drag(greenSlot, greenSlot + new Vector2(0, 300));
+			Program.Drag(greenSlot, greenSlot + new Vector2(0, 300));
 			Assert.Equal(ActiveAbility.ActivationState.Active, ability.GetState());
 			health = encounter.GetHealth();
 			Host.Run(1f, frame);
 			Assert.True(health - encounter.GetHealth() > heroDamage + 10 * data.attacks.GetFullTapDamage());
 
 			while (ability.GetState() == ActiveAbility.ActivationState.Active) { Host.Run(1f, frame); }
-			Drag(greenSlot, greenSlot + new Vector2(0, 300));
+			Program.Drag(greenSlot, greenSlot + new Vector2(0, 300));
 			Assert.Equal(ActiveAbility.ActivationState.Cooldown, ability.GetState());
 		}
 

@@ -136,23 +136,13 @@ namespace Game.Tests
 			Assert.Equal(236, data.funds.resetCurrency.Get());
 		}
 
-		static void Drag(Vector2 from, Vector2 to)
-		{
-			for (int i = 0; i <= 6; i++)
-			{
-				Vector2 at = Vector2.Lerp(from, to, Mathf.Clamp01((i - 1) / 4f));
-				Input.SetTouches(new Touch { position = at, phase = i == 0 ? TouchPhase.Began : i == 6 ? TouchPhase.Ended : TouchPhase.Moved });
-				Host.Frame(frame);
-			}
-		}
-
 		[Fact]
 		public void ADragScrollsTheMapAndATapSelectsAnUnlockedLocationButNotALockedOne()
 		{
 			SaveAtStage(26);
 			StartAgain();
 			Host.Run(3f, frame);
-			Drag(new Vector2(540, 960), new Vector2(440, 960));
+			Program.Drag(new Vector2(540, 960), new Vector2(440, 960));
 			Assert.Equal(new Vector3(-100, 0, 0), LocationPosition(MapLocationId.Location2));
 
 			// The map's camera shows the world's origin at the middle of the screen.
