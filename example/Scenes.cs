@@ -291,7 +291,9 @@ public static class Scenes
 			Content<ItemCounter>(counter => counter.countedItemId = ItemId.Bomb), Content<HeroCounterText>(), Content<FrenzyDamageText>(),
 			Content<BossDifficultyIndicator>(), Content<BossEncounterIndicator>(), Content<BossFailIndicator>(), Content<BossTimerUI>(), Content<BossWinIndicator>(),
 			Content<PunchButton>(), Content<BackToMainRideButton>(), Content<UberBlitzTrigger>(), Content<UberBlitzIndicator>(), Content<MultiplierUpgradeIndicator>(),
-			Content<FireballSpawner>(), Content<ThunderCloudEffect>(), Content<TapFrenzyEffect>(), Content<MeteorbPowerEffectHandler>(),
+			// The purple power's fireball and the red power's huge attack effect, prefabs whose clips fire their events.
+			Content<FireballSpawner>(s => s.fireballPrefab = SceneManager.Prefab(typeof(Fireball))), Content<ThunderCloudEffect>(), Content<TapFrenzyEffect>(),
+			Content<MeteorbPowerEffectHandler>(h => h.thunderblastEffect = SceneManager.Prefab(typeof(HugeAttackEffect))),
 			Content<TiredOfTappingPopupTrigger>(), Content<BombsTutorial>(), Content<GrindEncounterExitTutorial>(), Content<UberBlitzTutorial>(),
 			Content<BattleScene>(scene =>
 			{

@@ -32,6 +32,13 @@ namespace Game.Tests
 			Host.Frame(frame);
 		}
 
+		static T FirstSpawned<T>() where T : Component
+		{
+			T spawned = null;
+			for (int i = 0; i < 100 && spawned == null; i++) { Host.Frame(frame); spawned = UnityEngine.Object.FindObjectOfType<T>(); }
+			return spawned;
+		}
+
 		static void PressBuy(PowerColor color)
 		{
 			Program.Press("HeroPurchaseSlotUI#" + ((int)color + 1), "OnBuyButtonPressed", null);
@@ -130,6 +137,32 @@ namespace Game.Tests
 			while (ability.GetState() == ActiveAbility.ActivationState.Active) { Host.Run(1f, frame); }
 			Program.Drag(greenSlot, greenSlot + new Vector2(0, 300));
 			Assert.Equal(ActiveAbility.ActivationState.Cooldown, ability.GetState());
+		}
+
+		[Fact]
+		public void ThePurplePowersFireballsAndTheRedPowersExplosionsDealTheirDamageWhenTheirClipsHit()
+		{
+			SaveData data = StartBattle(26);
+			data.funds.coins.Add(1e12);
+			foreach (PowerColor color in new[] { PowerColor.Purple, PowerColor.Red })
+			{
+				Assert.True(data.heroes.BuyHero(HeroType.GetById(color == PowerColor.Purple ? "BRITTLE" : "BOB"), false));
+				Assert.True(data.arkPowers.Buy(data.arkPowers.GetPowerForColor(color)));
+			}
+			Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
+
+			Program.Drag(new Vector2(324, 150), new Vector2(324, 450));
+			Fireball fireball = FirstSpawned<Fireball>();
+			double health = encounter.GetHealth();
+			Host.SendAnimationEvent(fireball.gameObject, "OnFireballHitTarget", null);
+			double fireballDamage = data.heroes.CalculateTotalPassiveDPS() * data.abilityAccumulator.GetActiveAbility(AbilityId.Fireball).stats.GetExtraAbilityParam();
+			Assert.Equal(health - fireballDamage, encounter.GetHealth(), 6);
+
+			Program.Drag(new Vector2(756, 150), new Vector2(756, 450));
+			HugeAttackEffect effect = FirstSpawned<HugeAttackEffect>();
+			health = encounter.GetHealth();
+			Host.SendAnimationEvent(effect.gameObject, "OnAnimationDamageEvent", null);
+			Assert.True(encounter.GetHealth() <= Math.Max(0, health - encounter.MaxHealth * 0.15));
 		}
 
 		[Fact]

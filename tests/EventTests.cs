@@ -79,6 +79,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void LootDroppedInTheEventRidePaysTheEventAfterTheSwitchToTheMainJourney()
+		{
+			Schedule(Line("SlugsInSpace", -1, 5));
+			SaveData data = StartInEventMap();
+			Press("EventMap", "GoToEventRide");
+			double eventCoins = data.funds.coins.Get();
+			double mainCoins = data.modes.main.funds.coins.Get();
+			Loot.Drop(new Loot { miteCount = 10 });
+			data.modes.ActivateMode(GameModeId.Main);
+			Loot.Drop(new Loot { miteCount = 5 });
+			Host.Run(3f, frame);
+			Assert.Equal(eventCoins + 10, data.modes.eventMode.GetFunds().coins.Get());
+			Assert.Equal(mainCoins + 5, data.modes.main.funds.coins.Get());
+		}
+
+		[Fact]
 		public void TheScheduleTakesTheLastStartedEventAndLeavesOutWhatDoesNotRead()
 		{
 			Schedule(Line("SlugsInSpace", -60, -30), "TheHillsHaveIce tomorrow", Line("Unknown", -1, 5),

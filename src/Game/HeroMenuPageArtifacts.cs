@@ -81,8 +81,9 @@ namespace Game
 
             AddArtifactsAsChildren(LocalPlayer.data.artifacts.GetEquippedArtifacts(), ownedArtifacts);
 
-            // Free slots are the slot count minus the equipped count. For example, 5 slots with 3
-            // equipped gives 2 equip cells. A result of zero or less adds none.
+            // Free slots are the slot count minus the equipped relics that are no subscription's (a
+            // subscription's relic takes no slot). For example, 5 slots with 3 such relics equipped
+            // gives 2 equip cells. A result of zero or less adds none.
             int numEquipCells = LocalPlayer.data.artifacts.SlotCount - LocalPlayer.data.artifacts.GetCountOfEquippedNonSubscriptionArtifacts();
             for (int i = 0; i < numEquipCells; i++)
             {

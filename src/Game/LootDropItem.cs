@@ -5,7 +5,7 @@ namespace Game
 	/// <summary>
 	/// One drop of loot on the battlefield: mites (no item) or an item. A tap or a swipe over it
 	/// collects it; one left alone is collected by itself after a while. Collecting adds it to
-	/// the player's funds.
+	/// the funds of the mode that it dropped in.
 	/// </summary>
 	public class LootDropItem : MonoBehaviour
 	{
@@ -15,6 +15,7 @@ namespace Game
 		static readonly string fundsCategory = "Loot";
 
 		InventoryItem item;
+		Funds funds;
 		double amount;
 		float autoCollectTimer;
 		bool isCollected;
@@ -30,6 +31,7 @@ namespace Game
 			LootDropItem drop = dropObject.AddComponent<LootDropItem>();
 			drop.item = item;
 			drop.amount = amount;
+			drop.funds = LocalPlayer.data.funds;
 			drop.autoCollectTimer = autoCollectDelay;
 			return drop;
 		}
@@ -58,12 +60,12 @@ namespace Game
 
 			if (item != null)
 			{
-				LocalPlayer.data.funds.AddItemsOrCurrency(item, amount, fundsCategory);
+				funds.AddItemsOrCurrency(item, amount, fundsCategory);
 			}
 			else
 			{
-				LocalPlayer.data.funds.coins.Add(amount);
-				Debug.Log("Loot: " + Big.FormatShort(amount, "0.##") + " coins, " + Big.FormatShort(LocalPlayer.data.funds.coins.Get(), "0.##") + " in all");
+				funds.coins.Add(amount);
+				Debug.Log("Loot: " + Big.FormatShort(amount, "0.##") + " coins, " + Big.FormatShort(funds.coins.Get(), "0.##") + " in all");
 			}
 
 			if (onItemCollect != null)

@@ -223,9 +223,9 @@ namespace Game
 			if (encounter != null)
 			{
 				encounter.DoAttack(attack);
-				if (attack.type == Attack.Type.Tap)
+				if (attack.type == Attack.Type.Tap || attack.isColorPowerAttack)
 				{
-					Debug.Log("Tap for " + Big.FormatShort(attack.damage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##")
+					Debug.Log((attack.isColorPowerAttack ? "Color power hit for " : "Tap for ") + Big.FormatShort(attack.damage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##")
 						+ " of " + Big.FormatShort(encounter.MaxHealth, "0.##"));
 				}
 			}

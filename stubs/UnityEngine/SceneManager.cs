@@ -1,4 +1,4 @@
-// Headless stand-in of the game engine: scenes. A scene is loaded by name as a root object of that
+// Headless stand-in of the game engine: scenes. A scene is loaded (and logged) by name as a root object of that
 // name with the game's component class of the same name (or the name + "Scene", or the class the
 // host named for it), with the game components that the host lists as the scene's content; the
 // unset serialized fields of what is created get blank placeholders, as the engine's serializer
@@ -117,6 +117,7 @@ namespace UnityEngine.SceneManagement
 				}
 			}
 			Scene scene = new Scene { sceneName = sceneName };
+			Debug.Log("Scene loaded: " + sceneName);
 			loaded.Add(sceneName);
 			if (mode == LoadSceneMode.Single) { activeScene = scene; Time.levelLoadTime = Time.time; }
 			GameObject root = new GameObject(sceneName);
