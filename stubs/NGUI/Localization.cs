@@ -34,9 +34,6 @@ public static class Localization
 		}
 	}
 
-	/// <summary>Forgets the loaded table, so that the next lookup reads the asset again.</summary>
-	public static void Reload() { table = null; }
-
 	public static string[] knownLanguages { get { _ = Table; return languages.Length > 1 ? languages[1..] : new string[0]; } }
 
 	public static string language
@@ -64,6 +61,4 @@ public static class Localization
 
 	public static string Get(string key, params object[] parameters) { return Format(key, parameters); }
 	public static string Format(string key, params object[] parameters) { return string.Format(Get(key), parameters); }
-
-	/// <summary>The text of the key with the arguments put in its {0}, {1}, ... slots.</summary>
 }

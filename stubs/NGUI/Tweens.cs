@@ -6,7 +6,6 @@ using UnityEngine;
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
-	public float delay;
 	float factor;
 	int direction;
 	Action onFinished;
@@ -14,10 +13,8 @@ public abstract class UITweener : MonoBehaviour
 	public float tweenFactor { get { return factor; } set { factor = Mathf.Clamp01(value); Apply(factor); } }
 
 	public void SetOnFinished(Action callback) { onFinished = callback; }
-	public void AddOnFinished(Action callback) { onFinished += callback; }
 	public void ResetToBeginning() { tweenFactor = 0f; }
 	public void PlayForward() { Play(true); }
-	public void PlayReverse() { Play(false); }
 	public void Play(bool forward)
 	{
 		direction = forward ? 1 : -1;

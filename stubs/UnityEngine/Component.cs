@@ -24,15 +24,12 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return gameObject.GetComponentsInParent<T>(includeInactive); }
 		public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -106,8 +103,6 @@ namespace UnityEngine
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 		readonly List<InvokeCall> invokes = new List<InvokeCall>();
 
-		public bool useGUILayout { get; set; }
-
 		internal static MethodInfo FindMessage(Type type, string name)
 		{
 			if (!messageCache.TryGetValue((type, name), out MethodInfo method))
@@ -152,15 +147,6 @@ namespace UnityEngine
 			coroutine.Step();
 			return coroutine;
 		}
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo method = FindMessage(GetType(), methodName);
-			IEnumerator routine = (IEnumerator)method.Invoke(this, method.GetParameters().Length == 1 ? new object[] { value } : null);
-			Coroutine coroutine = StartCoroutine(routine);
-			coroutine.methodName = methodName;
-			return coroutine;
-		}
 		public void StopCoroutine(Coroutine coroutine)
 		{
 			if (coroutine != null) { coroutine.Stop(); coroutines.Remove(coroutine); }
@@ -168,10 +154,6 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine)
 		{
 			foreach (Coroutine c in coroutines.ToArray()) { if (c.root == routine) { StopCoroutine(c); } }
-		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine c in coroutines.ToArray()) { if (c.methodName == methodName) { StopCoroutine(c); } }
 		}
 		public void StopAllCoroutines()
 		{
@@ -197,12 +179,8 @@ namespace UnityEngine
 			}
 		}
 
-		public void Invoke(string methodName, float time) { invokes.Add(new InvokeCall { methodName = methodName, time = Time.time + time, repeat = -1f }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { invokes.Add(new InvokeCall { methodName = methodName, time = Time.time + time, repeat = repeatRate }); }
 		public void CancelInvoke() { invokes.Clear(); }
-		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.methodName == methodName); }
-		public bool IsInvoking(string methodName) { return invokes.Exists(i => i.methodName == methodName); }
-		public bool IsInvoking() { return invokes.Count > 0; }
 
 		internal void StepInvokes()
 		{
@@ -214,8 +192,6 @@ namespace UnityEngine
 				Send(call.methodName);
 			}
 		}
-
-		public static void print(object message) { Debug.Log(message); }
 
 		class InvokeCall
 		{

@@ -39,8 +39,6 @@ namespace UnityEngine
 		{
 			get { return !isDestroyed && selfActive && (transform.parent == null ? !isPrefabAsset : transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool isStatic { get; set; }
-		public Scene sceneOf { get { return transform.root.gameObject.scene; } }
 
 		public bool CompareTag(string tag) { return this.tag == tag; }
 
@@ -118,10 +116,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public Component GetComponent(string typeName)
-		{
-			return components.Find(c => c.GetType().Name == typeName);
-		}
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
@@ -136,18 +130,6 @@ namespace UnityEngine
 		{
 			T[] found = GetComponentsInChildren<T>(includeInactive);
 			return found.Length > 0 ? found[0] : default(T);
-		}
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			if (!includeInactive && !activeInHierarchy) { return null; }
-			Component own = GetComponent(type);
-			if (own != null) { return own; }
-			foreach (Transform child in transform.children)
-			{
-				Component found = child.gameObject.GetComponentInChildren(type, includeInactive);
-				if (found != null) { return found; }
-			}
-			return null;
 		}
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -171,42 +153,7 @@ namespace UnityEngine
 			}
 			return default(T);
 		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false)
-		{
-			List<T> found = new List<T>();
-			for (Transform t = transform; t != null; t = t.parent) { found.AddRange(t.gameObject.GetComponents<T>()); }
-			return found.ToArray();
-		}
 
-		public static GameObject Find(string name)
-		{
-			if (name.Contains("/"))
-			{
-				string[] parts = name.TrimStart('/').Split('/');
-				foreach (GameObject go in all)
-				{
-					if (go.activeInHierarchy && go.transform.parent == null && go.name == parts[0])
-					{
-						Transform found = go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
-						if (parts.Length == 1) { return go; }
-						if (found != null) { return found.gameObject; }
-					}
-				}
-				return null;
-			}
-			return all.Find(go => go.activeInHierarchy && go.name == name);
-		}
-		public static GameObject FindWithTag(string tag) { return all.Find(go => go.activeInHierarchy && go.tag == tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return all.FindAll(go => go.activeInHierarchy && go.tag == tag).ToArray(); }
-
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Component c in components.ToArray())
-			{
-				if (c is MonoBehaviour m) { m.CallMessage(methodName, value); }
-			}
-		}
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			foreach (MonoBehaviour m in GetComponentsInChildren<MonoBehaviour>(false)) { m.CallMessage(methodName, value); }

@@ -108,7 +108,6 @@ namespace UnityEngine
 				if (((object)target == null || m.gameObject == target) && m.isActiveAndEnabled && m.HasMessage(functionName)) { m.CallMessage(functionName, argument); }
 			}
 		}
-		public static void Focus(bool focused) { SendAll("OnApplicationFocus", focused); }
 		public static void Quit()
 		{
 			SendAll("OnApplicationQuit", null);
@@ -146,10 +145,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
 		public static float unscaledTime { get; private set; }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 1f / 3f;
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static int frameCount { get; private set; }
 		/// <summary>Follows the frames that the host runs, so that a run can be repeated.</summary>
 		public static float realtimeSinceStartup { get { return unscaledTime; } }

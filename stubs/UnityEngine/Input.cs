@@ -10,13 +10,9 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
 		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
-
-	public enum KeyCode { None, Escape, Space, Return, Backspace, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9 }
 
 	public static class Input
 	{
@@ -55,20 +51,8 @@ namespace UnityEngine
 			nextButtonsDown.Clear();
 		}
 
-		public static bool touchSupported { get { return true; } }
-		public static bool multiTouchEnabled { get; set; } = true;
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int index) { return touchList[index]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static Vector3 mousePosition { get; private set; }
-		public static bool anyKey { get { return touchList.Count > 0; } }
-		public static bool anyKeyDown { get { return touchList.Count > 0; } }
-		public static bool GetMouseButtonDown(int button) { return buttonsDown.Contains(button); }
-		public static bool GetMouseButton(int button) { return buttonsDown.Contains(button); }
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
-		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool GetKey(KeyCode key) { return false; }
-		public static float GetAxis(string axis) { return 0f; }
 	}
 }

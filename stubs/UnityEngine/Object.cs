@@ -18,9 +18,6 @@ namespace UnityEngine
 			get { return objectName ?? string.Empty; }
 			set { objectName = value; }
 		}
-		public HideFlags hideFlags { get; set; }
-
-		public int GetInstanceID() { return instanceId; }
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object other) { return ReferenceEquals(this, other) || (other == null && isDestroyed); }
@@ -42,7 +39,6 @@ namespace UnityEngine
 			Host.ScheduleDestroy(obj, Time.time + delay);
 		}
 		public static void DestroyImmediate(Object obj) { DestroyNow(obj); }
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { DestroyNow(obj); }
 
 		internal static void DestroyNow(Object obj)
 		{
@@ -78,24 +74,9 @@ namespace UnityEngine
 		}
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
-		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Clone(original, parent); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
 			T copy = (T)Clone(original, null);
-			PlaceClone(copy, position, rotation);
-			return copy;
-		}
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			T copy = (T)Clone(original, parent);
-			PlaceClone(copy, position, rotation);
-			return copy;
-		}
-		public static Object Instantiate(Object original) { return Clone(original, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			Object copy = Clone(original, null);
 			PlaceClone(copy, position, rotation);
 			return copy;
 		}
@@ -146,7 +127,4 @@ namespace UnityEngine
 			}
 		}
 	}
-
-	[Flags]
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 }

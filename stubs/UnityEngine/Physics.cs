@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Collider : Behaviour
 	{
-		public bool isTrigger { get; set; }
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 		public Bounds bounds { get { return new Bounds(transform.position + center, Vector3.Scale(size, transform.lossyScale)); } }
@@ -17,7 +16,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Transform transform { get { return collider == null ? null : collider.transform; } }
 		public Vector3 point { get; internal set; }
 		public float distance { get; internal set; }
 	}

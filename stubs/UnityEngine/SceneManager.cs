@@ -16,10 +16,7 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		internal string sceneName;
-		public string name { get { return sceneName; } }
 		public bool isLoaded { get { return sceneName != null && SceneManager.loaded.Contains(sceneName); } }
-		public bool IsValid() { return sceneName != null; }
-		public int buildIndex { get { return -1; } }
 		public GameObject[] GetRootGameObjects()
 		{
 			string n = sceneName;
@@ -59,14 +56,10 @@ namespace UnityEngine.SceneManagement
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
 		public static event Action<Scene> sceneUnloaded;
 
-		public static int sceneCount { get { return loaded.Count; } }
 		public static Scene GetActiveScene() { return activeScene; }
-		public static bool SetActiveScene(Scene scene) { activeScene = scene; return true; }
 		public static Scene GetSceneByName(string name) { return new Scene { sceneName = name }; }
 
-		public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
 		public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
-		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			AsyncOperation operation = new AsyncOperation();
@@ -74,12 +67,6 @@ namespace UnityEngine.SceneManagement
 			return operation;
 		}
 		public static bool UnloadScene(string sceneName) { Unload(sceneName); return true; }
-		public static AsyncOperation UnloadSceneAsync(string sceneName)
-		{
-			AsyncOperation operation = new AsyncOperation();
-			pending.Add(new KeyValuePair<AsyncOperation, Action>(operation, () => Unload(sceneName)));
-			return operation;
-		}
 
 		internal static void ProcessPending()
 		{
