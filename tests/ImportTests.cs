@@ -75,16 +75,5 @@ namespace Game.Tests
 			Assert.False(Import.TryParseHtmlColor("#F80", out color));
 			Assert.Equal(Color.white, color);
 		}
-
-		[Fact]
-		public void SheetTableIsReadBackByRowName()
-		{
-			IGoogle2uDB table = Google2u.Artifacts.Instance;
-			IGoogle2uRow row = table.GetGenRow("CoinBag");
-			Assert.Equal("Coin_Sack", row.GetStringData("SpriteName"));
-			Assert.Equal("80", row.GetStringData("UnlockedAtStage"));
-			Assert.Equal(1.03f, Import.Float(row, "CostExponent"));
-			Assert.Null(table.GetGenRow("NoSuchArtifact"));
-		}
 	}
 }

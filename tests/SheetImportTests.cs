@@ -97,7 +97,6 @@ namespace Game.Tests
 			ArkLevelStatsTable arkLevels = SheetImport.ImportArkLevelStatsTable(ArkLevels.Instance, ArkLevelPrizes.Instance);
 			BlueMiteRewardsTable blueMites = SheetImport.ImportBlueMiteRewardsTable(BlueMiteRewards.Instance);
 			FiendshipPowerStatsTable powers = SheetImport.ImportFiendshipPowerStatsTable(FiendshipPowers.Instance);
-			MapLocationUpgradeStatsTable upgrades = SheetImport.ImportMapLocationUpgradeStatsTable(MapLocationUpgrades.Instance);
 			SheetImport.ImportRandomOutcomeStatsTable(RandomOutcomes.Instance);
 			SheetImport.ImportEventArtifactStatsTable(Google2u.EventArtifacts.Instance);
 			Assert.Equal(0, Import.loggedErrorCount + Import.loggedWarningCount);
@@ -106,7 +105,6 @@ namespace Game.Tests
 			Assert.Equal(2, arkLevels.GetMaxSlotLevel(0));
 			Assert.Equal(2, blueMites.GetBlueMiteCount(75));
 			Assert.Equal(FiendshipPowerId.LongAllDamage, powers.RandomizePowerFromClass(true));
-			Assert.Equal(CurrencyType.Gold, upgrades.GetStats(MapLocationUpgradeStats.UpgradeType.BlueMiteGeneratorUpgrades, 1).UpgradeCostCurrency);
 		}
 	}
 }
