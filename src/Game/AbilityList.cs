@@ -11,7 +11,6 @@ namespace Game
 	{
 		private static AbilityList current;
 		private static AbilityList main;
-		private static Dictionary<string, AbilityList> namedAbilityLists = new Dictionary<string, AbilityList>();
 
 		private AbilityStats[] combinedStats;
 
@@ -48,30 +47,6 @@ namespace Game
 				}
 				return main;
 			}
-		}
-
-		/// <summary>
-		/// Only the Event track has named lists; every other track uses the main stats. A name
-		/// with no overrides yields null.
-		/// </summary>
-		public static AbilityList GetAbilityList(ProgressionTrack track, string name)
-		{
-			if (track != ProgressionTrack.Event || string.IsNullOrEmpty(name))
-			{
-				return Main;
-			}
-
-			AbilityList abilityList;
-			if (!namedAbilityLists.TryGetValue(name, out abilityList))
-			{
-				var table = SheetDataIndex.Instance().abilityStatsTable;
-				if (table.NamedStatsLists.ContainsKey(name))
-				{
-					abilityList = new AbilityList(table.MainStatsList, table.GetAbilityStatsList(track, name));
-				}
-				namedAbilityLists.Add(name, abilityList);
-			}
-			return abilityList;
 		}
 
 		public static void SetCurrent(AbilityList abilityList)
