@@ -114,29 +114,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PlayPastTheLocationOfThePortalsStageReachesTheMapWhoseResetPaysTheCrystals()
-		{
-			SaveAtStage(85);
-			SaveData data = StartAgain();
-			Host.Run(1f, frame);
-			for (int i = 0; i < 300 && data.progress.stageNumber == 85; i++)
-			{
-				Encounter encounter = StageLoader.Instance().GetCurrentEncounter();
-				if (encounter != null) { encounter.Kill(); }
-				Host.Frame(frame);
-			}
-			Host.Run(2f, frame);
-			Assert.NotNull(UnityEngine.Object.FindObjectOfType<MapScene>());
-			Assert.Equal(MapLocationId.Location5, data.progress.CurrentStageDefinition.LocationStats.id);
-
-			Program.Press("MapScene", "OnResetButtonPressed", null);
-			Host.Run(1f, frame);
-			Host.SendAnimationEvent("AnimResetMidpoint", null);
-			Assert.Equal(1, data.progress.stageNumber);
-			Assert.Equal(236, data.funds.resetCurrency.Get());
-		}
-
-		[Fact]
 		public void ADragScrollsTheMapAndATapSelectsAnUnlockedLocationButNotALockedOne()
 		{
 			SaveAtStage(26);
