@@ -299,7 +299,7 @@ namespace Game
 					var appliedDamage = encounter.DoHugeAttackDamage(queuedHugeAttack.damage);
 					// Only the applied part is subtracted; the rest carries to the next explosion.
 					queuedHugeAttack.damage -= appliedDamage;
-					Debug.Log("Huge attack for " + Big.FormatShort(appliedDamage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##") + " of " + Big.FormatShort(encounter.MaxHealth, "0.##"));
+					StageLoader.LogHit("Huge attack", appliedDamage, encounter);
 
 					if (IsTap2MiteOn)
 					{

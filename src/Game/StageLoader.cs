@@ -207,14 +207,22 @@ namespace Game
 				{
 					LocalPlayer.data.progress.WinLastStageOfTrack();
 				}
-				// A location's run is passed: the next location is entered from the map.
-				if (IsLocationRunPassed())
-				{
-					SceneDirector.Instance().LoadMapSceneWithCloudTransition();
-					return;
-				}
-				LoadStagePart(StageDefinition.Current, StagePart.PartType.Normal);
+				LoadCurrentStageOrMap();
 			}
+		}
+
+		/// <summary>
+		/// Goes on to the current stage, or to the map when a location's run is passed: the next
+		/// location is entered from the map.
+		/// </summary>
+		void LoadCurrentStageOrMap()
+		{
+			if (IsLocationRunPassed())
+			{
+				SceneDirector.Instance().LoadMapSceneWithCloudTransition();
+				return;
+			}
+			LoadStagePart(StageDefinition.Current, StagePart.PartType.Normal);
 		}
 
 		void OnAttack(Attack attack)
@@ -225,10 +233,18 @@ namespace Game
 				encounter.DoAttack(attack);
 				if (attack.type == Attack.Type.Tap || attack.isColorPowerAttack)
 				{
-					Debug.Log((attack.isColorPowerAttack ? "Color power hit for " : "Tap for ") + Big.FormatShort(attack.damage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##")
-						+ " of " + Big.FormatShort(encounter.MaxHealth, "0.##"));
+					LogHit(attack.isColorPowerAttack ? "Color power hit" : "Tap", attack.damage, encounter);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Logs the damage of a hit, named, with the encounter's health after it.
+		/// </summary>
+		public static void LogHit(string hitName, double damage, Encounter encounter)
+		{
+			Debug.Log(hitName + " for " + Big.FormatShort(damage, "0.##") + ": enemy health " + Big.FormatShort(encounter.GetHealth(), "0.##")
+				+ " of " + Big.FormatShort(encounter.MaxHealth, "0.##"));
 		}
 
 		void OnPauseStateChanged(bool isPaused)
@@ -297,12 +313,7 @@ namespace Game
 				uberBlitz.Run(stages, () =>
 				{
 					isBlitzForced = false;
-					if (IsLocationRunPassed())
-					{
-						SceneDirector.Instance().LoadMapSceneWithCloudTransition();
-						return;
-					}
-					LoadStagePart(StageDefinition.Current, StagePart.PartType.Normal);
+					LoadCurrentStageOrMap();
 				});
 			}
 		}
