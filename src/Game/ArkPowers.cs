@@ -331,7 +331,10 @@ namespace Game
         public ArkPower GetPowerForAbility(AbilityId abilityId)
         {
             return powerList.Find(
-                (ArkPower arkPower) => { return arkPower.GetActiveAbility().Id == abilityId; });
+                (ArkPower arkPower) => {
+                    ActiveAbility activeAbility = arkPower.GetActiveAbility();
+                    return activeAbility != null && activeAbility.Id == abilityId;
+                });
         }
 
         /// <summary>
