@@ -158,6 +158,7 @@ namespace Game
 
 		private void AwardQueuedArkSlotPrize(ArkSlot arkSlot = null)
 		{
+			isSceneTouchInputOn = true;
 		}
 
 		private void ExitArkIfNecessary()
