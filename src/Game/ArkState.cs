@@ -235,7 +235,7 @@ namespace Game
 			// An index out of range, or a closed Ark, counts as maxed so callers skip it.
 			if (!IsOpen || (index < 0 || index >= SLOT_COUNT))
 				return true;
-			return slotLevels[index] > SheetDataIndex.Instance().arkLevelStatsTable.GetMaxSlotLevel(openedLevel);
+			return slotLevels[index] >= SheetDataIndex.Instance().arkLevelStatsTable.GetMaxSlotLevel(openedLevel);
 		}
 
 		/// Informs whether all the slots have reached maximum level.
