@@ -113,7 +113,7 @@ namespace Game
 		}
 
 		public int GetNextUpgradeLevel() {
-			return Mathf.Min(upgradeLevel + 1, GetMaxLevel());
+			return HasMaxLevel() ? Mathf.Min(upgradeLevel + 1, GetMaxLevel()) : upgradeLevel + 1;
 		}
 
 		public bool CanUpgrade() {
