@@ -148,7 +148,7 @@ namespace Game
 
 		private void OnStagePartStart(StagePart stagePart)
 		{
-			if (!isCompleted && IsCompleted())
+			if (timer != null && !isCompleted && IsCompleted())
 			{
 				Complete();
 			}
@@ -237,9 +237,9 @@ namespace Game
 				difficultyIndex = 3;
 			else
 				difficultyIndex = 4;
-			int distanceToBoss = (GetGoal() - GetCurrentProgress() - 5);
-			// Rows are the ratio bands above. The column is the stage distance minus 5, so goal
-			// 120 at stage 110 gives column 5.
+			int distanceToBoss = Mathf.Clamp(GetGoal() - GetCurrentProgress() - 5, 0, difficultyDeductionMatrix.GetLength(1) - 1);
+			// Rows are the ratio bands above. The column is the stage distance minus 5, kept within
+			// the table, so goal 120 at stage 110 gives column 5.
 			difficulty = difficultyDeductionMatrix[difficultyIndex, distanceToBoss];
 			Debug.Log("Difficulty deduced to be: " + difficulty.ToString());
 		}
