@@ -45,6 +45,11 @@ namespace Game {
             this.lastBFFEventEndTime = DateTime.MinValue;
             this.bffEvent = null;
 
+            BFFEvent.onBFFEventFailed -= OnBFFEventFailed;
+            BFFEvent.onBFFEventRewardCollected -= OnBFFEventRewardCollected;
+            StagePart.onStart -= OnStagePartStart;
+            StagePart.onEnd -= OnStageEnd;
+
             BFFEvent.onBFFEventFailed += OnBFFEventFailed;
             BFFEvent.onBFFEventRewardCollected += OnBFFEventRewardCollected;
 
@@ -57,6 +62,11 @@ namespace Game {
 
             if (loaded != null) {
                 lastBFFEventEndTime = loaded.lastBFFEventEndTime;
+
+                BFFEvent.onBFFEventFailed -= loaded.OnBFFEventFailed;
+                BFFEvent.onBFFEventRewardCollected -= loaded.OnBFFEventRewardCollected;
+                StagePart.onStart -= loaded.OnStagePartStart;
+                StagePart.onEnd -= loaded.OnStageEnd;
 
                 // Only a saved event that reports isValid is restored and loaded. Anything else
                 // leaves no active event.
