@@ -32,6 +32,8 @@ namespace Game
         {
             if (nextUpgradeLevel != null)
             {
+                this.UpgradeFrame.gameObject.SetActive(true);
+                this.FullyUpgradedFrame.gameObject.SetActive(false);
                 // Level is zero-based, so the header shows one more.
                 this.UpdateUpgradeText(nextUpgradeLevel.Level + 1);
                 this.UpdateUpgradeCost(nextUpgradeLevel);
