@@ -112,7 +112,7 @@ namespace Game
 		/// </summary>
 		public void ForceResume() {
 			// Drops every pause id at once.
-			ResetPauseState();
+			pauseRequirements.Clear();
 			Resume();
 		}
 
