@@ -89,6 +89,7 @@ namespace Game {
 		}
 
 		void Update() {
+			bool wasPaused = isPaused;
 			if (interactionMode == InteractionMode.ResumeFromPauses || interactionMode == InteractionMode.Both) {
 				if (isPaused && canResumeWithTouch) {
 					// For resumeTouchDelay seconds after a pause, taps are ignored.
@@ -100,7 +101,7 @@ namespace Game {
 				}
 			}
 
-			if (interactionMode == InteractionMode.SkipToCheckpoint || (interactionMode == InteractionMode.Both && !isPaused)) {
+			if (interactionMode == InteractionMode.SkipToCheckpoint || (interactionMode == InteractionMode.Both && !wasPaused)) {
 				if (HasStartingInputTouch()) {
 					SkipToNextCheckpoint();
 				}
