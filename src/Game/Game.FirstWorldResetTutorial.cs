@@ -195,6 +195,7 @@ namespace Game
 			}
 			Artifacts.onArtifactUpgraded -= upgradeCallback;
 			Vignette.Hide();
+			artifactPageScrollArea.SetBlockInput( false );
 
 			CustomInputFilter.ResetExclusiveInputTarget();
 		}
