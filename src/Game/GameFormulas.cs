@@ -200,8 +200,8 @@ namespace Game
         public static double CalculateCrystalIncreaseForStage(int stageNumber)
         {
             var currentStageCrystals = CalculateResetCrystals(stageNumber);
-            // The next-stage step is applied to the already multiplied amount.
-            return GetNextStageCrystals(currentStageCrystals) - currentStageCrystals;
+            // The increase is the difference between the next stage's and this stage's amounts.
+            return CalculateResetCrystals(stageNumber + 1) - currentStageCrystals;
         }
 
         public static double CalculateResetCrystalsForRelativeStage(int relativeStage)
