@@ -146,6 +146,12 @@ namespace Game
             }
 
             SetupBasicInfo();
+            if (totalDPSUpdateRoutine != null)
+            {
+                StopCoroutine(totalDPSUpdateRoutine);
+            }
+            totalDPSText.text = Big.FormatShort(LocalPlayer.data.heroes.CalculateTotalPassiveDPS(), "0.00");
+            startingDPSInvalid = true;
             heroDamageText.text = Big.FormatShort(content.newDamage, "0.00");
 
             ResetMultiplierSliderCoroutines();
