@@ -49,6 +49,10 @@ namespace Game
             // Clearing the flag first means the SetEquipMode call below never starts a transition
             // coroutine. It only resets the cell modes and the cancel button.
             inEquipMode = false;
+            foreach(var objectToDisable in itemsToDisableWhenInEquipMode)
+            {
+                objectToDisable.SetActive(true);
+            }
             SetEquipMode(false);
         }
 
@@ -59,8 +63,10 @@ namespace Game
             Artifacts.onArtifactSlotPurchased -= OnArtifactSlotPurchased;
             ArtifactItemPopup.onPopupOpened -= OnCancelButtonPressed;
 
-            // Stops any equip-mode transition that is still waiting on its delay.
+            // Stops any equip-mode transition that is still waiting on its delay, and lifts the
+            // input block that it holds.
             StopAllCoroutines();
+            CustomInputFilter.SetAllInputBlock(false);
         }
 
         private void Update()
