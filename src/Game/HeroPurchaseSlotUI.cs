@@ -64,7 +64,10 @@ namespace Game
 
 		private void RefreshLocalizedTexts()
 		{
-			skillNameText.text = arkPower.Stats.GetLocalizedName();
+			if (arkPower != null)
+			{
+				skillNameText.text = arkPower.Stats.GetLocalizedName();
+			}
 		}
 
 		private void OnLocalizationLanguageChanged()
