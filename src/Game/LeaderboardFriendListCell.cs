@@ -81,6 +81,11 @@ namespace Game
                             new Vector2(0.5f, 0.5f));
                     }
                 }
+                else
+                {
+                    avatarSprite = null;
+                    avatarSpriteTexture = null;
+                }
             }
 
             // Use custom name if defined
