@@ -121,7 +121,7 @@ namespace Game
                 foreach (Transform cellTransform in locationCell)
                 {
                     LeaderboardFriendListCell cell = cellTransform.GetComponent<LeaderboardFriendListCell>();
-                    if (cell != null)
+                    if (cell != null && cell.gameObject.activeSelf)
                     {
                         cell.SetOrderNumber(orderCounter);
                         orderCounter++;
