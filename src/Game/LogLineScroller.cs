@@ -81,9 +81,9 @@ public class LogLineScroller : MonoBehaviour
 
 	private int CalculateShownLineCount()
 	{
-		// Rounds up so a partly visible bottom row still gets an object. A height of 210 over 20
-		// gives 11.
-		return Mathf.CeilToInt(viewportRect.rect.height / GetLineHeight());
+		// Rounds up and adds one so partly visible top and bottom rows both get an object. A height
+		// of 210 over 20 gives 12.
+		return Mathf.CeilToInt(viewportRect.rect.height / GetLineHeight()) + 1;
 	}
 
 	private int CalculateFirstLineIndex()
