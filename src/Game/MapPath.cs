@@ -221,13 +221,13 @@ namespace Game {
 			/// <param name="t">How far in the tween we are from 0 to 1.</param>
 			public Vector3 GetPosition(float t) {
 				if (positions.Length == 1) {
-					return positions[0];
+					return positions[0] - anchor;
 				}
 
 				// Do not include the last position when t is 0 to avoid a duplicate set of position + anchor.
 				// Edge case that might result in a speedy teleport during zoom animation.
 				if (t == 0.0f) {
-					return positions[0];
+					return positions[0] - anchor;
 				}
 
 				t = Mathf.Clamp01(t);
