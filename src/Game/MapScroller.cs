@@ -130,16 +130,20 @@ namespace Game
 
         public Coroutine StartFollowTarget(Transform target)
         {
+            endFollowTarget = false;
             return StartCoroutine(LockToTargetRoutine(target));
         }
 
         /// <summary>
-        /// Goes idle at once so waiting routines may start. The follow loop sees the flag on its
-        /// next frame and glides to the last target.
+        /// Goes idle at once when following, so waiting routines may start. The follow loop sees
+        /// the flag on its next frame and glides to the last target.
         /// </summary>
         public void EndFollowTarget()
         {
-            currentState = new IdleState();
+            if (currentState is LockedOnTargetState)
+            {
+                currentState = new IdleState();
+            }
             endFollowTarget = true;
         }
 
@@ -175,7 +179,6 @@ namespace Game
                 yield return null;
             }
 
-            endFollowTarget = false;
             currentState = new LockedOnTargetState();
 
             while (true)
@@ -189,7 +192,7 @@ namespace Game
                 // Moves at most scrollSpeed units per second and snaps once the target is within
                 // one step. For example, speed 2 at 0.02 s per frame moves 0.04.
                 var moveDist = scrollSpeed * Time.deltaTime;
-                if (moveDist > distance)
+                if (moveDist >= distance)
                 {
                     SetMapOffset(targetOffset);
                 }
