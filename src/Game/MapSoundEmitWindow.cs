@@ -33,8 +33,8 @@ namespace Game
             }
             instance = this;
             DontDestroyOnLoad(gameObject);
-            // Camera.main is read once here. If there is none at that point, every TryToEmit
-            // returns false.
+            // Camera.main is cached here and read again by TryToEmit whenever the cached camera
+            // is gone, for example after a scene load.
             mainCamera = Camera.main;
         }
 
@@ -45,6 +45,7 @@ namespace Game
 
         public bool TryToEmit(AudioClipWithProperties clip, Vector3 worldPosition, Rect viewportForEmit)
         {
+            if (mainCamera == null) { mainCamera = Camera.main; }
             if (mainCamera == null) { return false; }
             
             Vector3 viewportPoint = mainCamera.WorldToViewportPoint(worldPosition);
