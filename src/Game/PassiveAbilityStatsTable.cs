@@ -17,7 +17,7 @@ namespace Game
             try
             {
                 // An unknown name is logged and yields null.
-                stats = this.stats[(int)Enum.Parse(typeof(AbilityId), id)];
+                stats = GetStats((AbilityId)Enum.Parse(typeof(AbilityId), id));
             }
             catch (ArgumentException)
             {
