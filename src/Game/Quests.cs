@@ -371,9 +371,10 @@ namespace Game
         {
             for (int i = 0; i < activeQuests.Count; i++)
             {
-                // Every slot must be non-null here. This copies questId into savedId before
+                // Null slots are skipped here. This copies questId into savedId before
                 // writing.
-                activeQuests[i].PrepareForSave();
+                if (activeQuests[i] != null)
+                    activeQuests[i].PrepareForSave();
             }
 
             saveSerializer.SetList(saveID_activeQuests, activeQuests);
