@@ -96,10 +96,11 @@ namespace Game {
 		{
 			gameObject.SetActive(false);
 			if(offer != null) {
-				if(offer.onClose != null) offer.onClose();
+				Offer closedOffer = offer;
 				// Cleared so repeated closes or a later ShowPopup without an offer fire no stale
 				// callbacks.
 				offer = null;
+				if(closedOffer.onClose != null) closedOffer.onClose();
 			}
 		}
 		
