@@ -168,7 +168,7 @@ namespace Game
 
         public static void ShareOnFacebook(Message message, string toId, byte[] screenshot, Action<bool> callback)
         {
-			ShareOnFacebookInternal(message.fbMessage, string.Empty, screenshot, callback);
+			ShareOnFacebookInternal(message.fbMessage, toId, screenshot, callback);
         }
 
         public static bool IsFacebookShareAvailable()
