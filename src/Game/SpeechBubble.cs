@@ -292,7 +292,10 @@ namespace Game
         {
             // The message ends on the next frame regardless of the minimum time, and onPressed is
             // not raised.
-            hasBeenPressed = true;
+            if(isShowing)
+            {
+                hasBeenPressed = true;
+            }
         }
 
         private void EnableVisual(string id)
