@@ -294,7 +294,10 @@ namespace Game
 
             public void RefreshCachedMultiplier()
             {
-                this.cachedMultiplier = this.damageAttribute.GetMultiplier();
+                if(this.damageAttribute != null)
+                {
+                    this.cachedMultiplier = this.damageAttribute.GetMultiplier();
+                }
             }
         }
     }
