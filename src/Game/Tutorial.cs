@@ -63,6 +63,7 @@ namespace Game
         protected virtual void OnDisable()
         {
             StopAllCoroutines();
+            isRunning = false;
             certainlyRunningTutorials.Remove(GetId());
             LocalPlayer.data.battleState.EnsureResume(GetPauseId());
         }
