@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Google2u
 {
@@ -46,19 +47,19 @@ namespace Google2u
 		float __AppearProbabilityParsed;
 		// Each numeric cell that fails to parse is logged and keeps its default of 0, and the
 		// constructor carries on with the next cell.
-		if (float.TryParse(__AppearProbability , out __AppearProbabilityParsed)){
+		if (float.TryParse(__AppearProbability , NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __AppearProbabilityParsed)){
 		  	this._AppearProbability = __AppearProbabilityParsed;
 		}else{
 			Debug.LogError("Failed To Convert _AppearProbability string: " + __AppearProbability + " to float");
 		}
 		float __SpecialLootMiteMultiplierParsed;
-		if (float.TryParse(__SpecialLootMiteMultiplier , out __SpecialLootMiteMultiplierParsed)){
+		if (float.TryParse(__SpecialLootMiteMultiplier , NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __SpecialLootMiteMultiplierParsed)){
 		  	this._SpecialLootMiteMultiplier = __SpecialLootMiteMultiplierParsed;
 		}else{
 			Debug.LogError("Failed To Convert _SpecialLootMiteMultiplier string: " + __SpecialLootMiteMultiplier + " to float");
 		}
 		float __SpecialHealthMultiplierParsed;
-		if (float.TryParse(__SpecialHealthMultiplier , out __SpecialHealthMultiplierParsed)){
+		if (float.TryParse(__SpecialHealthMultiplier , NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __SpecialHealthMultiplierParsed)){
 		  	this._SpecialHealthMultiplier = __SpecialHealthMultiplierParsed;
 		}else{
 			Debug.LogError("Failed To Convert _SpecialHealthMultiplier string: " + __SpecialHealthMultiplier + " to float");
