@@ -2,6 +2,7 @@ namespace Google2u
 {
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// One spreadsheet row describing an active ability for a single event. Abilities repeat across
 /// events, so BaseAbilityId and the text keys alone do not identify a row; EventType tells the
@@ -41,7 +42,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 		// The default float style already allows surrounding whitespace and exponents, so no Trim
 		// is needed here.
 		float temp_AdditiveEffect = (float)0;
-		if( float.TryParse( __AdditiveEffect, out temp_AdditiveEffect ) )
+		if( float.TryParse( __AdditiveEffect, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_AdditiveEffect ) )
 		{
 			_AdditiveEffect = temp_AdditiveEffect;
 		}
@@ -51,7 +52,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 
 
 		float temp_EffectPerExtraAbilityLevel = (float)0;
-		if( float.TryParse( __EffectPerExtraAbilityLevel, out temp_EffectPerExtraAbilityLevel ) )
+		if( float.TryParse( __EffectPerExtraAbilityLevel, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_EffectPerExtraAbilityLevel ) )
 		{
 			_EffectPerExtraAbilityLevel = temp_EffectPerExtraAbilityLevel;
 		}
@@ -61,7 +62,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 
 
 		float temp_ExtraAbilityParam = (float)0;
-		if( float.TryParse( __ExtraAbilityParam, out temp_ExtraAbilityParam ) )
+		if( float.TryParse( __ExtraAbilityParam, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_ExtraAbilityParam ) )
 		{
 			_ExtraAbilityParam = temp_ExtraAbilityParam;
 		}
@@ -118,7 +119,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 
 
 		float temp_Duration = (float)0;
-		if( float.TryParse( __Duration, out temp_Duration ) )
+		if( float.TryParse( __Duration, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_Duration ) )
 		{
 			_Duration = temp_Duration;
 		}
@@ -128,7 +129,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 
 
 		float temp_Cooldown = (float)0;
-		if( float.TryParse( __Cooldown, out temp_Cooldown ) )
+		if( float.TryParse( __Cooldown, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_Cooldown ) )
 		{
 			_Cooldown = temp_Cooldown;
 		}
@@ -138,7 +139,7 @@ public class EventActiveAbilitiesRow : IGoogle2uRow
 
 
 		float temp_CooldownMin = (float)0;
-		if( float.TryParse( __CooldownMin, out temp_CooldownMin ) )
+		if( float.TryParse( __CooldownMin, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_CooldownMin ) )
 		{
 			_CooldownMin = temp_CooldownMin;
 		}
