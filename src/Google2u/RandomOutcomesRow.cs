@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Google2u{
 	/// <summary>
@@ -25,29 +26,29 @@ namespace Google2u{
 			// Every string argument must be non-null, since each one is trimmed. A probability
 			// that fails to parse is logged and left at its default 0.
 			float f_Probability1;
-			// float.TryParse here follows the current culture's number format.
-			if(float.TryParse(__Probability1,out f_Probability1))
+			// float.TryParse here uses the invariant culture's number format.
+			if(float.TryParse(__Probability1,NumberStyles.Float | NumberStyles.AllowThousands,CultureInfo.InvariantCulture,out f_Probability1))
 			    _Probability1 = f_Probability1;
 			else 
 			    Debug.LogError("Failed To Convert _Probability1 string: "+__Probability1+" to float");
 			// Parse Outcome2
 			_Outcome2 = __Outcome2.Trim();
 			float f_Probability2;
-			if(float.TryParse(__Probability2,out f_Probability2))
+			if(float.TryParse(__Probability2,NumberStyles.Float | NumberStyles.AllowThousands,CultureInfo.InvariantCulture,out f_Probability2))
 			    _Probability2 = f_Probability2;
 			else 
 			    Debug.LogError("Failed To Convert _Probability2 string: "+__Probability2+" to float");
 			// Parse Outcome3
 			_Outcome3 = __Outcome3.Trim();
 			float f_Probability3;
-			if(float.TryParse(__Probability3,out f_Probability3))
+			if(float.TryParse(__Probability3,NumberStyles.Float | NumberStyles.AllowThousands,CultureInfo.InvariantCulture,out f_Probability3))
 			    _Probability3 = f_Probability3;
 			else 
 			    Debug.LogError("Failed To Convert _Probability3 string: "+__Probability3+" to float");
 			// Parse Outcome4
 			_Outcome4 = __Outcome4.Trim();
 			float f_Probability4;
-			if(float.TryParse(__Probability4,out f_Probability4))
+			if(float.TryParse(__Probability4,NumberStyles.Float | NumberStyles.AllowThousands,CultureInfo.InvariantCulture,out f_Probability4))
 			    _Probability4 = f_Probability4;
 			else 
 			    Debug.LogError("Failed To Convert _Probability4 string: "+__Probability4+" to float");
