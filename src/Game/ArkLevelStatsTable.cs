@@ -22,7 +22,7 @@ namespace Game
 			ArkLevelStats result = null;
 			try
 			{
-				result = this.stats[(int)Enum.Parse(typeof(ArkLevelId), id)];
+				result = GetStats((ArkLevelId)Enum.Parse(typeof(ArkLevelId), id));
 			}
 			catch (ArgumentException)
 			{

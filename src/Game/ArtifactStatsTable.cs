@@ -18,7 +18,7 @@ namespace Game
 
 			try
 			{
-				stats = this.stats[(int)Enum.Parse(typeof(ArtifactId), id)];
+				stats = GetStats((ArtifactId)Enum.Parse(typeof(ArtifactId), id));
 			}
 			catch (ArgumentException)
 			{

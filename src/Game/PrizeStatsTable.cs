@@ -17,7 +17,7 @@ namespace Game
             try
             {
                 // An unknown name is logged and yields null.
-                stats = this.stats[(int)Enum.Parse(typeof(PrizeId), id)];
+                stats = GetStats((PrizeId)Enum.Parse(typeof(PrizeId), id));
             }
             catch (ArgumentException)
             {

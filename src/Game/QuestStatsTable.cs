@@ -15,9 +15,9 @@ namespace Game
 		{
 			QuestStats ret = null;
 			try {
-				// An unknown or null name is logged and returns null. Unlike the enum overload,
-				// this one does not check the range.
-				ret = stats[(int)System.Enum.Parse(typeof(QuestId), id)];
+				// An unknown or null name is logged and returns null; the enum overload checks the
+				// range.
+				ret = GetStats((QuestId)System.Enum.Parse(typeof(QuestId), id));
 			} catch (ArgumentException) {
 				Debug.LogWarning("No Quest stats with id '" + id + "'");
 			}

@@ -12,7 +12,7 @@ namespace Game
 			RidePieceStats result = null;
 			try
 			{
-				result = this.stats[(int)Enum.Parse(typeof(RidePieceId), id)];
+				result = GetStats((RidePieceId)Enum.Parse(typeof(RidePieceId), id));
 			}
 			catch (ArgumentException)
 			{
