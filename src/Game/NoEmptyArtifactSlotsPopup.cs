@@ -110,16 +110,16 @@ namespace Game
         {
             this.gameObject.SetActive(false);
 
-            // onClose runs on every close, including after Buy. The offer is then dropped so it
-            // cannot fire twice.
+            // onClose runs on every close, including after Buy. The offer is dropped first so it
+            // cannot fire twice and onClose may show a new one.
             if (offer != null)
             {
-                if (offer.onClose != null)
-                {
-                    offer.onClose();
-                }
-
+                Offer closedOffer = offer;
                 offer = null;
+                if (closedOffer.onClose != null)
+                {
+                    closedOffer.onClose();
+                }
             }
         }
 

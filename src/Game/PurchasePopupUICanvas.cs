@@ -90,9 +90,10 @@ namespace Game {
 		{
 			gameObject.SetActive(false);
 			if(offer != null) {
-				if(offer.onClose != null) offer.onClose();
+				Offer closedOffer = offer;
 				// Cleared so a second close does not run onClose again.
 				offer = null;
+				if(closedOffer.onClose != null) closedOffer.onClose();
 			}
 		}
 
