@@ -266,7 +266,7 @@ namespace Game
 
 		public double CalculateCrystalIncreaseForStage(SaveData saveData, int stageNumber) {
 			double currentStageCrystals = CalculateResetCrystals(saveData, stageNumber);
-			return GetNextStageCrystals(currentStageCrystals) - currentStageCrystals;
+			return CalculateResetCrystals(saveData, stageNumber + 1) - currentStageCrystals;
 		}
 
 		private double CalculateResetCrystalsForRelativeStage(SaveData saveData, int relativeStage)
