@@ -280,9 +280,11 @@ namespace Game
             string text = row.GetStringData(id);
             double value = 0.0;
 
-            // Always errors on empty, unlike Int. TryParse uses the current culture, so a decimal
-            // point may fail to parse under a comma-decimal culture.
-            if (text == string.Empty || double.TryParse(text, out value) == false)
+            // Always errors on empty, unlike Int. The sheets' cells have a decimal point; a value
+            // that its row keeps as a number comes back in the current culture, which is tried next.
+            if (text == string.Empty ||
+                double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) == false &&
+                double.TryParse(text, out value) == false)
             {
                 LogError("Row '" + row.ToString() + "' has entry '" + text + "' for column id '" + id +
                             "' which cannot be interpreted as type double!");

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System;
 
 namespace Google2u
@@ -33,9 +34,9 @@ namespace Google2u
             }
 
             float __ProbabilityWeightParsed;
-            // Parsing follows the current culture's number format. Output from ToString does the
-            // same.
-            if(float.TryParse(__ProbabilityWeight, out __ProbabilityWeightParsed)){
+            // Parsing uses the invariant culture's number format; output from ToString follows the
+            // current culture.
+            if(float.TryParse(__ProbabilityWeight, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __ProbabilityWeightParsed)){
                     _ProbabilityWeight = __ProbabilityWeightParsed;
             } else {
                 Debug.LogError("Failed To Convert _ProbabilityWeight string: " + __ProbabilityWeight + " to float");

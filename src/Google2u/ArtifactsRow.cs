@@ -4,6 +4,7 @@
 // ------------------------------------------------------------------------------------------------
 namespace Google2u {
   using System;
+  using System.Globalization;
   using UnityEngine;
   [System.SerializableAttribute()]
   public class ArtifactsRow : IGoogle2uRow {
@@ -60,28 +61,28 @@ namespace Google2u {
         Debug.LogError("Failed To Convert _MaxLevel string: " + __MaxLevel + " to int" );
       }
       float __BaseCostFloat;
-      if (float.TryParse(__BaseCost, out __BaseCostFloat))
+      if (float.TryParse(__BaseCost, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __BaseCostFloat))
       {
         this._BaseCost = __BaseCostFloat;
       } else {
         Debug.LogError("Failed To Convert _BaseCost string: " + __BaseCost + " to float" );
       }
       float __LinearCostFactorFloat;
-      if (float.TryParse(__LinearCostFactor, out __LinearCostFactorFloat))
+      if (float.TryParse(__LinearCostFactor, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __LinearCostFactorFloat))
       {
         this._LinearCostFactor = __LinearCostFactorFloat;
       } else {
         Debug.LogError("Failed To Convert _LinearCostFactor string: " + __LinearCostFactor + " to float" );
       }
       float __CostExponentFloat;
-      if (float.TryParse(__CostExponent, out __CostExponentFloat))
+      if (float.TryParse(__CostExponent, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __CostExponentFloat))
       {
         this._CostExponent = __CostExponentFloat;
       } else {
         Debug.LogError("Failed To Convert _CostExponent string: " + __CostExponent + " to float" );
       }
       float __SellRefundFactorFloat;
-      if (float.TryParse(__SellRefundFactor, out __SellRefundFactorFloat))
+      if (float.TryParse(__SellRefundFactor, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __SellRefundFactorFloat))
       {
         this._SellRefundFactor = __SellRefundFactorFloat;
       } else {

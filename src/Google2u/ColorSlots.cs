@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Google2u
 {
@@ -16,7 +17,7 @@ namespace Google2u
 	  	_PowerColor = __PowerColor.Trim();
 		float __CooldownTimeParsed;
 		// A cooldown that fails to parse is logged and stays 0.
-		if (float.TryParse(__CooldownTime , out __CooldownTimeParsed)){
+		if (float.TryParse(__CooldownTime , NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __CooldownTimeParsed)){
 		  	this._CooldownTime = __CooldownTimeParsed;
 		}else{
 			Debug.LogError("Failed To Convert _CooldownTime string: " + __CooldownTime + " to float");

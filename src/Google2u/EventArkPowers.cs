@@ -2,6 +2,7 @@ namespace Google2u
 {
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 /// <summary>
 /// One spreadsheet row describing a colour power for a single event. BaseArkPowerId repeats across
 /// events, so EventType is needed to tell the copies apart.
@@ -34,7 +35,7 @@ public class EventArkPowersRow : IGoogle2uRow
 		// The float parse accepts exponent form, so "6.00E+05" gives 600000 and "2.20E+06" gives
 		// 2200000.
 		float temp_UnlockCost = (float)0;
-		if( float.TryParse( __UnlockCost, out temp_UnlockCost ) )
+		if( float.TryParse( __UnlockCost, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_UnlockCost ) )
 		{
 			_UnlockCost = temp_UnlockCost;
 		}
@@ -44,7 +45,7 @@ public class EventArkPowersRow : IGoogle2uRow
 
 
 		float temp_UpgradeCost = (float)0;
-		if( float.TryParse( __UpgradeCost, out temp_UpgradeCost ) )
+		if( float.TryParse( __UpgradeCost, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_UpgradeCost ) )
 		{
 			_UpgradeCost = temp_UpgradeCost;
 		}
@@ -54,7 +55,7 @@ public class EventArkPowersRow : IGoogle2uRow
 
 
 		float temp_UpgradeCostMultiplier = (float)0;
-		if( float.TryParse( __UpgradeCostMultiplier, out temp_UpgradeCostMultiplier ) )
+		if( float.TryParse( __UpgradeCostMultiplier, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out temp_UpgradeCostMultiplier ) )
 		{
 			_UpgradeCostMultiplier = temp_UpgradeCostMultiplier;
 		}

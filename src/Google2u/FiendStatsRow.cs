@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 // This is an auto generated typed version of a Google2u google sheets parsed format.
@@ -81,10 +82,10 @@ namespace Google2u
             _DescriptionLocId = __DescriptionLocId.Trim();
             _PowerColor = __PowerColor.Trim();
             float tempOut;
-            // float.TryParse uses the current culture's number format and accepts leading and
-            // trailing whitespace by default, which is why this value is not trimmed first. The
-            // same text can therefore parse differently on machines set to different cultures.
-            if(float.TryParse(__LevelingCostFactor, out tempOut))
+            // float.TryParse accepts leading and trailing whitespace by default, which is why this
+            // value is not trimmed first. The invariant culture reads the sheet's decimal point on
+            // every machine.
+            if(float.TryParse(__LevelingCostFactor, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tempOut))
             {
                 _LevelingCostFactor = tempOut;
             }

@@ -4,6 +4,7 @@
 // ------------------------------------------------------------------------------------------------
 namespace Google2u {
   using System;
+  using System.Globalization;
   using UnityEngine;
   [System.SerializableAttribute()]
   public class PassiveAbilitiesRow : IGoogle2uRow {
@@ -34,14 +35,14 @@ namespace Google2u {
         Debug.LogError("Failed To Convert _Tier string: " + __Tier + " to int" );
       }
       float __AdditiveEffectFloat;
-      if (float.TryParse(__AdditiveEffect, out __AdditiveEffectFloat))
+      if (float.TryParse(__AdditiveEffect, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __AdditiveEffectFloat))
       {
         this._AdditiveEffect = __AdditiveEffectFloat;
       } else {
         Debug.LogError("Failed To Convert _AdditiveEffect string: " + __AdditiveEffect + " to float" );
       }
       float __EffectPerExtraAbilityLevelFloat;
-      if (float.TryParse(__EffectPerExtraAbilityLevel, out __EffectPerExtraAbilityLevelFloat))
+      if (float.TryParse(__EffectPerExtraAbilityLevel, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __EffectPerExtraAbilityLevelFloat))
       {
         this._EffectPerExtraAbilityLevel = __EffectPerExtraAbilityLevelFloat;
       } else {
@@ -53,35 +54,35 @@ namespace Google2u {
       this._ShortDescLocId = __ShortDescLocId.Trim();
       this._TargetColor = __TargetColor.Trim();
       float __DurationFloat;
-      if (float.TryParse(__Duration, out __DurationFloat))
+      if (float.TryParse(__Duration, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __DurationFloat))
       {
         this._Duration = __DurationFloat;
       } else {
         Debug.LogError("Failed To Convert _Duration string: " + __Duration + " to float" );
       }
       float __CooldownFloat;
-      if (float.TryParse(__Cooldown, out __CooldownFloat))
+      if (float.TryParse(__Cooldown, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __CooldownFloat))
       {
         this._Cooldown = __CooldownFloat;
       } else {
         Debug.LogError("Failed To Convert _Cooldown string: " + __Cooldown + " to float" );
       }
       float __UpgradeExponentialFloat;
-      if (float.TryParse(__UpgradeExponential, out __UpgradeExponentialFloat))
+      if (float.TryParse(__UpgradeExponential, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __UpgradeExponentialFloat))
       {
         this._UpgradeExponential = __UpgradeExponentialFloat;
       } else {
         Debug.LogError("Failed To Convert _UpgradeExponential string: " + __UpgradeExponential + " to float" );
       }
       double __PriceModifierDouble;
-      if (double.TryParse(__PriceModifier, out __PriceModifierDouble))
+      if (double.TryParse(__PriceModifier, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __PriceModifierDouble))
       {
         this._PriceModifier = __PriceModifierDouble;
       } else {
         Debug.LogError("Failed To Convert _PriceModifier string: " + __PriceModifier + " to double" );
       }
       float __ExtraAbilityParamFloat;
-      if (float.TryParse(__ExtraAbilityParam, out __ExtraAbilityParamFloat))
+      if (float.TryParse(__ExtraAbilityParam, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out __ExtraAbilityParamFloat))
       {
         this._ExtraAbilityParam = __ExtraAbilityParamFloat;
       } else {
