@@ -127,6 +127,8 @@ namespace Game.Tests
 			Assert.Equal(210, data.funds.resetCurrency.Get());
 			Assert.Equal(1, data.counters.Get(CounterType.Resets));
 			Assert.Equal(1, data.portal.GetResetCount());
+			// Before the portal's stage, a boss adds no crystals to the next reset.
+			Assert.Equal(0, Balancing.Current.CalculateCrystalIncreaseForStage(data, data.progress.stageNumber));
 
 			Host.SendAnimationEvent("AnimResetFinished", null);
 			Host.Run(3f, frame);
@@ -151,6 +153,21 @@ namespace Game.Tests
 			Assert.Equal(200 - upgradePrice, data.funds.resetCurrency.Get());
 			Assert.False(tutorial.isRunning);
 			Assert.True(Tutorial.HasBeenShown(TutorialId.FirstWorldReset));
+			Assert.False(NamedObject.GetNamedComponent<TwoWayScrollRect>("HeroMenuTwoWayScrollRect").isInputBlocked);
+		}
+
+		[Fact]
+		public void TheMenuClosedWhileEquipModeStartsLeavesInputUnblocked()
+		{
+			SaveData data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			Assert.True(data.artifacts.PurchaseSlot());
+			Press("FiendsButton", "OnFiendsButtonPressed");
+			Program.Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed", null);
+			Program.Press("HeroMenuPopup", "OnCloseButtonPressed", null);
+			Press("HeroMenuPopup", "OnAnimHideFinished");
+			Assert.False(HeroMenuPopup.IsVisible());
+			Assert.False(CustomInputFilter.IsAllInputBlocked);
 		}
 
 		[Fact]

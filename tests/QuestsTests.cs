@@ -139,6 +139,7 @@ namespace Game.Tests
 			}
 			Assert.Equal("Carl", data.bffEvents.bffEvent.targetFriend.user.name);
 			Assert.Equal(58, data.bffEvents.bffEvent.GetGoal());
+			Assert.Single(StagePart.onStart.GetInvocationList(), handler => handler.Target is BFFEvents);
 
 			// Past the friend's stage, the next part that starts completes the event.
 			PassStages(data, 6);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Google2u;
 using Xunit;
 
@@ -89,6 +90,24 @@ namespace Game.Tests
 			Assert.Equal(new[] { 0.75, 0.5, 0.25 }, milestones.values);
 			Assert.Equal(1.55, table.balancingConstants[(int)BalancingConstantId.EncounterHealthBaseFactor].value);
 			Assert.Null(table.GetOverrideSet("SlugsInSpace"));
+		}
+
+		[Fact]
+		public void DecimalCellsReadTheSameUnderACommaDecimalCulture()
+		{
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				EncountersRow frankie = new EncountersRow("Frankie", "Frankie", "1", "TRUE", "0.02", "0.75", "1.5", "0", "0", "", "", "", "");
+				Assert.Equal(0.75f, Import.Float(frankie, "SpecialLootMiteMultiplier"));
+				BalancingConstantStatsTable table = SheetImport.ImportBalancingConstantStatsTable(BalancingConstants.Instance);
+				Assert.Equal(1.55, table.balancingConstants[(int)BalancingConstantId.EncounterHealthBaseFactor].value);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
