@@ -79,105 +79,104 @@ namespace Game
 		{
 			// Both are evaluated every frame before combining, so the skill items keep updating
 			// even when the price part already shows content.
-			bool flag = UpdatePriceElements();
-			bool flag2 = UpdateSkillActivationItems();
-			bool flag3 = flag || flag2;
-			contentRoot.SetActiveChecked(flag3);
+			bool hasHero = UpdatePriceElements();
+			bool hasSkillItems = UpdateSkillActivationItems();
+			bool showContent = hasHero || hasSkillItems;
+			contentRoot.SetActiveChecked(showContent);
 		}
 
 		private bool UpdatePriceElements(bool forceRefresh = false)
 		{
 			Hero activeHero = heroSlot.GetActiveHero();
-			double num = 0.0;
+			double upgradeCost = 0.0;
 			double coins = LocalPlayer.data.funds.coins.Get();
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = activeHero != null;
-			if (flag3)
+			bool isEvolutionNext = false;
+			bool canUpgrade = false;
+			bool hasHero = activeHero != null;
+			if (hasHero)
 			{
-				num = activeHero.levelData.UpgradeCost;
-				flag2 = activeHero.CanUpgradeLevel();
-				flag = activeHero.IsEvolutionUpgradeNext();
+				upgradeCost = activeHero.levelData.UpgradeCost;
+				canUpgrade = activeHero.CanUpgradeLevel();
+				isEvolutionNext = activeHero.IsEvolutionUpgradeNext();
 			}
 			// At most one price UI is visible: the evolve price when the next upgrade is an
 			// evolution.
-			bool flag4 = flag2 && !flag;
-			bool flag5 = flag2 && flag;
-			slotPriceUI.gameObject.SetActiveChecked(flag4);
-			slotEvolvePriceUI.gameObject.SetActiveChecked(flag5);
+			bool showPrice = canUpgrade && !isEvolutionNext;
+			bool showEvolvePrice = canUpgrade && isEvolutionNext;
+			slotPriceUI.gameObject.SetActiveChecked(showPrice);
+			slotEvolvePriceUI.gameObject.SetActiveChecked(showEvolvePrice);
 			// The chosen UI is fed even when hidden. With no hero the cost passed is 0.
-			if (!flag)
+			if (!isEvolutionNext)
 			{
-				slotPriceUI.SetContent(num, coins, flag3, forceRefresh);
+				slotPriceUI.SetContent(upgradeCost, coins, hasHero, forceRefresh);
 			}
 			else
 			{
-				slotEvolvePriceUI.SetContent(num, coins, flag3, forceRefresh);
+				slotEvolvePriceUI.SetContent(upgradeCost, coins, hasHero, forceRefresh);
 			}
-			return flag3;
+			return hasHero;
 		}
 
 		private bool UpdateSkillActivationItems()
 		{
 			Hero activeHero = heroSlot.GetActiveHero();
 			// Skill items need an owned power and a hero in the active team.
-			bool flag = arkPower != null && arkPower.IsOwned && activeHero != null && activeHero.IsInActiveTeam;
-			bool flag2 = false;
-			bool flag3 = false;
-			bool flag4 = false;
+			bool canShowSkill = arkPower != null && arkPower.IsOwned && activeHero != null && activeHero.IsInActiveTeam;
+			bool isUsable = false;
+			bool isActive = false;
+			bool isOnCooldown = false;
 			TimeSpan remainingTime = TimeSpan.Zero;
 			ActiveAbility.ActivationState activationState = ActiveAbility.ActivationState.Cooldown;
-			if (flag)
+			if (canShowSkill)
 			{
 				ActiveAbility activeAbility = LocalPlayer.data.abilityAccumulator.GetActiveAbility(abilityId);
 				if (activeAbility != null)
 				{
 					activationState = activeAbility.GetState(out remainingTime);
-					flag2 = (activationState == ActiveAbility.ActivationState.Usable);
-					flag3 = (activationState == ActiveAbility.ActivationState.Active);
-					flag4 = (activationState == ActiveAbility.ActivationState.Cooldown);
+					isUsable = (activationState == ActiveAbility.ActivationState.Usable);
+					isActive = (activationState == ActiveAbility.ActivationState.Active);
+					isOnCooldown = (activationState == ActiveAbility.ActivationState.Cooldown);
 				}
 			}
 			// Animator parameters are set only once the animator is initialized.
 			if (skillButtonAnimator.isInitialized)
 			{
-				skillButtonAnimator.SetBool("IsOn", flag2);
-				skillButtonAnimator.SetBool("CanHide", flag4);
+				skillButtonAnimator.SetBool("IsOn", isUsable);
+				skillButtonAnimator.SetBool("CanHide", isOnCooldown);
 			}
 			heroSlot.extraVisualOffset = GetSkillButtonOffset();
 			float dragUpPhase = heroSlot.dragUpPhase;
 			// Shown while pressed or dragged up by at least 0.01, and hidden while the ability is
 			// active.
-			bool flag5 = flag && (heroSlot.isBeingPressed || dragUpPhase >= 0.01f) && !flag3;
-			skillActivationVisualRoot.SetActiveChecked(flag5);
-			if (flag5)
+			bool showActivationVisual = canShowSkill && (heroSlot.isBeingPressed || dragUpPhase >= 0.01f) && !isActive;
+			skillActivationVisualRoot.SetActiveChecked(showActivationVisual);
+			if (showActivationVisual)
 			{
-				float num = 0.35f;
+				float minAlpha = 0.35f;
 				// When usable, alpha follows the drag from 0.35 to 1, so phase 0.5 gives 0.675.
 				// Otherwise it stays at 0.35.
-				float b = (!flag2) ? num : Mathf.Lerp(num, 1f, Mathf.Clamp01(dragUpPhase));
-				if (b != skillActivationCanvasGroup.alpha)
+				float alpha = (!isUsable) ? minAlpha : Mathf.Lerp(minAlpha, 1f, Mathf.Clamp01(dragUpPhase));
+				if (alpha != skillActivationCanvasGroup.alpha)
 				{
-					skillActivationCanvasGroup.alpha = b;
+					skillActivationCanvasGroup.alpha = alpha;
 				}
 			}
-			skillTimerRoot.SetActiveChecked(flag4);
-			if (flag4)
+			skillTimerRoot.SetActiveChecked(isOnCooldown);
+			if (isOnCooldown)
 			{
-				string text = StringUtils.FormatTimerText(remainingTime);
-				if (text != skillTimerText.text)
+				string timerText = StringUtils.FormatTimerText(remainingTime);
+				if (timerText != skillTimerText.text)
 				{
-					skillTimerText.text = text;
+					skillTimerText.text = timerText;
 				}
 			}
-			return flag;
+			return canShowSkill;
 		}
 
 		private void OnHeroLevelDataRecalculated(Hero hero)
 		{
 			// Any hero's recalculation forces a refresh, because the hero argument isn't checked.
-			bool forceRefresh = true;
-			UpdatePriceElements(forceRefresh);
+			UpdatePriceElements(forceRefresh: true);
 		}
 
 		private void OnSkillRescued(SkillRescue.RescueEventData eventData)
