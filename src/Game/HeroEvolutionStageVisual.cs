@@ -78,14 +78,14 @@ namespace Game
 		{
 			// With no parent the object is created at the world origin. localPosition is zeroed
 			// after parenting so it sits exactly on the parent.
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(visualPrefab, (!(parent != null)) ? Vector3.zero : parent.position, Quaternion.identity);
-			gameObject.transform.parent = parent;
-			gameObject.transform.localPosition = Vector3.zero;
-			HeroEvolutionStageVisual heroEvolutionStageVisual = gameObject.GetComponent<HeroEvolutionStageVisual>();
+			GameObject visualObject = (GameObject)UnityEngine.Object.Instantiate(visualPrefab, (!(parent != null)) ? Vector3.zero : parent.position, Quaternion.identity);
+			visualObject.transform.parent = parent;
+			visualObject.transform.localPosition = Vector3.zero;
+			HeroEvolutionStageVisual heroEvolutionStageVisual = visualObject.GetComponent<HeroEvolutionStageVisual>();
 			// A prefab without this component still gets one, limited to the single "Attack_1"
 			// state.
 			if (heroEvolutionStageVisual == null) {
-				heroEvolutionStageVisual = gameObject.AddComponent<HeroEvolutionStageVisual>();
+				heroEvolutionStageVisual = visualObject.AddComponent<HeroEvolutionStageVisual>();
 				heroEvolutionStageVisual.attackAnimationCount = 1;
 			}
 			heroEvolutionStageVisual.Init();
@@ -107,8 +107,8 @@ namespace Game
 			// Built once per instance, so later changes to attackAnimationCount are not picked up.
 			if (animatorStates == null)
 			{
-				Dictionary<AnimStateId, AnimState> dictionary = new Dictionary<AnimStateId, AnimState>(animStateIdEqualityAsIntComparer);
-				dictionary.Add(AnimStateId.Idle, new AnimState
+				Dictionary<AnimStateId, AnimState> states = new Dictionary<AnimStateId, AnimState>(animStateIdEqualityAsIntComparer);
+				states.Add(AnimStateId.Idle, new AnimState
 				{
 					animatorStateName = "Idle",
 					optionalAnimatorStateNames = null
@@ -117,13 +117,12 @@ namespace Game
 				{
 					animatorStateName = "Attack_1"
 				};
-				int num = attackAnimationCount;
 				// A count of 3 gives "Attack_1", "Attack_2" and "Attack_3", one chosen at random
 				// per attack. A count of 0 or 1 always plays "Attack_1".
-				if (num > 1)
+				if (attackAnimationCount > 1)
 				{
-					animState.optionalAnimatorStateNames = new string[num];
-					for (int i = 0; i < num; i++)
+					animState.optionalAnimatorStateNames = new string[attackAnimationCount];
+					for (int i = 0; i < attackAnimationCount; i++)
 					{
 						animState.optionalAnimatorStateNames[i] = "Attack_" + (i + 1);
 					}
@@ -132,8 +131,8 @@ namespace Game
 				{
 					animState.optionalAnimatorStateNames = null;
 				}
-				dictionary.Add(AnimStateId.Attack, animState);
-				animatorStates = dictionary;
+				states.Add(AnimStateId.Attack, animState);
+				animatorStates = states;
 			}
 		}
 
@@ -149,8 +148,7 @@ namespace Game
 			{
 				return 0;
 			}
-			int num = 0;
-			return num;
+			return 0;
 		}
 
 		private AnimState GetState(AnimStateId id)
@@ -260,19 +258,19 @@ namespace Game
 		{
 			if (localAttackEffectPrefab != null && localAttackEffectParentNode != null)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(localAttackEffectPrefab);
-				gameObject.transform.parent = localAttackEffectParentNode;
-				gameObject.transform.localPosition = Vector3.zero;
+				GameObject effectObject = UnityEngine.Object.Instantiate(localAttackEffectPrefab);
+				effectObject.transform.parent = localAttackEffectParentNode;
+				effectObject.transform.localPosition = Vector3.zero;
 				if (isLocalAttackEffectRotatedToEnemy)
 				{
 					Vector3 position = localAttackEffectParentNode.position;
-					Vector3 from = targetEnemyPosition - position;
-					float z = Vector2.Angle(Vector2.up, from);
-					gameObject.transform.localRotation = Quaternion.Euler(0f, 0f, z);
+					Vector3 toEnemy = targetEnemyPosition - position;
+					float angle = Vector2.Angle(Vector2.up, toEnemy);
+					effectObject.transform.localRotation = Quaternion.Euler(0f, 0f, angle);
 				}
 				else
 				{
-					gameObject.transform.localRotation = Quaternion.identity;
+					effectObject.transform.localRotation = Quaternion.identity;
 				}
 			}
 		}
@@ -330,8 +328,8 @@ namespace Game
 			{
 				// Out-of-range indexes are clamped: with 3 clips, index 5 plays clip 2 and -1
 				// plays clip 0.
-				int index2 = Mathf.Clamp(index, 0, sfxAttack.Length - 1);
-				AudioPlayer.PlayAudioWithProperties(sfxAttack[index2]);
+				int clampedIndex = Mathf.Clamp(index, 0, sfxAttack.Length - 1);
+				AudioPlayer.PlayAudioWithProperties(sfxAttack[clampedIndex]);
 			}
 		}
 	}
