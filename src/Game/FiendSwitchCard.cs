@@ -19,7 +19,7 @@ namespace Game
 		{
 			string heroName = string.Empty;
 			string powerDescr = string.Empty;
-			Sprite heroSprite = null;
+			Sprite powerSprite = null;
 			Sprite evolutionStageSprite = null;
 			Sprite cardSprite = null;
 
@@ -30,8 +30,8 @@ namespace Game
 			if (hero != null)
 			{
 				HeroType heroType = hero.Type;
-				FiendshipPowerStatsTable powerSettings = SheetDataIndex.Instance().fiendshipPowerStatsTable;
-				FiendshipPowerStats powerSettings2 = powerSettings.GetStats(powerId);
+				FiendshipPowerStatsTable powerStatsTable = SheetDataIndex.Instance().fiendshipPowerStatsTable;
+				FiendshipPowerStats powerStats = powerStatsTable.GetStats(powerId);
 				
 				heroName = heroType.Stats.GetLocalizedName();
 
@@ -41,7 +41,7 @@ namespace Game
 				
 				// The power's icon goes on powerImage. heroImage gets the hero's evolution stage
 				// icon instead.
-				heroSprite = powerSettings2.iconSprite;
+				powerSprite = powerStats.iconSprite;
 			}
 			
 
@@ -51,7 +51,7 @@ namespace Game
 
 			cardImage.sprite = cardSprite;
 			heroImage.sprite = evolutionStageSprite;
-			powerImage.sprite = heroSprite;
+			powerImage.sprite = powerSprite;
 
 			// Hide the power icon when there is no sprite rather than show an empty image.
 			powerImage.gameObject.SetActive(powerImage.sprite != null);

@@ -197,9 +197,9 @@ namespace Game
             lastSwitchedHeroId = switchedHeroId;
 
             var fiendshipPowerStatsTable = SheetDataIndex.Instance().fiendshipPowerStatsTable;
-            var powerDuration = fiendshipPowerStatsTable.GetStats(powerId);
+            var powerStats = fiendshipPowerStatsTable.GetStats(powerId);
             // Negative table durations clamp to 0, which leaves the power inactive.
-            powerTimer = Mathf.Max(0, (float)powerDuration.duration);
+            powerTimer = Mathf.Max(0, powerStats.duration);
             lastSwitchedPowerId = powerId;
             lastSwitchedPowerIdString = lastSwitchedPowerId.ToString();
             isDoubled = isNextDoubled;
@@ -668,9 +668,9 @@ namespace Game
             var loadedData = saveSerializer.Get<Fiendships>(saveID);
             if (loadedData != null)
             {
-                var success = FiendshipPowerId.LongAllDamage;
-                StringUtils.TryParseEnum(loadedData.lastSwitchedPowerIdString, out success);
-                loadedData.lastSwitchedPowerId = success;
+                var loadedPowerId = FiendshipPowerId.LongAllDamage;
+                StringUtils.TryParseEnum(loadedData.lastSwitchedPowerIdString, out loadedPowerId);
+                loadedData.lastSwitchedPowerId = loadedPowerId;
 
                 // Calculate offline time and decrement Fiendship tag timer
                 var offlineTime = GameLoader.GetTimeSinceClosing();

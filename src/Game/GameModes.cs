@@ -142,9 +142,9 @@ namespace Game
 		/// </summary>
 		void GenerateModeTreasure(GameModeId id, bool skipEventBroadcast = false)
 		{
-			var offlineTplan = GetDeviceGameModeState(id).GetLastOfflineTimeSpan();
-			Debug.Log($@"Generate mode {id} treasure for time: {offlineTplan}");
-			idsToModes[id].GetOfflineTreasure().GenerateTreasure(offlineTplan, skipEventBroadcast);
+			var offlineTimeSpan = GetDeviceGameModeState(id).GetLastOfflineTimeSpan();
+			Debug.Log($@"Generate mode {id} treasure for time: {offlineTimeSpan}");
+			idsToModes[id].GetOfflineTreasure().GenerateTreasure(offlineTimeSpan, skipEventBroadcast);
 		}
 
 

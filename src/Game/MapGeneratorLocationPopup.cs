@@ -130,14 +130,14 @@ namespace Game
 
         private void UpdateDescriptionText()
         {
-            string descriptionMextKey = string.Empty;
+            string description = string.Empty;
             
             // The key is built from the item id in upper case, so each resource type needs its own
             // entry; the upgrade level is passed in as the format value.
-            descriptionMextKey = Localization.Get("ID_GENERATOR_POPUP_DESCRIPTION_" + this.content.mapLocation.Stats.itemId.ToUpper(),
+            description = Localization.Get("ID_GENERATOR_POPUP_DESCRIPTION_" + this.content.mapLocation.Stats.itemId.ToUpper(),
                 this.content.locationHandler.GetUpgradeLevel().Value);
 
-            this.descriptionText.text = descriptionMextKey;
+            this.descriptionText.text = description;
         }
 
         /// <summary>
