@@ -47,8 +47,7 @@ namespace Game
 		/// </summary>
 		public override int GetRequiredTapsToRescue()
 		{
-			int amount = 6;
-			return amount;
+			return 6;
 		}
 
 		/// <summary>

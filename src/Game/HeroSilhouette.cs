@@ -19,10 +19,9 @@ namespace Game
 			HeroSilhouette heroSilhouette = UnityEngine.Object.Instantiate(heroSilhouettePrefab);
 			if (heroSilhouette != null)
 			{
-				Transform transform = heroSilhouette.transform;
 				// With worldPositionStays false, the prefab's local position, rotation and scale
 				// are kept under the new parent.
-				transform.SetParent(parent, false);
+				heroSilhouette.transform.SetParent(parent, false);
 				heroSilhouette.SetContent(heroType);
 			}
 			return heroSilhouette;

@@ -54,8 +54,8 @@ namespace Game
 
             if(this.content != null && data != null)
             {
-                messageText.text = (string)data.text;
-                headerText.text = (string)data.header;
+                messageText.text = data.text;
+                headerText.text = data.header;
             }
             else
             {

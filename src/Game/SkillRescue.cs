@@ -25,8 +25,7 @@ namespace Game
 		/// </summary>
 		public override int GetRequiredTapsToRescue()
 		{
-			int amount = 10;
-			return amount;
+			return 10;
 		}
 
 		public override void GiveRescue(bool wasBlitzed, RescueEncounter.RewardChoice rewardChoice)

@@ -19,9 +19,7 @@ public class SocialServiceButton : MonoBehaviour
 
 	private void RefreshState()
 	{
-		bool isOfflineButton = false;
-
-		isOfflineButton = true;
+		bool isOfflineButton = true;
 
 		buttonRoot.SetActiveChecked(isOfflineButton);
 	}
