@@ -5,7 +5,7 @@ namespace Game.Tests
 	/// <summary>
 	/// The social networks are not available here: a share ends as failed and changes nothing.
 	/// </summary>
-	public class StoreTests : EngineTest
+	public class SocialSharingTests : EngineTest
 	{
 		[Fact]
 		public void ATwitterShareFailsAndUnblocksTheUI()
