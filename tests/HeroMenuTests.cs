@@ -26,6 +26,15 @@ namespace Game.Tests
 			return data;
 		}
 
+		/// <summary>A start at stage 81 with 100 crystals, 10 of which buy the first relic slot.</summary>
+		static SaveData StartWithARelicSlot()
+		{
+			SaveData data = StartAtStage(81);
+			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
+			Assert.True(data.artifacts.PurchaseSlot());
+			return data;
+		}
+
 		static void Press(string target, string method)
 		{
 			Program.Press(target, method, null);
@@ -80,9 +89,7 @@ namespace Game.Tests
 		[Fact]
 		public void AnEquippedRelicRaisesItsParameterInTheStatsAndTheTapsItsUpgradeMoreAndItsSaleTakesItAway()
 		{
-			SaveData data = StartAtStage(81);
-			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
-			Assert.True(data.artifacts.PurchaseSlot());
+			SaveData data = StartWithARelicSlot();
 			ArtifactItem relic = data.artifacts.GetArtifactById(ArtifactId.SlugHammer);
 			double tapDamage = data.attacks.GetFullTapDamage();
 			Press("FiendsButton", "OnFiendsButtonPressed");
@@ -159,9 +166,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheMenuClosedWhileEquipModeStartsLeavesInputUnblocked()
 		{
-			SaveData data = StartAtStage(81);
-			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
-			Assert.True(data.artifacts.PurchaseSlot());
+			SaveData data = StartWithARelicSlot();
 			Press("FiendsButton", "OnFiendsButtonPressed");
 			Program.Press("HeroMenuPageArtifactEquipCell", "OnEquipButtonPressed", null);
 			Program.Press("HeroMenuPopup", "OnCloseButtonPressed", null);
@@ -173,9 +178,7 @@ namespace Game.Tests
 		[Fact]
 		public void ARelicKeptOnASecondStartIsSoldFromItsPopupForItsUpgrades()
 		{
-			SaveData data = StartAtStage(81);
-			data.funds.Add(new Funds.Price(CurrencyType.Crystal, 100));
-			Assert.True(data.artifacts.PurchaseSlot());
+			SaveData data = StartWithARelicSlot();
 			ArtifactItem relic = data.artifacts.GetArtifactById(ArtifactId.CoinMagnet);
 			Assert.True(data.artifacts.Equip(relic) && data.artifacts.Upgrade(relic));
 			Assert.Equal(100 - 10 - 68, data.funds.resetCurrency.Get());
