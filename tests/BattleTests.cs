@@ -82,6 +82,10 @@ namespace Game.Tests
 			Assert.Equal(1, data.progress.stageNumber);
 			Assert.True(TapUntil(() => data.progress.stageNumber == 2, 400));
 			Assert.Equal(StagePart.PartType.Normal, StageLoader.Instance().CurrentStagePartType);
+			// The counter's bar runs to the next king, on stage 10: stage 2 is 1 of its 9 steps.
+			StageCounterUI stageCounter = UnityEngine.Object.FindObjectOfType<StageCounterUI>();
+			Assert.Equal("10", stageCounter.targetStageNumberText.text);
+			Assert.Equal(1f / 9f, stageCounter.stageProgressSlider.value, 3);
 		}
 
 		[Fact]

@@ -44,8 +44,13 @@ namespace Game
             stageNumberText.text = playerStageNumber.ToString();
 
             int maxStageNumber = Stages.Current.MaxStageNumber;
-            int targetStageNumber = maxStageNumber;
-            int thresholdStageNumber = maxStageNumber;
+            // The bar runs from the last king's stage to the next king's, or to the last stage
+            // once no king is ahead.
+            StageStatsTable stageStatsTable = SheetDataIndex.Instance().stageStatsTable;
+            int[] kingStages = stageStatsTable.kingStages;
+            int nextKingIndex = stageStatsTable.GetNextKingStageIndex(playerStageNumber);
+            int targetStageNumber = nextKingIndex < kingStages.Length ? kingStages[nextKingIndex] : maxStageNumber;
+            int thresholdStageNumber = nextKingIndex > 0 ? kingStages[nextKingIndex - 1] : 0;
             if(targetStageNumber > maxStageNumber)
             {
                 targetStageNumber = maxStageNumber;
