@@ -139,9 +139,18 @@ namespace Game
 
 			Vignette.Hide();
 			// Scrolling stays disabled until the upgrade is done and is re-enabled at the end.
-			heroMenuScrollArea.GetComponent<ScrollRect>().enabled = false;
+			if( heroMenuScrollArea != null ) {
+				heroMenuScrollArea.GetComponent<ScrollRect>().enabled = false;
+			}
 
 			if( fireballColorPowerCell == null ) {
+				// Without the cell there is nothing to upgrade, so scrolling, the battle and the
+				// stage listener are given back.
+				if( heroMenuScrollArea != null ) {
+					heroMenuScrollArea.GetComponent<ScrollRect>().enabled = true;
+				}
+				LocalPlayer.data.battleState.Resume( pauseId );
+				UnregisterEvents();
 				yield break;
 			}
 
@@ -158,7 +167,9 @@ namespace Game
 			fireballColorPowerCell.IsInTutorialMode = false;
 			CustomInputFilter.ResetExclusiveInputTarget();
 			Vignette.Hide();
-			heroMenuScrollArea.GetComponent<ScrollRect>().enabled = true;
+			if( heroMenuScrollArea != null ) {
+				heroMenuScrollArea.GetComponent<ScrollRect>().enabled = true;
+			}
 
 			LocalPlayer.data.battleState.Resume( pauseId );
 			UnregisterEvents();
