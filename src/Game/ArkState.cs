@@ -107,10 +107,10 @@ namespace Game
 		/// Simultaneously opens this state or informs it couldn't be opened
 		public bool Open()
 		{
-			if (CanOpen())
+			if (CanOpen() && LocalPlayer.data.funds.Consume(new Funds.Price(CurrencyType.Orbs, GetOrbOpenCost())))
 			{
-				// Opening wipes all previous progress before setting level 1, and the reset
-				// counter goes up before the save.
+				// Opening pays the orbs, wipes all previous progress before setting level 1, and
+				// the reset counter goes up before the save.
 				Init();
 				openedLevel = 1;
 				LocalPlayer.data.counters.Increment(CounterType.Resets);
